@@ -1,0 +1,335 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Xml.Serialization;
+using System.Xml.Schema;
+using System.Runtime.CompilerServices;
+using Common;
+
+namespace DataTypes
+{
+    /// <summary>
+    /// buffer length can be modified-by-changing const_MAX_MESSAGE_LENGTH;
+    /// </summary> 
+    public struct OMSMessageString : IComparable, IDBInterface, IParsable<OMSMessageString>, IConvertible
+    {
+        /// <summary>
+        /// Exposed as a property so callers read the buffer size from this type rather than copying
+        /// the constant.
+        /// </summary>
+        public static int Length
+        {
+            [MethodImplAttribute(MethodImplOptions.NoInlining)]
+            get { return const_MAX_MESSAGE_LENGTH; }
+        }
+
+        /// <summary>
+        /// This constant also sizes the marshalled array through SizeConst, so the managed buffer
+        /// and the unmanaged layout stay at 400 bytes together.
+        /// </summary>
+        private const int const_MAX_MESSAGE_LENGTH = 400;
+        /// <summary>
+        /// Marshalled as an inline block of single bytes of fixed size; the constructor allocates
+        /// exactly Length bytes so the array matches the declared size.
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = const_MAX_MESSAGE_LENGTH, ArraySubType = UnmanagedType.U1)]
+        public byte[] m_ByteArray;
+
+        public string StringConversion
+        {
+            [MethodImplAttribute(MethodImplOptions.NoInlining)]
+            get
+            {
+                // The whole buffer is decoded, so the unused zero bytes after the text come back
+                // as NUL characters; "abc" yields a 400-character string.
+                return ConvertByteArrayToString(m_ByteArray);
+            }
+            [MethodImplAttribute(MethodImplOptions.NoInlining)]
+            set
+            {
+                // The existing buffer is reused and zeroed first, so no bytes of a longer earlier
+                // text survive a shorter assignment.
+                ConvertStringToByteArray(ref m_ByteArray, value, const_MAX_MESSAGE_LENGTH);
+            }
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public OMSMessageString(string sRemarks)
+        {
+            // Allocated here at full size so the converter takes the clear-and-copy path rather
+            // than allocating.
+            m_ByteArray = new byte[Length];
+            ConvertStringToByteArray(ref m_ByteArray, sRemarks, const_MAX_MESSAGE_LENGTH);
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public static implicit operator OMSMessageString(string sRemarks)
+        {
+            return new OMSMessageString(sRemarks);
+        }
+
+        public Byte this[int index]
+        {
+            [MethodImplAttribute(MethodImplOptions.NoInlining)]
+            get
+            {
+                try
+                {
+                    return m_ByteArray[index];
+                }
+                catch (Exception exp)
+                {
+                    throw exp;
+                }
+            }
+
+            [MethodImplAttribute(MethodImplOptions.NoInlining)]
+            set
+            {
+                try
+                {
+                    m_ByteArray[index] = value;
+                }
+                catch (Exception exp)
+                {
+                    throw exp;
+                }
+            }
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public static implicit operator string(OMSMessageString stOMSMessageString)
+        {
+            return stOMSMessageString.StringConversion;
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public override int GetHashCode()
+        {
+            // The hash is taken from the decoded text so it agrees with Equals.
+            return StringConversion.GetHashCode();
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public override bool Equals(object obj)
+        {
+            // Only another OMSMessageString can compare equal here; comparison with a plain string
+            // goes through the string overloads of == and !=.
+            if (null == obj || false == (obj is OMSMessageString))
+            {
+                return false;
+            }
+            // Both sides decode their full buffers, so equal text with zero padding gives equal
+            // values.
+            return StringConversion.Equals(((OMSMessageString)obj).StringConversion);
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public static bool operator ==(OMSMessageString stOMSMessageString1, OMSMessageString stOMSMessageString2)
+        {
+            return stOMSMessageString1.Equals(stOMSMessageString2);
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public static bool operator ==(OMSMessageString stOMSMessageString, string sRemarks)
+        {
+            // The right-hand string is compared against the decoded buffer including its trailing
+            // NULs.
+            return stOMSMessageString.StringConversion.Equals(sRemarks);
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public static bool operator !=(OMSMessageString stOMSMessageString1, OMSMessageString stOMSMessageString2)
+        {
+            return false == stOMSMessageString1.Equals(stOMSMessageString2);
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public static bool operator !=(OMSMessageString stOMSMessageString, string sRemarks)
+        {
+            return false == stOMSMessageString.StringConversion.Equals(sRemarks);
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public override string ToString()
+        {
+            return StringConversion;
+        }
+
+        #region Parser Methods
+        /// <summary>
+        /// Null input is treated as empty text; formatString is not used.
+        /// </summary>
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public OMSMessageString Parse(string parseString, string formatString)
+        {
+            if (null == parseString)
+            {
+                parseString = string.Empty;
+            }
+            return new OMSMessageString(parseString);
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public static OMSMessageString Parse(string sRemarks)
+        {
+            return new OMSMessageString(sRemarks);
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public string ToDBString()
+        {
+            return StringConversion;
+        }
+        #endregion
+
+
+
+        #region IComparable Members
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public int CompareTo(object obj)
+        {
+            // The argument is cast without a check, so anything other than an OMSMessageString
+            // throws InvalidCastException.
+            return StringConversion.CompareTo(((OMSMessageString)obj).StringConversion);
+        }
+
+        #endregion
+
+        #region IConvertible Members
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public TypeCode GetTypeCode()
+        {
+            // None of the IConvertible conversions are supported; each member throws with its own
+            // resource message.
+            throw new Exception(ResourceStrings.GetResourceString(89066));
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public bool ToBoolean(IFormatProvider provider)
+        {
+            throw new Exception(ResourceStrings.GetResourceString(89156));
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public byte ToByte(IFormatProvider provider)
+        {
+            throw new Exception(ResourceStrings.GetResourceString(89246));
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public char ToChar(IFormatProvider provider)
+        {
+            throw new Exception(ResourceStrings.GetResourceString(89336));
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public DateTime ToDateTime(IFormatProvider provider)
+        {
+            throw new Exception(ResourceStrings.GetResourceString(89426));
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public decimal ToDecimal(IFormatProvider provider)
+        {
+            throw new Exception(ResourceStrings.GetResourceString(89516));
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public double ToDouble(IFormatProvider provider)
+        {
+            throw new Exception(ResourceStrings.GetResourceString(89606));
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public short ToInt16(IFormatProvider provider)
+        {
+            throw new Exception(ResourceStrings.GetResourceString(89696));
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public int ToInt32(IFormatProvider provider)
+        {
+            throw new Exception(ResourceStrings.GetResourceString(89786));
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public long ToInt64(IFormatProvider provider)
+        {
+            throw new Exception(ResourceStrings.GetResourceString(89876));
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public sbyte ToSByte(IFormatProvider provider)
+        {
+            throw new Exception(ResourceStrings.GetResourceString(89966));
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public float ToSingle(IFormatProvider provider)
+        {
+            throw new Exception(ResourceStrings.GetResourceString(90056));
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public string ToString(IFormatProvider provider)
+        {
+            throw new Exception(ResourceStrings.GetResourceString(90146));
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public object ToType(Type conversionType, IFormatProvider provider)
+        {
+            throw new Exception(ResourceStrings.GetResourceString(90236));
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public ushort ToUInt16(IFormatProvider provider)
+        {
+            throw new Exception(ResourceStrings.GetResourceString(90326));
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public uint ToUInt32(IFormatProvider provider)
+        {
+            throw new Exception(ResourceStrings.GetResourceString(90416));
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        public ulong ToUInt64(IFormatProvider provider)
+        {
+            throw new Exception(ResourceStrings.GetResourceString(90506));
+        }
+        #endregion
+
+        #region Type Conversion Methods
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        private static byte[] ConvertStringToByteArray(ref byte[] bArrByteArray, string sString, int nArrayLength)
+        {
+            // A null buffer is allocated at nArrayLength; an existing one is cleared over
+            // nArrayLength entries, so it must hold at least that many.
+            if (null == bArrByteArray)
+            {
+                bArrByteArray = new byte[nArrayLength];
+            }
+            else
+            {
+                Array.Clear(bArrByteArray, 0, nArrayLength);
+            }
+
+            // The copy count is the character count capped at nArrayLength: "hello" copies 5
+            // bytes, a 500-character ASCII text copies 400. Bytes past the copy stay zero.
+            Array.Copy(System.Text.Encoding.UTF8.GetBytes(sString), bArrByteArray, Math.Min(sString.Length, nArrayLength));
+
+            return bArrByteArray;
+        }
+
+        [MethodImplAttribute(MethodImplOptions.NoInlining)]
+        private static string ConvertByteArrayToString(byte[] bArrByteArray)
+        {
+            // Decodes the full array, padding included, as UTF-8.
+            return Encoding.UTF8.GetString(bArrByteArray);
+        }
+		#endregion
+    }
+}

@@ -1,0 +1,9 @@
+namespace RENBEMEX.Controls
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class DataRowClass
+    {
+    }
+}

@@ -1,0 +1,291 @@
+using System;
+using System.Data;
+using System.Text;
+using Navigator.Interfaces;
+using Navigator.DataTypes;
+using Common;
+
+namespace Navigator.Common
+{
+    public partial class Convertor
+    {
+        /// <summary>
+        /// Converts parsed CSV rows into a CsvIsoDS. values must be an object[] whose items are
+        /// string[]; the first item is the header row. Rejected rows are appended to failParams,
+        /// and reasons go into o.OperationMessage.
+        /// </summary>
+        private static CsvIsoDS ConvertToCSV(object values, ref OperationResult o, ref StringBuilder failParams, bool bValidate, Object data)
+        {
+            CsvIsoDS dstXlsIso = new CsvIsoDS();
+            object[] rows = (object[])values;
+            int rowIndex = 0;
+            int rejectedSenders = 0;
+
+            try
+            {
+                for (int i = 0; i < rows.Length; i++)
+                {
+                    string[] records = (string[])rows[i];
+
+                    // Rows with fewer than 33 fields are skipped, but a short first row stops the
+                    // import, because the header then cannot be checked.
+                    if (records.Length < 33)
+                    {
+                        if (i != 0)
+                            continue;
+                        break;
+                    }
+
+                    string status = records[(int)enumColCSV.Status].ToString().Trim().ToUpper();
+                    string acceptReject = records[(int)enumColCSV.AcceptReject].ToString().Trim().ToUpper();
+                    string messageType = records[(int)enumColCSV.MessageType].ToString().Trim().ToUpper();
+                    string brokerSebiNo = records[(int)enumColCSV.BrokerSebiNo].ToString().Trim().ToUpper();
+                    string fhSebiNo = records[(int)enumColCSV.FHSebiNo].ToString().Trim().ToUpper();
+                    string scheme = records[(int)enumColCSV.Scheme].ToString().Trim().ToUpper();
+                    string customerSebiNo = records[(int)enumColCSV.CustSebiNo].ToString().Trim().ToUpper();
+                    bool isAcceptValid = false;
+                    bool isOrderValid = false;
+
+                    // The first row must match all 33 expected header columns after upper-casing
+                    // and trimming.
+                    if (i == 0)
+                    {
+                        bool headerValid = true;
+                        for (int col = 0; col < 33; col++)
+                        {
+                            if (records[col].ToUpper().Trim() != Constants.CSV_HEADER_COLUMNS[col])
+                            {
+                                headerValid = false;
+                                break;
+                            }
+                        }
+
+                        if (!headerValid)
+                        {
+                            o.Success = false;
+                            o.OperationMessage = Core.ResourceManager.GetString("ErrorHeader");
+                            for (int k = 0; k < rows.Length; k++)
+                            {
+                                failParams.Append(rows[i].ToString());
+                                failParams.AppendLine();
+                            }
+                            break;
+                        }
+                        continue;
+                    }
+
+                    // Rows with the skip status are ignored without a message or a failParams
+                    // entry.
+                    if (status == Constants.STATUS_SKIP)
+                        continue;
+
+                    // The sender number must be present and licensed. Both failures count toward
+                    // rejectedSenders, which is used after the loop.
+                    if (fhSebiNo == "")
+                    {
+                        // i is the zero-based index including the header, so the first data row is
+                        // reported as 1.
+                        AppendOperationMessage(ref o, string.Concat(Core.ResourceManager.GetString("ErrorEmptySenderPrefix"), i, Core.ResourceManager.GetString("ErrorEmptySenderSuffix")));
+                        rejectedSenders++;
+                        failParams.Append(rows[i].ToString());
+                        failParams.AppendLine();
+                        continue;
+                    }
+
+                    if (!LicenseConstants.Instance.SenderInfo.Contains(fhSebiNo))
+                    {
+                        AppendOperationMessage(ref o, string.Concat(Core.ResourceManager.GetString("ErrorUnlicensedSenderPrefix"), i, Core.ResourceManager.GetString("ErrorUnlicensedSenderSuffix")));
+                        rejectedSenders++;
+                        failParams.Append(rows[i].ToString());
+                        failParams.AppendLine();
+                        continue;
+                    }
+
+                    // rowIndex holds the position in the original array, header included, so
+                    // stored rows map back to their source line.
+                    rowIndex = i;
+
+                    if (status.Equals(Constants.STATUS_ORDER) || status.Equals(Constants.STATUS_ORDER_MODIFY))
+                    {
+                        bool canAccept;
+                        // canAccept is set by the order validation and decides whether the
+                        // acceptance is checked at all.
+                        if (IsInvalidRecord(records, rowIndex, bValidate, ref o, out canAccept))
+                        {
+                            isOrderValid = false;
+                            failParams.Append(rows[i].ToString());
+                            failParams.AppendLine();
+                        }
+                        else
+                            isOrderValid = true;
+
+                        if (acceptReject.Equals(Constants.ACCEPT))
+                        {
+                            if (canAccept)
+                            {
+                                if (IsInvalidAcceptance(records, rowIndex, bValidate, ref o))
+                                {
+                                    isAcceptValid = false;
+                                    // The line is appended only when the order passed, so a row
+                                    // whose order and acceptance both fail is listed in failParams
+                                    // once.
+                                    if (isOrderValid)
+                                    {
+                                        failParams.Append(rows[i].ToString());
+                                        failParams.AppendLine();
+                                    }
+                                }
+                                else
+                                    isAcceptValid = true;
+                            }
+                        }
+                        else if (acceptReject.Equals(Constants.REJECT))
+                        {
+                            isAcceptValid = false;
+                        }
+                        else
+                        {
+                            // An accept/reject value that is neither value invalidates the whole
+                            // row, even when the order validated.
+                            isOrderValid = false;
+                            isAcceptValid = false;
+                        }
+                    }
+                    else if (status.Equals(Constants.STATUS_ACCEPT) || status.Equals(Constants.STATUS_ACCEPT_MODIFY))
+                    {
+                        isOrderValid = false;
+                        if (IsInvalidAcceptance(records, rowIndex, bValidate, ref o))
+                        {
+                            isAcceptValid = false;
+                            failParams.Append(rows[i].ToString());
+                            failParams.AppendLine();
+                        }
+                        else
+                            isAcceptValid = true;
+                    }
+                    else
+                    {
+                        AppendOperationMessage(ref o, string.Concat(Core.ResourceManager.GetString("ErrorInvalidStatusPrefix"), i, Core.ResourceManager.GetString("ErrorInvalidStatusSuffix")));
+                        failParams.Append(rows[i].ToString());
+                        failParams.AppendLine();
+                    }
+
+                    string orderRemarks = string.Empty;
+                    string acceptRemarks = string.Empty;
+
+                    // An order row is stored only if its acceptance is also valid. Otherwise
+                    // Success is cleared, yet the row is still stored with empty accept remarks.
+                    if (isOrderValid)
+                    {
+                        if (bValidate)
+                        {
+                            orderRemarks = Core.ResourceManager.GetString("RemarkOrderValidated") + DateTime.Now.ToString(Constants.REMARK_DATE_FORMAT);
+                        }
+                        else
+                        {
+                            orderRemarks = string.Concat(new string[]
+                            {
+                                Core.ResourceManager.GetString("RemarkOrderFH"), fhSebiNo,
+                                Core.ResourceManager.GetString("RemarkOrderBroker"), brokerSebiNo,
+                                Core.ResourceManager.GetString("RemarkOrderScheme"), scheme,
+                                Core.ResourceManager.GetString("RemarkOrderDate"), DateTime.Now.ToString(Constants.REMARK_DATE_FORMAT)
+                            });
+                        }
+                        // Removes the strip token from the assembled remark, including any copy
+                        // inside the sender, broker or scheme values.
+                        orderRemarks = orderRemarks.Replace(Constants.REMARK_STRIP_TOKEN, "");
+
+                        if (isAcceptValid)
+                        {
+                            if (bValidate)
+                            {
+                                acceptRemarks = string.Concat(Core.ResourceManager.GetString("RemarkAcceptValidated"), messageType, Core.ResourceManager.GetString("RemarkAcceptValidatedDate"), DateTime.Now.ToString(Constants.REMARK_DATE_FORMAT));
+                            }
+                            else
+                            {
+                                acceptRemarks = string.Concat(new string[]
+                                {
+                                    Core.ResourceManager.GetString("RemarkAcceptType"), messageType,
+                                    Core.ResourceManager.GetString("RemarkAcceptFH"), fhSebiNo,
+                                    Core.ResourceManager.GetString("RemarkAcceptCustomer"), customerSebiNo,
+                                    Core.ResourceManager.GetString("RemarkAcceptScheme"), scheme,
+                                    Core.ResourceManager.GetString("RemarkAcceptDate"), DateTime.Now.ToString(Constants.REMARK_DATE_FORMAT)
+                                });
+                            }
+                            acceptRemarks = acceptRemarks.Replace(Constants.REMARK_STRIP_TOKEN, "");
+                        }
+                        else
+                        {
+                            o.Success = false;
+                        }
+                    }
+                    else if (isAcceptValid)
+                    {
+                        acceptRemarks = string.Concat(Core.ResourceManager.GetString("RemarkAcceptOnly"), messageType, Core.ResourceManager.GetString("RemarkAcceptOnlyDate"), DateTime.Now.ToString(Constants.REMARK_DATE_FORMAT));
+                    }
+                    else
+                    {
+                        // Rows with neither a valid order nor a valid acceptance are not stored.
+                        o.Success = false;
+                        continue;
+                    }
+
+                    CsvIsoDS.CsvIsoRow dr = (CsvIsoDS.CsvIsoRow)dstXlsIso.CsvIso.NewRow();
+                    dr.RecordData = rows[i];
+                    dr.IsAcceptValid = isAcceptValid;
+                    dr.IsOrderValid = isOrderValid;
+                    dr.OrderRemarks = orderRemarks;
+                    dr.AcceptRemarks = acceptRemarks;
+                    dr.RowIndex = rowIndex;
+                    dstXlsIso.CsvIso.Rows.Add(dr);
+                }
+            }
+            catch (Exception)
+            {
+                o.Success = false;
+                o.OperationMessage = Core.ResourceManager.GetString("ErrorCSVImport");
+            }
+
+            // Trim() needs OperationMessage to be non-null here. The generic error applies only
+            // when nothing was stored and no other reason was recorded.
+            if (dstXlsIso.CsvIso.Rows.Count == 0 && o.OperationMessage.Trim() == "")
+            {
+                o.Success = false;
+                o.OperationMessage = Core.ResourceManager.GetString("ErrorInvalidFileData");
+            }
+
+            // rows.Length - 1 counts the data rows, excluding the header. For example, with 5 rows
+            // in all and 4 sender rejections, every data row failed on its sender, so the last-row
+            // error is added.
+            if (dstXlsIso.CsvIso.Rows.Count == 0 && rejectedSenders == rows.Length - 1 && !bValidate)
+            {
+                o.Success = false;
+                o.OperationMessage = o.OperationMessage + Core.ResourceManager.GetString("ErrorLastRow");
+            }
+
+            // This overrides every earlier Success assignment: the result succeeds only if at
+            // least one row was stored.
+            o.Success = dstXlsIso.CsvIso.Rows.Count > 0;
+
+            // An empty message forces success even when no rows were stored, such as when every
+            // data row had the skip status.
+            if (string.IsNullOrEmpty(o.OperationMessage))
+                o.Success = true;
+
+            return dstXlsIso;
+        }
+
+        /// <summary>
+        /// Adds text on a new line after the existing message. When the message starts empty, the
+        /// result begins with a line break.
+        /// </summary>
+        private static void AppendOperationMessage(ref OperationResult o, string text)
+        {
+            StringBuilder message = new StringBuilder();
+            message.Append(o.OperationMessage);
+            message.AppendLine();
+            message.Append(text);
+            o.OperationMessage = message.ToString();
+        }
+    }
+}
