@@ -17,7 +17,7 @@ namespace ArrayStorage
 			{
 				return (string)ObjectArrayStore.Concat(
 					this.Count().ToString(),
-					StringTable.yASPfxpF26(1214));
+					HiddenStrings.StringTable.GetString(1214));
 			}
 		}
 
@@ -60,7 +60,7 @@ namespace ArrayStorage
 			{
 				if (null == value)
 				{
-					throw new NullReferenceException(StringTable.yASPfxpF26(1230));
+					throw new NullReferenceException(HiddenStrings.StringTable.GetString(1230));
 				}
 
 				// Assignment goes through Add, so an existing key is replaced and a full store
@@ -71,7 +71,7 @@ namespace ArrayStorage
 				}
 				else
 				{
-					throw new InvalidCastException(StringTable.yASPfxpF26(1310));
+					throw new InvalidCastException(HiddenStrings.StringTable.GetString(1310));
 				}
 			}
 		}
@@ -81,10 +81,8 @@ namespace ArrayStorage
 			string name,
 			int size)
 		{
-			ObjectArrayStore.InitializeBase(this);
 			this.elementType = ObjectArrayStore.ToType(
-				ObjectArrayStore.GetTypeHandle(
-					0x01000019));
+				typeof(object).TypeHandle);
 			this.items =
 				(object[])
 				ObjectArrayStore.CreateArray(
@@ -99,7 +97,6 @@ namespace ArrayStorage
 			int size,
 			System.Type type)
 		{
-			ObjectArrayStore.InitializeBase(this);
 			// The element type must accept the items that are stored, or writing to the array
 			// fails.
 			this.elementType = type;
@@ -116,12 +113,12 @@ namespace ArrayStorage
 		{
 			if (null == item)
 			{
-				throw new NullReferenceException(StringTable.yASPfxpF26(1364));
+				throw new NullReferenceException(HiddenStrings.StringTable.GetString(1364));
 			}
 
 			if (!(item is Common.IArrayItem))
 			{
-				throw new InvalidCastException(StringTable.yASPfxpF26(1440));
+				throw new InvalidCastException(HiddenStrings.StringTable.GetString(1440));
 			}
 
 			// Scans every slot so that a matching key is found wherever it sits; this keeps each
@@ -151,7 +148,7 @@ namespace ArrayStorage
 			if (freeIndex < 0)
 			{
 				// Reached only when every slot is occupied and no key matched.
-				throw new IndexOutOfRangeException(StringTable.yASPfxpF26(1530));
+				throw new IndexOutOfRangeException(HiddenStrings.StringTable.GetString(1530));
 			}
 
 			slots[freeIndex] = item;
@@ -277,12 +274,6 @@ namespace ArrayStorage
 		internal static object Concat(object first, object second)
 		{
 			return string.Concat((string)first, (string)second);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static RuntimeTypeHandle GetTypeHandle(int token)
-		{
-			return MetadataHandles.MetadataResolver.GetTypeHandle(token);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

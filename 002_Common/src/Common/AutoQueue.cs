@@ -51,23 +51,23 @@ namespace Common {
 
 
         private void InitPerformanceCounter() {
-            performance = new AppPerformance( StringLookup.StringTable.yASPfxpF26( 174 ), new string[] {
-                StringLookup.StringTable.yASPfxpF26( 196 ),
-                StringLookup.StringTable.yASPfxpF26( 210 ),
-                StringLookup.StringTable.yASPfxpF26( 242 ) } );
-            performance.Update( StringLookup.StringTable.yASPfxpF26( 278 ), Name, 0 );
-            taskCounter = performance.GetAppPerformanceCounter( StringLookup.StringTable.yASPfxpF26( 292 ), Name );
+            performance = new AppPerformance( HiddenStrings.StringTable.GetString( 174 ), new string[] {
+                HiddenStrings.StringTable.GetString( 196 ),
+                HiddenStrings.StringTable.GetString( 210 ),
+                HiddenStrings.StringTable.GetString( 242 ) } );
+            performance.Update( HiddenStrings.StringTable.GetString( 278 ), Name, 0 );
+            taskCounter = performance.GetAppPerformanceCounter( HiddenStrings.StringTable.GetString( 292 ), Name );
         }
 
         #region 性能计量器
         private void Update_NormalThreadId() {
             if ( Enabled ) {
-                performance.Update( StringLookup.StringTable.yASPfxpF26( 306 ), Name, AppDomain.GetCurrentThreadId() );
+                performance.Update( HiddenStrings.StringTable.GetString( 306 ), Name, AppDomain.GetCurrentThreadId() );
             }
         }
         private void Update_PriorityThreadId() {
             if ( Enabled ) {
-                performance.Update( StringLookup.StringTable.yASPfxpF26( 338 ), Name, AppDomain.GetCurrentThreadId() );
+                performance.Update( HiddenStrings.StringTable.GetString( 338 ), Name, AppDomain.GetCurrentThreadId() );
             }
         }
 
@@ -209,24 +209,24 @@ namespace Common {
         /// </summary>
         private void CreateHighLowThreads() {
             if ( threadUseCount == ThreadUseCount.One ) {
-                normalThread = ThreadFactory.Instance.GetNewThread( new ThreadStart( ThreadProc_Execute_Tasks_When_Have_Task ), StringLookup.StringTable.yASPfxpF26( 374 ) + queueName );
+                normalThread = ThreadFactory.Instance.GetNewThread( new ThreadStart( ThreadProc_Execute_Tasks_When_Have_Task ), HiddenStrings.StringTable.GetString( 374 ) + queueName );
                 if ( normalThread != null ) {
                     normalThread.Priority = System.Threading.ThreadPriority.Normal;
                 }
                 return;
             }
-            normalThread = ThreadFactory.Instance.GetNewThread( new ThreadStart( ThreadProc_When_Have_Task_Execute_All ), StringLookup.StringTable.yASPfxpF26( 384 ) + queueName );
+            normalThread = ThreadFactory.Instance.GetNewThread( new ThreadStart( ThreadProc_When_Have_Task_Execute_All ), HiddenStrings.StringTable.GetString( 384 ) + queueName );
             if ( normalThread != null ) {
                 normalThread.Priority = System.Threading.ThreadPriority.Normal;
             }
-            priorityThread = ThreadFactory.Instance.GetNewThread( new ThreadStart( ThreadProc_Priority ), StringLookup.StringTable.yASPfxpF26( 394 ) + queueName );
+            priorityThread = ThreadFactory.Instance.GetNewThread( new ThreadStart( ThreadProc_Priority ), HiddenStrings.StringTable.GetString( 394 ) + queueName );
             if ( priorityThread != null ) {
                 priorityThread.Priority = System.Threading.ThreadPriority.Highest;
             }
         }
 
         private void CreateNormalThread() {
-            normalThread = ThreadFactory.Instance.GetNewThread( new ThreadStart( ThreadProc_When_Have_Task_Execute_All ), StringLookup.StringTable.yASPfxpF26( 404 ) + queueName );
+            normalThread = ThreadFactory.Instance.GetNewThread( new ThreadStart( ThreadProc_When_Have_Task_Execute_All ), HiddenStrings.StringTable.GetString( 404 ) + queueName );
             if ( normalThread != null ) {
                 normalThread.Priority = System.Threading.ThreadPriority.Normal;
             }

@@ -1,5 +1,4 @@
 using System;
-using Keys;
 namespace Common
 {
     /// <summary>
@@ -71,10 +70,10 @@ namespace Common
             AutoQueue.QueueUseCount eQueueUseCount,
             AutoQueue.ThreadUseCount eThreadUseCount)
         {
-            StringKey key;
+            AutoQueueKey key;
             AutoQueue aQueue;
 
-            key = StringKey.FromObject(name);
+            key = AutoQueueKey.NewKey(name);
             // An existing queue is returned as is, so the use-count arguments of a later call with
             // the same name have no effect on it.
             if (dict.Contains(key))

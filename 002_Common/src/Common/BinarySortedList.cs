@@ -20,7 +20,7 @@ namespace Common
 			get
 			{
 				// The count is followed by string table entry 3332.
-				return(this.Count().ToString() + StringLookup.StringTable.GetString(3332));
+				return(this.Count().ToString() + HiddenStrings.StringTable.GetString(3332));
 			}
 		}
 		

@@ -128,7 +128,6 @@ namespace Common
 		/// <param name="name">Nome do KeepAlive</param>
 		public DeadArgs(string name)
 		{
-            InitializeArgs(this);
 			m_id = name;
 		}
 	}
@@ -150,7 +149,6 @@ namespace Common
 		/// <param name="name">Nome unico do KeepAliveItem</param>
 		public KeepAliveItemKey(string name)
 		{
-            InitializeKey(this);
 			// Upper-casing makes keys case-insensitive, so "worker" and "WORKER" name the same
 			// item; a null name throws here.
 			Id = name.ToUpper();
@@ -250,7 +248,6 @@ namespace Common
 		/// <param name="interval">Intervalo entre avisos de "esta vivo" em segundos</param>
 		public KeepAliveItem(KeepAliveItemKey key, int interval)
 		{
-			InitializeItem(this);
             // New items start Unitialized until StartTracking or IAmAlive marks them Alive.
             State = KeepAliveState.Unitialized;
 			Key = key;

@@ -103,13 +103,13 @@ namespace Common
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Write(byte[] obj)
 		{
-			throw new Exception(StringLookup.StringTable.yASPfxpF26(1962));
+			throw new Exception(HiddenStrings.StringTable.GetString(1962));
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void Write(byte[] obj, int location)
 		{
-			throw new Exception(StringLookup.StringTable.yASPfxpF26(2052));
+			throw new Exception(HiddenStrings.StringTable.GetString(2052));
 		}
 	}
 }

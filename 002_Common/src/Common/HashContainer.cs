@@ -12,7 +12,7 @@ namespace Common
     public class HashContainer<K, V> : IContainer<K, V>
         where K : struct
     {
-        IStoreDict hash = new StoreDict();
+        IStoreDict hash = new DictStore(string.Empty);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static HashContainer<K, V> CreateHashContainer()

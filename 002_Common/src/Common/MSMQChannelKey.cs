@@ -12,9 +12,13 @@ namespace Common
     {
         private string m_path = "";
         public string Path { get { return m_path; } }
+        public MSMQChannelKey(string path)
+        {
+            m_path = path;
+        }
         /// <summary>
         /// The ID is the path's hash code, so two keys with equal paths match, but unequal paths
-        /// can collide. The path starts as an empty string and is never set in this class.
+        /// can collide.
         /// </summary>
         public override object GetUniqueID()
         {

@@ -26,7 +26,6 @@ namespace Common
         public NotificationEventArgs(string message)
         {
             TouchRuntime();
-            f9DPXTUyLMfVghjwdbt(this);
             // The message is stored as given. Null is accepted and exposed unchanged through
             // Message.
             m_message = message;
@@ -35,7 +34,6 @@ namespace Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
         internal static void TouchRuntime()
         {
-            uNVNPNFcebyAIfod5A.StartupHelper.DoNothing();
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -97,14 +95,13 @@ namespace Common
         public Notifier()
         {
             InitializeRuntime();
-            auXmm5U6b5dRkIwu5wj(this);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public static void Starting(object o)
         {
             // o must not be null, because GetType is called on it.
-            WriteLine(Resources2.StringTable.yASPfxpF26(48) + GetTypeName(o.GetType()));
+            WriteLine(HiddenStrings.StringTable.GetString(48) + GetTypeName(o.GetType()));
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -117,7 +114,7 @@ namespace Common
         {
             // Like Starting, this prints a fixed prefix plus the runtime type name of o. It raises
             // no event.
-            WriteLine(Resources2.StringTable.yASPfxpF26(86) + GetTypeName(o.GetType()));
+            WriteLine(HiddenStrings.StringTable.GetString(86) + GetTypeName(o.GetType()));
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -132,8 +129,8 @@ namespace Common
                 // The event text is the formatted current local time, a fixed separator, the
                 // message and a trailing newline, in that order. The sender is always null.
                 InvokeHandler(Notifier.m_notification, null, new NotificationEventArgs((string)ConcatFour(
-                    GetNow().ToString(Resources2.StringTable.yASPfxpF26(140)),
-                    Resources2.StringTable.yASPfxpF26(168),
+                    GetNow().ToString(HiddenStrings.StringTable.GetString(140)),
+                    HiddenStrings.StringTable.GetString(168),
                     _message,
                     GetNewLine())));
             }
@@ -190,7 +187,6 @@ namespace Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void InitializeRuntime()
 		{
-            uNVNPNFcebyAIfod5A.StartupHelper.DoNothing();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

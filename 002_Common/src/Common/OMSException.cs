@@ -31,7 +31,7 @@ namespace Common
 			{
 				// A null exception is reported on the console and yields an empty string rather
 				// than throwing.
-				Console.WriteLine(StringLookup.StringTable.yASPfxpF26(1712));
+				Console.WriteLine(HiddenStrings.StringTable.GetString(1712));
 				return string.Empty;
 			}
 
@@ -40,26 +40,26 @@ namespace Common
 			// stays accurate.
 			System.Diagnostics.StackFrame stackFrame = new System.Diagnostics.StackFrame(1);
 			string[] array = new string[20];
-			array[0] = StringLookup.StringTable.yASPfxpF26(1766);
+			array[0] = HiddenStrings.StringTable.GetString(1766);
 			array[1] = Environment.NewLine;
-			array[2] = StringLookup.StringTable.yASPfxpF26(1782);
+			array[2] = HiddenStrings.StringTable.GetString(1782);
 			array[3] = DateTime.Now.ToString();
 			array[4] = Environment.NewLine;
-			array[5] = StringLookup.StringTable.yASPfxpF26(1798);
+			array[5] = HiddenStrings.StringTable.GetString(1798);
 			array[6] = stackFrame.GetMethod().DeclaringType.Name;
 			array[7] = Environment.NewLine;
-			array[8] = StringLookup.StringTable.yASPfxpF26(1816);
+			array[8] = HiddenStrings.StringTable.GetString(1816);
 			array[9] = stackFrame.GetMethod().Name;
 			array[10] = Environment.NewLine;
-			array[11] = StringLookup.StringTable.yASPfxpF26(1836);
+			array[11] = HiddenStrings.StringTable.GetString(1836);
 			// This is null when no debug symbols are present, and string.Concat then adds nothing
 			// for it.
 			array[12] = stackFrame.GetFileName();
 			array[13] = Environment.NewLine;
-			array[14] = StringLookup.StringTable.yASPfxpF26(1856);
+			array[14] = HiddenStrings.StringTable.GetString(1856);
 			array[15] = e.Message;
 			array[16] = Environment.NewLine;
-			array[17] = StringLookup.StringTable.yASPfxpF26(1878);
+			array[17] = HiddenStrings.StringTable.GetString(1878);
 			array[18] = e.StackTrace;
 			array[19] = Environment.NewLine;
 			string text = string.Concat(array);
@@ -70,9 +70,9 @@ namespace Common
 				return text;
 			}
 
-			text = text + StringLookup.StringTable.yASPfxpF26(1896) + Environment.NewLine;
-			text = text + StringLookup.StringTable.yASPfxpF26(1922) + e.InnerException.Message;
-			text = text + StringLookup.StringTable.yASPfxpF26(1944) + e.InnerException.StackTrace;
+			text = text + HiddenStrings.StringTable.GetString(1896) + Environment.NewLine;
+			text = text + HiddenStrings.StringTable.GetString(1922) + e.InnerException.Message;
+			text = text + HiddenStrings.StringTable.GetString(1944) + e.InnerException.StackTrace;
 			return text;
 		}
 	}

@@ -29,14 +29,14 @@ namespace Common
                 return;
             }
             // Objects of this resolved type are skipped entirely and add no pair.
-            if (o.GetType() == Type.GetTypeFromHandle(ResolveTypeHandle(16777332)))
+            if (o.GetType() == typeof(DBNull))
             {
                 return;
             }
             Type t = o.GetType();
             // Leaf values become one pair via ToString. byte[] is tested here, before IEnumerable,
             // so it is shown whole rather than byte by byte.
-            if (t == Type.GetTypeFromHandle(ResolveTypeHandle(16777217)) || t.IsPrimitive || t.IsValueType || t == typeof(byte[]))
+            if (t == typeof(string) || t.IsPrimitive || t.IsValueType || t == typeof(byte[]))
             {
                 if (s == null)
                 {
@@ -102,9 +102,5 @@ namespace Common
         {
         }
 
-        private static RuntimeTypeHandle ResolveTypeHandle(int token)
-        {
-            return MetadataHandles.MetadataResolver.GetTypeHandle(token);
-        }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using ELRETRA;
 using System.Collections.Generic;
 using System.ComponentModel;
 

@@ -10,7 +10,7 @@ namespace ListStorage
         private ArrayList list;
         private Type type;
 
-        public string Name => Count().ToString() + Resources2.StringTable.ToStr(15976);
+        public string Name => Count().ToString() + HiddenStrings.StringTable.GetString(15976);
 
         private void Initialize(string name)
         {
@@ -110,7 +110,7 @@ namespace ListStorage
 
             if (count < 0)
             {
-                throw new IndexOutOfRangeException(Resources2.StringTable.ToStr(15992));
+                throw new IndexOutOfRangeException(HiddenStrings.StringTable.GetString(15992));
             }
             else
             {

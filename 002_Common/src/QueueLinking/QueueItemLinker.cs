@@ -15,7 +15,6 @@ namespace QueueLinking
         public QueueItemLinker()
         {
             InitializeDependencies();
-            vOLXC424NDbmNetajuK(this);
         }
 
         public object[] GetItems()
@@ -81,7 +80,6 @@ namespace QueueLinking
 
         internal static void InitializeDependencies()
         {
-            StartupHelper.DoNothing();
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using Common;
-using MetadataHandles;
 
 namespace Storage2
 {
@@ -24,7 +23,7 @@ namespace Storage2
             {
                 // The count comes first and the resource label is appended directly with no
                 // separator, so a store holding 3 items gives "3" followed by the label text.
-                return (string)HashStore.Concat((object)HashStore.CountOf((object)this).ToString(), (object)Resources2.StringTable.GetString(15872));
+                return (string)HashStore.Concat((object)HashStore.CountOf((object)this).ToString(), (object)HiddenStrings.StringTable.GetString(15872));
             }
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -71,14 +70,14 @@ namespace Storage2
         public HashStore(string name)
         {
             this.OnCreated(name);
-            this.itemType = Type.GetTypeFromHandle(HashStore.TypeHandleFromToken(16777241));
+            this.itemType = Type.GetTypeFromHandle(typeof(object).TypeHandle);
             this.table = (object)new Hashtable();
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public HashStore(string name, int capacity)
         {
             this.OnCreated(name);
-            this.itemType = Type.GetTypeFromHandle(HashStore.TypeHandleFromToken(16777241));
+            this.itemType = Type.GetTypeFromHandle(typeof(object).TypeHandle);
             // Hashtable throws ArgumentOutOfRangeException when capacity is negative.
             this.table = (object)new Hashtable(capacity);
         }
@@ -90,7 +89,7 @@ namespace Storage2
             if ((object)itemType != null)
                 this.itemType = itemType;
             else
-                this.itemType = Type.GetTypeFromHandle(HashStore.TypeHandleFromToken(16777241));
+                this.itemType = Type.GetTypeFromHandle(typeof(object).TypeHandle);
             this.OnCreated(name);
             this.table = (object)new Hashtable();
         }
@@ -98,7 +97,7 @@ namespace Storage2
         public HashStore(string name, int capacity, Type itemType)
         {
             // Same fallback as the constructor above, so GetItemList can always create its array.
-            this.itemType = (object)itemType == null ? Type.GetTypeFromHandle(HashStore.TypeHandleFromToken(16777241)) : itemType;
+            this.itemType = (object)itemType == null ? Type.GetTypeFromHandle(typeof(object).TypeHandle) : itemType;
             this.OnCreated(name);
             this.table = (object)new Hashtable(capacity);
         }
@@ -180,11 +179,6 @@ namespace Storage2
         internal static void SetValue(object data, object key, object value)
         {
             ((Hashtable) data)[key] = value;
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static RuntimeTypeHandle TypeHandleFromToken(int token)
-        {
-            return MetadataResolver.GetTypeHandle(token);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void AddEntry(object data, object key, object value)

@@ -24,7 +24,7 @@ namespace Storage3
             get { 
 				// The name is the current entry count followed by a fixed suffix, so it changes
 				// whenever entries are added or removed.
-				return Count().ToString() + Resources2.StringTable.yASPfxpF26(32); 
+				return Count().ToString() + HiddenStrings.StringTable.GetString(32); 
 			}
         }
 
@@ -79,22 +79,20 @@ namespace Storage3
         public ListDictionaryStore(string name)
         {
             PrepareRuntime();
-            ISO6nIUN0ZWFNID5SNs(this);
             ApplyName(name);
             dictionary = new ListDictionary();
-            dataType = TypeFromHandle(TypeHandleFromToken(16777241));
+            dataType = TypeFromHandle(typeof(object).TypeHandle);
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public ListDictionaryStore(string name, Type dataType)
         {
             PrepareRuntime();
-            ISO6nIUN0ZWFNID5SNs(this);
             // A null type falls back to the same default element type as the one-argument
             // constructor.
             if (SameType(dataType, null))
             {
-                this.dataType = TypeFromHandle(TypeHandleFromToken(16777241));
+                this.dataType = TypeFromHandle(typeof(object).TypeHandle);
             }
             else
             {
@@ -226,15 +224,6 @@ namespace Storage3
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void PrepareRuntime()
 		{
-			uNVNPNFcebyAIfod5A.StartupHelper.DoNothing();
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static RuntimeTypeHandle TypeHandleFromToken(int token)
-		{
-			
-			return MetadataHandles.MetadataResolver.GetTypeHandle(token);
-			
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using Common;
-using MetadataHandles;
 using ObjectPairs;
-using Resources2;
 
 namespace Storage4
 {
@@ -21,21 +19,20 @@ namespace Storage4
         {
             // Starting at -1 makes the first NextSlot call return slot 0.
             cacheIndex = -1;
-            MwD3lKo7D90Wl0kRTW(this);
             if(type != null)
             {
                 itemType = type;
             }
             else
             {
-                itemType = Type.GetTypeFromHandle(MetadataResolver.GetTypeHandle(16777241));
+                itemType = Type.GetTypeFromHandle(typeof(object).TypeHandle);
             }
             ApplyName(name);
             table = new Hashtable();
             cacheSize = size;
             // The cache length is fixed here. Every cache loop bounds itself by the array length,
             // not by cacheSize.
-            cache = Array.CreateInstance(Type.GetTypeFromHandle(MetadataResolver.GetTypeHandle(33554436)), cacheSize) as Object[];
+            cache = Array.CreateInstance(typeof(ObjectPair), cacheSize) as Object[];
             rwLock = new CustomRWLock();
         }
 
@@ -55,7 +52,7 @@ namespace Storage4
 
         private void AddToCache(Object key, Object value)
         {
-            if(StringTable.w8VPWfucsu(0))
+            if(HiddenStrings.StringTable.Check(0, 0))
             {
                 try
                 {
@@ -120,7 +117,7 @@ namespace Storage4
             {
                 // This takes a reader lock through Count, so it must not be called while this
                 // thread holds the writer lock unless the lock allows re-entry.
-                return Count().ToString() + StringTable.yASPfxpF26(0);
+                return Count().ToString() + HiddenStrings.StringTable.GetString(0);
             }
         }
 

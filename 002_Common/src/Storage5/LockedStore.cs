@@ -31,7 +31,7 @@ namespace Storage5
             {
                 // The name is built from the current entry count, so it changes as entries are
                 // added or removed. It takes a read lock through Count on each call.
-                return (string)Concat(CountOf(this).ToString(), Resources2.StringTable.yASPfxpF26(16));
+                return (string)Concat(CountOf(this).ToString(), HiddenStrings.StringTable.GetString(16));
             }
         }
 
@@ -108,10 +108,9 @@ namespace Storage5
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LockedStore(string name)
         {
-            uyaZvmgjGxmEEVfPSp(this);
             this.InitName(name);
             this.table = new Hashtable();
-            this.itemType = ToType(GetTypeHandle(16777241));
+            this.itemType = ToType(typeof(object).TypeHandle);
             this.rwLock = new CustomRWLock();
         }
         /// <summary>
@@ -122,11 +121,10 @@ namespace Storage5
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LockedStore(string name, int capacity)
         {
-            uyaZvmgjGxmEEVfPSp(this);
             this.InitName(name);
             // The capacity must not be negative. Hashtable throws on a negative capacity.
             this.table = new Hashtable(capacity);
-            this.itemType = ToType(GetTypeHandle(16777241));
+            this.itemType = ToType(typeof(object).TypeHandle);
             this.rwLock = new CustomRWLock();
         }
         /// <summary>
@@ -137,7 +135,6 @@ namespace Storage5
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LockedStore(string name, Type keyType)
         {
-            uyaZvmgjGxmEEVfPSp(this);
             // A null type falls back to the same default item type the other constructors use.
             if (!TypesEqual(keyType, null))
             {
@@ -145,7 +142,7 @@ namespace Storage5
             }
             else
             {
-                this.itemType = ToType(GetTypeHandle(16777241));
+                this.itemType = ToType(typeof(object).TypeHandle);
             }
             this.InitName(name);
             this.table = new Hashtable();
@@ -160,7 +157,6 @@ namespace Storage5
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LockedStore(string name, int capacity, Type keyType)
         {
-            uyaZvmgjGxmEEVfPSp(this);
             // A null type falls back to the same default item type the other constructors use.
             if (!TypesEqual(keyType, null))
             {
@@ -168,7 +164,7 @@ namespace Storage5
             }
             else
             {
-                this.itemType = ToType(GetTypeHandle(16777241));
+                this.itemType = ToType(typeof(object).TypeHandle);
             }
             this.InitName(name);
             this.table = new Hashtable(capacity);
@@ -327,11 +323,6 @@ namespace Storage5
         internal static void ExitWriteLock(object e)
         {
             ((CustomRWLock)e).ReleaseWriterLock();
-        }
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static RuntimeTypeHandle GetTypeHandle(int token)
-        {
-            return Metadata.MetadataResolver.GetTypeHandle(token);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static Type ToType(RuntimeTypeHandle e)

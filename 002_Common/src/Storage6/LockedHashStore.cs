@@ -14,7 +14,7 @@ namespace Storage6
         /// Takes the lock through Count, so the name also reflects the number of entries at the
         /// moment it is read.
         /// </summary>
-        public string Name { get { return Count().ToString() + Resources2.StringTable.yASPfxpF26(5220); } }
+        public string Name { get { return Count().ToString() + HiddenStrings.StringTable.GetString(5220); } }
         private void ApplyName(string n) { }
         public object[] ItemList { get { return this.GetItemList(); } }
         public object this[object key]

@@ -22,7 +22,7 @@ namespace SyncDictionary
       [MethodImpl(MethodImplOptions.NoInlining)]
       get
       {
-        return (string) ConcatStrings(GetCount(this).ToString(), Resources2.StringTable.yASPfxpF26(3316));
+        return (string) ConcatStrings(GetCount(this).ToString(), HiddenStrings.StringTable.GetString(3316));
       }
     }
 
@@ -88,21 +88,19 @@ namespace SyncDictionary
     [MethodImpl(MethodImplOptions.NoInlining)]
     public LockedListStore(string name)
     {
-      CallBaseConstructor(this);
       SetName(name);
       store = new ListDictionary();
-      itemType = GetTypeFromHandle(GetTypeHandle(16777241));
+      itemType = GetTypeFromHandle(typeof(object).TypeHandle);
       rwLock = new CustomRWLock();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public LockedListStore(string name, System.Type type)
     {
-      CallBaseConstructor(this);
       // A null type falls back to the same default element type used by the single-argument
       // constructor.
       if (TypesEqual(type, null))
-        itemType = GetTypeFromHandle(GetTypeHandle(16777241));
+        itemType = GetTypeFromHandle(typeof(object).TypeHandle);
       else
         itemType = type;
       SetName(name);
@@ -285,12 +283,6 @@ namespace SyncDictionary
     internal static void ReleaseWriteLock(object lockObject)
     {
       ((CustomRWLock) lockObject).ReleaseWriterLock();
-    }
-
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static RuntimeTypeHandle GetTypeHandle(int token)
-    {
-      return MetadataHandles.MetadataResolver.GetTypeHandle(token);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

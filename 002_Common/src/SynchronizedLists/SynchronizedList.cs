@@ -3,9 +3,6 @@ using System.Collections;
 using System.Threading;
 
 using Common;
-using MetadataHandles;
-using Resources2;
-using uNVNPNFcebyAIfod5A;
 
 namespace SynchronizedLists {
 
@@ -23,7 +20,7 @@ namespace SynchronizedLists {
 			get {
 				// The count is read under its own lock, so the name can be stale as soon as it is
 				// built.
-				return Count () . ToString () + StringTable . yASPfxpF26 (3198);
+				return Count () . ToString () + HiddenStrings.StringTable.GetString(3198);
 			}
 		}
 
@@ -57,28 +54,22 @@ namespace SynchronizedLists {
 		}
 
 		public SynchronizedList (string name) {
-			StartupHelper . DoNothing ();
-			J3anSV2DSTNJQNpm2QG (this);
 			this . Initialize ( name );
 			items = new ArrayList ();
-			this . elementType = Type . GetTypeFromHandle (MetadataResolver . GetTypeHandle (16777241));
+			this . elementType = Type . GetTypeFromHandle (typeof(object).TypeHandle);
 		}
 
 		public SynchronizedList(string name, int Capacity) {
-			StartupHelper . DoNothing ();
-			J3anSV2DSTNJQNpm2QG (this);
 			this . Initialize ( name );
 			items = new ArrayList(Capacity);
-			this . elementType = Type . GetTypeFromHandle (MetadataResolver . GetTypeHandle (16777241));
+			this . elementType = Type . GetTypeFromHandle (typeof(object).TypeHandle);
 		}
 
 		public SynchronizedList(string name, Type elementType) {
-			StartupHelper . DoNothing ();
-			J3anSV2DSTNJQNpm2QG (this);
 			if (elementType == null) {
 				// A null element type falls back to the same default as the constructors without
 				// one.
-				this . elementType = Type . GetTypeFromHandle (MetadataResolver . GetTypeHandle (16777241));
+				this . elementType = Type . GetTypeFromHandle (typeof(object).TypeHandle);
 			} else {
 				this . elementType = elementType;
 			}//if//else
@@ -87,10 +78,8 @@ namespace SynchronizedLists {
 		}
 
 		public SynchronizedList(string name, int Capacity, Type elementType) {
-			StartupHelper . DoNothing ();
-			J3anSV2DSTNJQNpm2QG (this);
 			if (elementType == null) {
-				this . elementType = Type . GetTypeFromHandle (MetadataResolver . GetTypeHandle (16777241));
+				this . elementType = Type . GetTypeFromHandle (typeof(object).TypeHandle);
 			} else {
 				this . elementType = elementType;
 			}//if//else
@@ -139,7 +128,7 @@ namespace SynchronizedLists {
 				// 6 items, positions 4 to 9.
 				Len = this.items.Count - StringToPacketLength;
 				if (Len < 0) {
-					throw new IndexOutOfRangeException( StringTable . yASPfxpF26 (3214) );
+					throw new IndexOutOfRangeException( HiddenStrings.StringTable.GetString(3214) );
 				}//if
 				OutArry = (object[])Array.CreateInstance(elementType, Len);
 				// A start equal to Count gives an empty array without copying.

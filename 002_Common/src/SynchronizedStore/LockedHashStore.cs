@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using Common;
+using ObjectPairs;
 
 
 namespace SynchronizedStore
@@ -64,17 +65,17 @@ namespace SynchronizedStore
 
 			try
 			{
-				StoredEntry entry = null;
+				ObjectPair entry = null;
 				int i;
 				for (i = 0; i < keyarray.Length; i++)
 				{
-					entry = keyarray[i] as StoredEntry;
+					entry = keyarray[i] as ObjectPair;
 					// Slots fill in order from zero until the ring wraps, so the first empty slot
 					// means no later slot holds the key.
 					if (entry is null)
 					{
 						int ind = GetNext();
-						keyarray[ind] = (StoredEntry)StoredEntry.SoMlX3WQx7(key, val);
+						keyarray[ind] = (ObjectPair)ObjectPair.Create(key, val);
 						return;
 					}
 					else
@@ -89,7 +90,7 @@ namespace SynchronizedStore
 				// Every slot is taken and none matched, so the next slot in rotation is
 				// overwritten.
 				int newIndex = GetNext();
-				keyarray[newIndex] = (StoredEntry)StoredEntry.SoMlX3WQx7(key, val);
+				keyarray[newIndex] = (ObjectPair)ObjectPair.Create(key, val);
 			}
 			catch (Exception exp)
 			{
@@ -100,7 +101,7 @@ namespace SynchronizedStore
 		{
 			for (int i = 0; i < keyarray.Length; i++)
 			{
-				StoredEntry entry = keyarray[i] as StoredEntry;
+				ObjectPair entry = keyarray[i] as ObjectPair;
 				if (entry is null)
 				{
 					// Later slots are empty too, so the search ends here.
@@ -110,7 +111,7 @@ namespace SynchronizedStore
 				{
 					if (entry.Equals(key))
 					{
-						return entry.mSflZsq2sY;
+						return entry.Second;
 					}
 				}
 			}
