@@ -1,5 +1,8 @@
 using System;
+using System.Data;
+using System.Windows.Forms;
 using Common;
+using RENBEMEX.Controls;
 
 namespace Example
 {
@@ -19,6 +22,24 @@ namespace Example
             string secret = Cryption.Cryptic("order book", true);
             Console.WriteLine("encrypted: " + secret);
             Console.WriteLine("decrypted: " + Cryption.Cryptic(secret, false));
+
+            // RENBEMEX.Controls: a FlexGrid on a form showing a bound table.
+            DataTable table = new DataTable("Orders");
+            table.Columns.Add("Symbol", typeof(string));
+            table.Columns.Add("Quantity", typeof(int));
+            table.Rows.Add("ABC", 100);
+            table.Rows.Add("XYZ", 250);
+            using (Form form = new Form())
+            {
+                FlexGrid grid = new FlexGrid { Dock = DockStyle.Fill };
+                form.Controls.Add(grid);
+                form.Show();
+                grid.DataSource = table;
+                Application.DoEvents();
+                Console.WriteLine("FlexGrid rows (caption row included): " + grid.VisibleRowCount);
+                for (int r = 1; r < grid.VisibleRowCount; r++)
+                    Console.WriteLine("  " + grid.Grid[r, "Symbol"] + " " + grid.Grid[r, "Quantity"]);
+            }
             return 0;
         }
     }

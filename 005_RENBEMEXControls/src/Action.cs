@@ -2,11 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using RENBEMEX.DataAccess;
 using RENBEMEX.Controls;
-using RENBEMEX.BL;
 using System.Xml.Serialization;
-using FO.BL;
 
 namespace RENBEMEX.Controls
 {

@@ -90,12 +90,11 @@ namespace RENBEMEX.Controls
 			objPrintDocument = new PrintDocument();
 			objPrintDilaog = new PrintDialog();
 			objStringFormat = new StringFormat();
-			this.m_Title = ResourceStrings.FeatureChecker.gnfrdNyhKk(1874);
-			m_MainHeading = ResourceStrings.FeatureChecker.gnfrdNyhKk(1912);
-			m_objFontData = new Font(ResourceStrings.FeatureChecker.gnfrdNyhKk(1956), 6f, FontStyle.Regular);
-			m_objFontTitle = new Font(ResourceStrings.FeatureChecker.gnfrdNyhKk(2000), 6f, FontStyle.Bold | FontStyle.Underline);
-			m_objFontHeading = new Font(ResourceStrings.FeatureChecker.gnfrdNyhKk(2044), 10f, FontStyle.Bold | FontStyle.Underline);
-			l3PcZ7yPqnx1L0n8kCo(this);
+			this.m_Title = HiddenStrings.StringTable.GetString(1874);
+			m_MainHeading = HiddenStrings.StringTable.GetString(1912);
+			m_objFontData = new Font(HiddenStrings.StringTable.GetString(1956), 6f, FontStyle.Regular);
+			m_objFontTitle = new Font(HiddenStrings.StringTable.GetString(2000), 6f, FontStyle.Bold | FontStyle.Underline);
+			m_objFontHeading = new Font(HiddenStrings.StringTable.GetString(2044), 10f, FontStyle.Bold | FontStyle.Underline);
 			objGrid = m_Grid;
 			objPrintDocument.PrintPage += new PrintPageEventHandler(OnPrintPage);
 			// Text is kept to one line and cut with an ellipsis instead of overflowing its cell.
@@ -108,7 +107,7 @@ namespace RENBEMEX.Controls
 			FontAction = m_FontAction;
 			// For the matching action, the data and title fonts take the grid's own font family at
 			// 8 points, replacing the 6 point defaults.
-			if (FontAction == ResourceStrings.FeatureChecker.gnfrdNyhKk(2088))
+			if (FontAction == HiddenStrings.StringTable.GetString(2088))
 			{
 				m_objFontData = new Font(objGrid.Font.FontFamily, 8f, FontStyle.Regular);
 				m_objFontTitle = new Font(objGrid.Font.FontFamily, 8f, FontStyle.Bold | FontStyle.Underline);
@@ -227,7 +226,7 @@ namespace RENBEMEX.Controls
 			Graphics objGraphics = objPrintPageEventArgs.Graphics;
 			objGraphics.DrawString(m_Title, m_objFontTitle, new SolidBrush(Color.Black), objPoint.X, objPoint.Y, objStringFormat);
 			objPoint.Y += m_objFontHeading.Height;
-			string strDate = DateTime.Now.ToString(ResourceStrings.FeatureChecker.gnfrdNyhKk(2100));
+			string strDate = DateTime.Now.ToString(HiddenStrings.StringTable.GetString(2100));
 			objGraphics.DrawString(strDate, m_objFontData, new SolidBrush(Color.Black), objPoint.X, objPoint.Y, objStringFormat);
 			objPoint.Y += m_objFontHeading.Height;
 			return objPoint;

@@ -125,6 +125,14 @@ namespace RENBEMEX.Controls
         }
 
         /// <summary>
+        /// Applies saved column settings (order, width, visibility) to the grid.
+        /// </summary>
+        public FlexGridColumn[] Columns
+        {
+            set { GenerateStyles(value); }
+        }
+
+        /// <summary>
         /// Every named column gets the default width, or zero if hidden, yet the profile records
         /// all of them as not visible.
         /// </summary>

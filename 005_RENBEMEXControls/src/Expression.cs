@@ -2,8 +2,6 @@ using Microsoft.VisualBasic;
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using RENBEMEX.DataAccess;
-using FO.BL;
 using System.Data.SqlClient;
 
 namespace RENBEMEX.Controls

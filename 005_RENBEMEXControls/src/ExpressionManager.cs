@@ -3,14 +3,6 @@ using System.Collections;
 
 namespace RENBEMEX.Controls
 {
-	public enum ComparisionType
-	{
-		Numeric,
-		DateTime,
-		AlphaNumeric,
-		Object
-	}
-
 
 	/// <summary>
 	/// Holds rules grouped in htExpressions under either "Total" plus a column name or the shared

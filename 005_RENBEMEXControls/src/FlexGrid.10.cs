@@ -2,7 +2,6 @@ using C1.Win.C1FlexGrid;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.ComponentModel;
-using RENBEMEX.Models.CommonObjects;
 
 namespace RENBEMEX.Controls
 {

@@ -2,8 +2,6 @@ using Microsoft.VisualBasic;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using RENBEMEX.BL;
-using FO.BL;
 
 namespace RENBEMEX.Controls
 {

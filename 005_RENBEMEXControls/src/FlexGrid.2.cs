@@ -35,7 +35,7 @@ namespace RENBEMEX.Controls
                 return;
 
             fieldDragger.Visible = false;
-            FsCqrEU8X2tt2MVppbl(fieldDragger);
+            InvalidateControl(fieldDragger);
         }
 
         private void OnGridEventIgnored(object sender, EventArgs e)
@@ -97,7 +97,7 @@ namespace RENBEMEX.Controls
 
                 // Columns of the type resolved here are not written back; every other type is
                 // rebuilt from the editor text.
-                if (col.DataType == ResolveType(GetTypeHandle(16777320)))
+                if (col.DataType == typeof(bool))
                     return;
 
                 txtVal = (string)editor.Text;
@@ -113,7 +113,7 @@ namespace RENBEMEX.Controls
 
         public void _flex_OnDoubleClick(object sender, EventArgs e)
         {
-            HitTestInfo _hitTest;
+            C1.Win.C1FlexGrid.HitTestInfo _hitTest;
             bool fg;
 
             // hookUpFlag gates forwarding; it is set true in the constructor.
@@ -164,12 +164,11 @@ namespace RENBEMEX.Controls
             changeSnapshot = new ArrayList();
             ignoredRows = new ArrayList();
             htExpressions = new Hashtable(10);
-            columnNameFilter = ResourceStrings.FeatureChecker.gnfrdNyhKk(14);
+            columnNameFilter = HiddenStrings.StringTable.GetString(14);
             MandatoryColumnsFeatureOn = true;
             columns = null;
             _comProfile = null;
             columnStyles = null;
-            wX9xuXHgvV25TyNYfPa(this);
 
             // Formats, background and sort icons are created only while cellStringFormat is still
             // null.
@@ -178,9 +177,9 @@ namespace RENBEMEX.Controls
                 cellStringFormat = new StringFormat(StringFormat.GenericDefault);
                 cellStringFormat.LineAlignment = StringAlignment.Center;
                 cellStringFormat.Alignment = StringAlignment.Center;
-                backgroundImage = LoadEmbeddedBitmap(ResourceStrings.FeatureChecker.gnfrdNyhKk(22), Color.White);
-                descendingIcon = LoadEmbeddedBitmap(ResourceStrings.FeatureChecker.gnfrdNyhKk(48), Color.Red);
-                ascendingIcon = LoadEmbeddedBitmap(ResourceStrings.FeatureChecker.gnfrdNyhKk(64), Color.Red);
+                backgroundImage = LoadEmbeddedBitmap(HiddenStrings.StringTable.GetString(22), Color.White);
+                descendingIcon = LoadEmbeddedBitmap(HiddenStrings.StringTable.GetString(48), Color.Red);
+                ascendingIcon = LoadEmbeddedBitmap(HiddenStrings.StringTable.GetString(64), Color.Red);
             }
 
             _flex = new GridBox();
@@ -210,8 +209,8 @@ namespace RENBEMEX.Controls
             _flex.GridChanged += new GridChangedEventHandler(OnGridChanged);
             _flex.Styles.Normal.Border.Direction = BorderDirEnum.Horizontal;
 
-            cellStyle2 = _flex.Styles.Add(ResourceStrings.FeatureChecker.gnfrdNyhKk(80), _flex.Styles.Fixed);
-            cellStyle = _flex.Styles.Add(ResourceStrings.FeatureChecker.gnfrdNyhKk(94), _flex.Styles.EmptyArea);
+            cellStyle2 = _flex.Styles.Add(HiddenStrings.StringTable.GetString(80), _flex.Styles.Fixed);
+            cellStyle = _flex.Styles.Add(HiddenStrings.StringTable.GetString(94), _flex.Styles.EmptyArea);
             cellStyle.BackColor = SystemColors.ControlDarkDark;
             cellStyle.ForeColor = SystemColors.ControlLightLight;
 
@@ -235,7 +234,7 @@ namespace RENBEMEX.Controls
             _comProfile = new ColumnProfile(this);
             expressionManager = new ExpressionManager(this);
             getActions = new delegateGetActions(expressionManager.GenerateActions);
-            SetActionsCallback(_flex, getActions);
+            _flex.SetActionsDelegate(getActions);
             columnStyles = new ColumnStyles(this);
             CurrentCell = new CurrentCellClass(_flex);
             RowHeadersVisible = false;
@@ -245,7 +244,7 @@ namespace RENBEMEX.Controls
             TableStyles[0] = DefaultTableStyle;
 
             _flex.AutoSearch = AutoSearchEnum.None;
-            _flex.AfterSort += new SortColEventHandler(HfwgdWm7T);
+            _flex.AfterSort += new SortColEventHandler(OnAfterSort);
             // ValidateEdit is hooked last, so edit write-back starts only once setup is complete.
             _flex.ValidateEdit += new ValidateEditEventHandler(OnValidateEdit);
             _flex.Enter += new EventHandler(OnGridEventIgnored);

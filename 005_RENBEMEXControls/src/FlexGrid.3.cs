@@ -269,11 +269,11 @@ namespace RENBEMEX.Controls
             bool m_status = true;
             if (m_Extension.ToUpper().Trim() == ".htm")
             {
-                _flex.Save(m_Filepath, FileFormatEnum.TextTab, true);
+                _flex.SaveGrid(m_Filepath, FileFormatEnum.TextTab, true);
             }
             else if (m_Extension.ToUpper().Trim() == ".xml")
             {
-                _flex.Save(m_Filepath, FileFormatEnum.TextComma, true);
+                _flex.SaveGrid(m_Filepath, FileFormatEnum.TextComma, true);
             }
             else
             {

@@ -131,7 +131,7 @@ namespace RENBEMEX.Controls
 			C1printing PR;
 			PR					= new C1printing(Grid, flagHorzLines, flagVertLines,
 				m_Title, m_Heading, m_FontAction);
-			PR.DoPrinting();
+			PR.Print();
 			PR					= null;
 		}
 		public void DoPreview(bool flagHorzLines, bool flagVertLines, 
@@ -140,7 +140,7 @@ namespace RENBEMEX.Controls
 			C1printing PR;
 			PR						= new C1printing(Grid, flagHorzLines, flagVertLines, 
 					m_Title, m_Heading, m_FontAction);
-			PR.ShowPrintPreview();
+			PR.Preview();
 			PR						= null;
 		}
 		public bool _Redraw
@@ -163,7 +163,7 @@ namespace RENBEMEX.Controls
         {
             // While this flag is off, header clicks do not sort. Otherwise the column's own sort
             // setting applies.
-            if(!vifBXi25Bl)
+            if(!autoSortAllowed)
             {
                 o.Order=C1.Win.C1FlexGrid.SortFlags.None;
             }
@@ -266,7 +266,7 @@ namespace RENBEMEX.Controls
 			
 			UpdateLayout();
 
-			for (int i =0; i <= this.VJlL9rvUY.Count - 1; i++ )
+			for (int i =0; i <= this.groupList.Count - 1; i++ )
 			{
 				_flex.Cols[i].Visible = false;
 			}
@@ -289,9 +289,9 @@ namespace RENBEMEX.Controls
 			bool bMousePointer;
 
 			// Any mouse press hides this element first.
-			if(this.t33T0NvuP.Visible)
+			if(this.fieldDragger.Visible)
 			{
-				this.t33T0NvuP.Visible		= false;
+				this.fieldDragger.Visible		= false;
 			}
 
 			// True when the left button is not pressed. Only a left click on a group box is
@@ -300,7 +300,7 @@ namespace RENBEMEX.Controls
 
 			if(!bMousePointer)
 			{
-				while(intIndex < this.VJlL9rvUY.Count)
+				while(intIndex < this.groupList.Count)
 				{
 					rBox					= this.GetColumnRect(intIndex);
 
@@ -308,10 +308,10 @@ namespace RENBEMEX.Controls
 				
 					if(bMousePointer)
 					{
-						if(this.v2lBdmbWGy)
+						if(this.allowDragDrop)
 						{
-							this._flex.Sort(C1.Win.C1FlexGrid.SortFlags.Ascending,((C1.Win.C1FlexGrid.Column)this.VJlL9rvUY[intIndex]).Index);
-							this.t33T0NvuP.EnableDragging((C1.Win.C1FlexGrid.Column)this.VJlL9rvUY[intIndex],rBox);
+							this._flex.Sort(C1.Win.C1FlexGrid.SortFlags.Ascending,((C1.Win.C1FlexGrid.Column)this.groupList[intIndex]).Index);
+							this.fieldDragger.ApplyColumnBounds((C1.Win.C1FlexGrid.Column)this.groupList[intIndex],rBox);
 						}
 
 						return;

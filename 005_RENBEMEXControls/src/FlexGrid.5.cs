@@ -48,14 +48,14 @@ namespace RENBEMEX.Controls
 				text = string.Empty;
 
 				if (columnLocked)
-					text = ResourceStrings.FeatureChecker.gnfrdNyhKk(368);
+					text = HiddenStrings.StringTable.GetString(368);
 
 				// Set cell text
 				graphics.DrawString(text, cellStyle.Font, backBrush, rect, cellStringFormat);
 			}
 
 			// The dragger image is drawn last so it sits over the strip.
-			if (!IsVisible(fieldDragger))
+			if (!FieldDragger.GetControlVisible(fieldDragger))
 				return;
 
 			DrawCenteredImage(graphics, backgroundImage, currentRect);
@@ -129,10 +129,10 @@ namespace RENBEMEX.Controls
 		private void RaiseKeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			// Any key press hides a visible dragger and repaints to erase its image.
-			if (!IsVisible(fieldDragger))
+			if (!FieldDragger.GetControlVisible(fieldDragger))
 				return;
 
-			SetVisible(fieldDragger, false);
+			FieldDragger.SetControlVisible(fieldDragger, false);
 
 			Invalidate();
 		}

@@ -220,7 +220,7 @@ namespace RENBEMEX.Controls {
             Assembly assembly = Assembly.GetExecutingAssembly();
             // The suffix is appended so that matching by EndsWith ignores the resource namespace
             // prefix.
-            name = name + ResourceStrings.FeatureChecker.gnfrdNyhKk(468);
+            name = name + HiddenStrings.StringTable.GetString(468);
 
             string resourceName = null;
             foreach (string candidate in assembly.GetManifestResourceNames())
@@ -239,7 +239,7 @@ namespace RENBEMEX.Controls {
 
         internal void PaintCellContent(Graphics g, Rectangle rect, Column column)
         {
-            DrawFieldCaption(fieldDragger, g, rect, column.Caption, false);
+            fieldDragger.DrawDragHeader(g, rect, column.Caption, false);
             if (!_flex.ShowSort)
                 return;
 

@@ -99,9 +99,9 @@ namespace RENBEMEX.Controls
                                 // A DateTime cell is cast directly, so a DBNull value throws. The
                                 // output format depends on whether the column's extended
                                 // properties hold the looked-up key and value.
-                                if (!Col.ExtendedProperties.ContainsKey(ResourceStrings.FeatureChecker.gnfrdNyhKk(620)))
+                                if (!Col.ExtendedProperties.ContainsKey(HiddenStrings.StringTable.GetString(620)))
                                     clipboardText.Append(((DateTime)dr[Col]).ToLongDateString() + '\t');
-                                else if ((string)Col.ExtendedProperties[ResourceStrings.FeatureChecker.gnfrdNyhKk(636)] == ResourceStrings.FeatureChecker.gnfrdNyhKk(652))
+                                else if ((string)Col.ExtendedProperties[HiddenStrings.StringTable.GetString(636)] == HiddenStrings.StringTable.GetString(652))
                                     clipboardText.Append(((DateTime)dr[Col]).TimeOfDay.ToString() + '\t');
                                 else
                                     clipboardText.Append(((DateTime)dr[Col]).ToLongDateString() + '\t');
@@ -143,9 +143,9 @@ namespace RENBEMEX.Controls
                             }
                             else if (Col.DataType == typeof(DateTime))
                             {
-                                if (!Col.ExtendedProperties.ContainsKey(ResourceStrings.FeatureChecker.gnfrdNyhKk(498)))
-                                    clipboardText.Append(((DateTime)dr[Col]).ToString(ResourceStrings.FeatureChecker.gnfrdNyhKk(554)) + '\t');
-                                else if ((string)Col.ExtendedProperties[ResourceStrings.FeatureChecker.gnfrdNyhKk(514)] == ResourceStrings.FeatureChecker.gnfrdNyhKk(530))
+                                if (!Col.ExtendedProperties.ContainsKey(HiddenStrings.StringTable.GetString(498)))
+                                    clipboardText.Append(((DateTime)dr[Col]).ToString(HiddenStrings.StringTable.GetString(554)) + '\t');
+                                else if ((string)Col.ExtendedProperties[HiddenStrings.StringTable.GetString(514)] == HiddenStrings.StringTable.GetString(530))
                                     clipboardText.Append(((DateTime)dr[Col]).TimeOfDay.ToString() + '\t');
                                 else
                                     clipboardText.Append(((DateTime)dr[Col]).ToShortDateString() + '\t');
@@ -207,7 +207,7 @@ namespace RENBEMEX.Controls
                     clipboardThread.Abort();
                 clipboardThread = null;
                 clipboardThread = new System.Threading.Thread(new System.Threading.ThreadStart(this.RunClipboardCopy));
-                clipboardThread.Name = ResourceStrings.FeatureChecker.gnfrdNyhKk(688);
+                clipboardThread.Name = HiddenStrings.StringTable.GetString(688);
                 // As a background thread, it does not keep the process alive if the application
                 // exits while a copy is pending.
                 clipboardThread.IsBackground = true;
@@ -250,7 +250,7 @@ namespace RENBEMEX.Controls
         #region Common Refresh function
         public void PopulateColumnProfile()
         {
-            _comProfile.PopulateColumnProfile();
+            _comProfile.PopulateColumnsArray();
         }
         #endregion
     }

@@ -133,7 +133,7 @@ namespace RENBEMEX.Controls
 				{
 					if(columns == null)
 					{
-						Init(columnStyles, _flex.Cols);
+						columnStyles.InitStyles(_flex.Cols);
 						columns = SaveColumnInfo();
 					}
 				}
@@ -180,7 +180,7 @@ namespace RENBEMEX.Controls
 					// profile has no info for.
 					if(_flex.Cols[i].Width > 0)
 					{
-						info = _comProfile.GetColumnInfo(_flex.Cols[i].Name);
+						info = _comProfile.GetColumn(_flex.Cols[i].Name);
 						
 						if(info != null)
 						{
@@ -244,7 +244,7 @@ namespace RENBEMEX.Controls
 				// With no fixed columns, the bound data columns start at index 0.
 				_flex.Cols.Fixed = 0;
 				UpdateGridView();
-				InitializeTableStyle(DefaultTableStyle);
+				DefaultTableStyle.Initialize();
 			}
 
 			columnLocked = locked;

@@ -397,6 +397,9 @@ namespace RENBEMEX.Controls
         private bool groupsCollapsed;
         private bool internalFlag;
         private int dropColumnIndex;
+        private bool fja5rYiHX;
+        private bool J7Ko6BHAR;
+        private C1.Win.C1FlexGrid.CellStyle i78Dbc3Bt, Usxsb9sQP;
 
         private Rectangle currentRect;
         private Rectangle lastDropRectangle;
@@ -570,7 +573,7 @@ namespace RENBEMEX.Controls
                 {
                     // The profile is disposed before the reference is nulled. The null check then
                     // stops a repeated call from disposing it twice.
-                    DisposeComponent(_comProfile);
+                    DisposeResource(_comProfile);
                     _comProfile = null;
                 }
             }
@@ -597,7 +600,7 @@ namespace RENBEMEX.Controls
                 // goes on to stop the clipboard thread.
                 try
                 {
-                    DisposeComponentSecond(this);
+                    DisposeResource(this);
                 }
                 catch (Exception E)
                 {

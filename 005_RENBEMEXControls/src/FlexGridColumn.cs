@@ -2,8 +2,6 @@ using Microsoft.VisualBasic;
 using System;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using RENBEMEX.DataAccess;
-using FO.BL;
 
 namespace RENBEMEX.Controls
 {

@@ -179,7 +179,7 @@ _EntryText = string.Empty;
             {
                 this.Invoke(new OwnerDrawCellEventHandler(this.gridBox_OwnerDrawCell), new object[] { e, o });
             }
-            else if ((o.Style.Name != ResourceStrings.FeatureChecker.GetString(0)) && (this._getActions != null))
+            else if ((o.Style.Name != HiddenStrings.StringTable.GetString(0)) && (this._getActions != null))
             {
                 // The host delegate gets row, column and display text, and may return null or an
                 // empty list for "no rules".

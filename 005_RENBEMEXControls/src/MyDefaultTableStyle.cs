@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using Microsoft.Win32;
 using C1.Win.C1FlexGrid;
-using ClsLib;
 
 namespace RENBEMEX.Controls
 {

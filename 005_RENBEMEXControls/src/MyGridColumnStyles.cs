@@ -12,6 +12,21 @@ namespace RENBEMEX.Controls
     public class MyGridColumnStyles : MyColumnStyles
     {
         public MyColumnStyles[] _arrColumnStyles = null;
+
+        /// <summary>
+        /// One entry per column of the bound grid, each mapped to its column by name.
+        /// </summary>
+        public MyGridColumnStyles(FlexGrid _grid) : base(_grid)
+        {
+            if (this._grid == null) return;
+            _arrColumnStyles = new MyColumnStyles[this._grid.Cols.Count];
+            for (int i = 0; i < _arrColumnStyles.Length; i++)
+            {
+                _arrColumnStyles[i] = new MyColumnStyles(_grid);
+                _arrColumnStyles[i].MappingName = this._grid.Cols[i].Name;
+            }
+        }
+
         public MyColumnStyles this[int index]
         {
 

@@ -18,7 +18,6 @@ namespace App.Bootstrap {
         /// </summary>
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public StartupMarker() {
-            InitializeInstance(this);
         }
     }
 }

@@ -15,7 +15,6 @@ namespace App.Resources {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public EmbeddedAssemblyLoader() {
-            InitializeInstance(this);
             System.AppDomain currdom;
             currdom = ((System.AppDomain)(GetCurrentDomain()));
             // Registering in the constructor means each new instance adds another handler. Install
@@ -56,10 +55,10 @@ namespace App.Resources {
                     nameBytes = ((byte[])(EncodeText(GetUnicodeEncoding(), GetShortName(((string)(TrimString(GetResolveName(args))))))));
                     // The resource name is a fixed prefix plus the Base64 of the MD5 of the short
                     // name. MD5 gives 16 bytes, so the suffix is always 24 characters.
-                    resourceName = ((string)(ConcatStrings(ResourceStrings.FeatureChecker.GetString(2172), ToBase64(ComputeHash2(md5, nameBytes)))));
+                    resourceName = ((string)(ConcatStrings(HiddenStrings.StringTable.GetString(2172), ToBase64(ComputeHash2(md5, nameBytes)))));
                     // Resources are read from the assembly of the type with this metadata token,
                     // not from the assembly being asked for.
-                    stream = ((System.IO.Stream)(GetManifestStream(ResolveType(GetTypeHandleByToken(33554474)).Assembly, resourceName)));
+                    stream = ((System.IO.Stream)(GetManifestStream(typeof(EmbeddedAssemblyLoader).Assembly, resourceName)));
                     if ((stream != null)) {
                         try {
                             reader = new System.IO.BinaryReader(stream);
