@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Common;
+using DataTypes;
 using RENBEMEX.Controls;
 
 namespace Example
@@ -22,6 +23,14 @@ namespace Example
             string secret = Cryption.Cryptic("order book", true);
             Console.WriteLine("encrypted: " + secret);
             Console.WriteLine("decrypted: " + Cryption.Cryptic(secret, false));
+
+            // DataTypes: fixed-width values, amounts and timestamps.
+            OMSClientName client = "ACME LTD";
+            Console.WriteLine("client: " + client.ToDBString() + " (" + OMSClientName.Length + " bytes)");
+            OMSValue.Format = "AmountLong";
+            Console.WriteLine("amount: " + ((OMSValue)1234.5 + 0.25));
+            OMSTimeStamp ts = new DateTime(2024, 3, 15, 10, 30, 5);
+            Console.WriteLine("timestamp: " + (int)ts + " s = " + ts + ", day " + ts.GET_YYYYMMDD);
 
             // RENBEMEX.Controls: a FlexGrid on a form showing a bound table.
             DataTable table = new DataTable("Orders");

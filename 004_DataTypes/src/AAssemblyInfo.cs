@@ -45,5 +45,3 @@ using System.Runtime.InteropServices;
 //       documentation for more information on this.
 //
 [assembly: AssemblyDelaySign(false)]
-[assembly: AssemblyKeyFile ( "signature_key.snk" )]
-[assembly: AssemblyKeyName("")]

@@ -61,14 +61,16 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetString(ref byte[] bytes, string value, int maxLength)
 		{
-			// Null or empty input leaves the buffer untouched, so earlier contents stay in place.
+			// A missing buffer is made maxLength bytes long; an existing one is cleared first, so a
+			// shorter value leaves nothing of a longer earlier value, and null or empty reads back empty.
+			if (bytes == null)
+				bytes = new byte[maxLength];
+			Array.Clear(bytes, 0, bytes.Length);
 			if (value == null || value.Length <= 0)
 				return;
 
 			byte[] source = System.Text.Encoding.ASCII.GetBytes(value);
 			int length = Math.Min(source.Length, maxLength);
-			// Only the leading bytes are overwritten and no terminator is written, so a shorter
-			// value leaves the tail of a longer earlier value readable.
 			Array.Copy(source, 0, bytes, 0, length);
 		}
 	}

@@ -344,6 +344,11 @@ namespace DataTypes
 			return dPriceValue.ToString(provider);
 		}
 
+		public string ToString(string format, IFormatProvider formatProvider)
+		{
+			return dPriceValue.ToString(OMSValue.NumberFormat(format), formatProvider);
+		}
+
 		public object ToType(Type conversionType, IFormatProvider provider)
 		{
 			throw new Exception("The method or operation is not implemented.");

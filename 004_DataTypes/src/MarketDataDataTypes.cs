@@ -198,10 +198,9 @@ namespace DataTypes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            // The "G" format lists set flag names comma-separated, or the decimal number when no
-            // named combination matches; the value is then appended after an opening parenthesis
-            // with no closing one.
-            return (Enum.Format(typeof(TRADE_STATUS), this.m_Value, "G") + "(" + this.Value.ToString());
+            // The "F" format lists the set flag names comma-separated; the number follows in
+            // parentheses, e.g. "ORIGINAL, APPROVED(9)".
+            return (Enum.Format(typeof(TRADE_STATUS), this.m_Value, "F") + "(" + ((short)this.Value).ToString() + ")");
         }
 
         private TRADE_STATUS m_Value;
@@ -412,9 +411,9 @@ namespace DataTypes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            // Display form comes from a format string in ErrorStrings; use ToDBString where the
+            // Display form comes from a format string in DATATYPECONSTANTS; use ToDBString where the
             // bare number is needed.
-            return (String.Format(ErrorStrings.gsKey_17791, this.m_Value));
+            return (String.Format(DATATYPECONSTANTS.gsKey_17791, this.m_Value));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -748,7 +748,11 @@ namespace DataTypes
         IFN545 = 7,
         IFN546 = 8,
         IFN547 = 9,
-        IFN548 = 10
+        IFN548 = 10,
+        MGA630 = 11,
+        Claim = 12,
+        Membership = 13,
+        ConsignmentListRedBin = 14
     }
 
     /// <summary>

@@ -40,10 +40,10 @@ namespace DataTypes
         public string StringConversion
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return m_ByteArray.ToStringEx(); }
+            get { return ByteStringHelper.Instance.GetString(m_ByteArray); }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { m_ByteArray = value.ToByteArray(OMSAddressDetails.nArrayLength); }
+            set { ByteStringHelper.Instance.SetString(ref m_ByteArray, value, OMSAddressDetails.nArrayLength); }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -51,7 +51,7 @@ namespace DataTypes
         {
             // A default-constructed struct never runs this, so m_ByteArray stays null until
             // StringConversion or this constructor assigns it.
-            m_ByteArray = sAddressDetails.ToByteArray(OMSAddressDetails.nArrayLength);
+            ByteStringHelper.Instance.SetString(ref m_ByteArray, sAddressDetails, OMSAddressDetails.nArrayLength);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

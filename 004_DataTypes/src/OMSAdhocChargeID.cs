@@ -23,10 +23,10 @@ namespace DataTypes
 		{
 			// Equality, hashing, ordering and the database form all go through this text, so two
 			// IDs with different bytes that read back as the same text are treated as equal.
-			get { return ByteInterpretation.BytetoChar(m_ByteArray);}
+			get { return ByteStringHelper.Instance.GetString(m_ByteArray);}
 			// Writes at most MAXLEN bytes into the existing array through ref, so the array may be
 			// replaced.
-			set { ByteInterpretation.CharToByte(ref m_ByteArray,value,MAXLEN);}
+			set { ByteStringHelper.Instance.SetString(ref m_ByteArray,value,MAXLEN);}
 		}
         
 		public OMSAdhocChargeID(string sAdhocChargeID) 
@@ -34,7 +34,7 @@ namespace DataTypes
 			// Always allocates a fresh array, so copies made by the string conversion never share
 			// bytes with another instance.
 			m_ByteArray = new Byte[Length];
-			ByteInterpretation.CharToByte(ref m_ByteArray,sAdhocChargeID,MAXLEN);
+			ByteStringHelper.Instance.SetString(ref m_ByteArray,sAdhocChargeID,MAXLEN);
 		}
 		
 		//Implicit constructor for string

@@ -61,7 +61,7 @@ namespace DataTypes
         {
             // The display text comes from a resource format string; ToDBString gives the bare
             // number for storage.
-            return String.Format(Resources.ExceptionErrors.GetStringOMSAlertParametersInt(), m_nAlertParameters);
+            return String.Format(DATATYPECONSTANTS.GetStringOMSAlertParametersInt, m_nAlertParameters);
         }
 
         public static OMSAlertParameters Parse(System.String sAlertParameters)

@@ -48,13 +48,12 @@ namespace DataTypes
 		{
 			get
 			{
-				return StringConverter.s_Instance.stUTF8toString( m_ByteArray ); 
+				return ByteStringHelper.Instance.GetString(m_ByteArray ); 
 			}
 			set
 			{
-				// The converter assigns m_ByteArray through the out parameter, so every set
-				// replaces the buffer rather than writing into the existing one.
-				StringConverter.s_Instance.SetStringToUTF8ByteArray( out m_ByteArray, value, s_nLength );
+				// The helper clears the existing buffer and writes the new text into it.
+				ByteStringHelper.Instance.SetString(ref m_ByteArray, value, s_nLength );
 			}
 		}
 
@@ -64,11 +63,11 @@ namespace DataTypes
 		/// <param name="sAreaName"></param>
 		public OMSAreaID( string sAreaName )
 		{
-			// The out argument below means the converter assigns m_ByteArray itself.
+			// The helper below writes into this buffer.
 			m_ByteArray = new byte[OMSAreaID.Length];
 
 			//StringToUTF8ByteArray
-			StringConverter.s_Instance.SetStringToUTF8ByteArray( out m_ByteArray, sAreaName, s_nLength );
+			ByteStringHelper.Instance.SetString(ref m_ByteArray, sAreaName, s_nLength );
 		}
 
 		/// <summary>
@@ -121,7 +120,7 @@ namespace DataTypes
 		/// <returns></returns>
 		static public implicit operator string( OMSAreaID stOMSAreaName )
 		{
-			// The string comes from decoding the UTF-8 buffer through the shared StringConverter.
+			// The string comes from decoding the buffer through the shared ByteStringHelper.
 			return stOMSAreaName.StringConversion;
 		}
 

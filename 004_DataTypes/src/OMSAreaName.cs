@@ -33,12 +33,11 @@ namespace DataTypes
         /// </summary>
 		public string StringConversion
         {
-            // Decodes the whole fixed buffer of Length bytes, so the text always covers every byte
-            // of the buffer, including bytes the assigned name did not reach.
-            get  { return ( string ) GlobalData.AsciiEncoding.GetString( m_ByteArray ); }
+            // Decodes the fixed buffer up to the first zero byte, so the padding is left out.
+            get  { return ByteStringHelper.Instance.GetString(m_ByteArray); }
 			// Writes at most m_nLength characters from index 0; a 60-character value keeps only
-			// its first 50. Bytes past the new text keep their previous contents.
-			set  { GlobalData.AsciiEncoding.GetBytes( value, 0, Math.Min( value.Length, m_nLength ), ref m_ByteArray, 0 ); }
+			// its first 50. The buffer is cleared first, so nothing of an earlier longer value stays.
+			set  { ByteStringHelper.Instance.SetString(ref m_ByteArray, value, m_nLength); }
 		}
 
         #region OMSAreaName Constructors.
@@ -52,9 +51,8 @@ namespace DataTypes
 			// Each instance gets its own Length-byte buffer, matching the SizeConst of the
 			// marshalled array, so the struct keeps a fixed 50-byte layout.
 			m_ByteArray = new byte[ Length ];
-			// Copies at most 50 characters and cuts any longer name. A null name fails here on the
-			// Length read.
-			GlobalData.AsciiEncoding.GetBytes( sAreaName, 0, Math.Min( sAreaName.Length, m_nLength ), ref m_ByteArray, 0 );
+			// Copies at most 50 characters and cuts any longer name; a null name leaves it empty.
+			ByteStringHelper.Instance.SetString(ref m_ByteArray, sAreaName, m_nLength);
         }
 
         #endregion OMSAreaName Constructors.

@@ -37,14 +37,14 @@ namespace DataTypes
          [MethodImpl(MethodImplOptions.NoInlining)]
          get
          {
-            return (string)ByteArrayHelper.Instance.GetString(m_ByteArray);
+            return ByteStringHelper.Instance.GetString(m_ByteArray);
          }
          [MethodImpl(MethodImplOptions.NoInlining)]
          set
          {
             // Passed by ref so the helper can write into, or replace, the backing array, always
             // against the 12-byte limit.
-            ByteArrayHelper.Instance.SetByteArray(ref m_ByteArray, value, CLIENT_NAME_LENGTH);
+            ByteStringHelper.Instance.SetString(ref m_ByteArray, value, CLIENT_NAME_LENGTH);
          }
       }
 
@@ -54,7 +54,7 @@ namespace DataTypes
          // The buffer is allocated before the helper runs so the helper writes into a 12-byte
          // array of its own for this instance.
          m_ByteArray = new byte[Length];
-         ByteArrayHelper.Instance.SetByteArray(ref m_ByteArray, sClientName, CLIENT_NAME_LENGTH);
+         ByteStringHelper.Instance.SetString(ref m_ByteArray, sClientName, CLIENT_NAME_LENGTH);
       }
 
       /// <summary>

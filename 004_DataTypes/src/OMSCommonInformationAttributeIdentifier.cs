@@ -131,7 +131,7 @@ namespace DataTypes
         {
             // Uses the same shared format string as the other identifier types. The result is
             // display text, not a bare number.
-            return (string.Format(ConstApplicationText.DatatypeID, m_CommonInformationAttributeIdentifier));
+            return (string.Format(DATATYPECONSTANTS.DatatypeID, m_CommonInformationAttributeIdentifier));
         }
 
         /// <summary>

@@ -53,7 +53,7 @@ namespace DataTypes
         {
             // The display text comes from a resource format string; ToDBString gives the bare
             // number for storage.
-            return String.Format(Resources.ExceptionErrors.GetStringOMSComponentIDInt(),m_nComponentID);
+            return String.Format(DATATYPECONSTANTS.GetStringOMSComponentIDInt,m_nComponentID);
         }
 
         public static OMSComponentID Parse(System.String sComponentID)

@@ -145,7 +145,7 @@ namespace DataTypes
         {
             // Display text comes from a shared format string, so it can carry more than the
             // number. Use ToDBString where only the bare number is wanted.
-            return (string.Format(ConstApplicationText.DatatypeID, m_ConfigurationParameterID));
+            return (string.Format(DATATYPECONSTANTS.DatatypeID, m_ConfigurationParameterID));
         }
 
         /// <summary>

@@ -32,15 +32,14 @@ namespace DataTypes
         {
             get
             {
-                // A default-constructed instance has a null m_ByteArray; what this returns then
-                // depends on HelperCommon.
-                return HelperCommon.GetInstance().ByteArrayToString(m_ByteArray);
+                // A default-constructed instance has a null m_ByteArray, which reads as empty.
+                return ByteStringHelper.Instance.GetString(m_ByteArray);
             }
             set
             {
                 // The buffer is passed by ref with the fixed length, so the stored text is bounded
                 // by 100 bytes regardless of the input string's length.
-                HelperCommon.GetInstance().StringToByteArray(ref m_ByteArray, value,msc_iLengthContactPerson);
+                ByteStringHelper.Instance.SetString(ref m_ByteArray, value,msc_iLengthContactPerson);
             }
         }
 
@@ -53,7 +52,7 @@ namespace DataTypes
             // The buffer is allocated before conversion because StringToByteArray writes into it
             // by ref.
             m_ByteArray = new byte[Length];
-            HelperCommon.GetInstance().StringToByteArray(ref m_ByteArray, sContactPerson, msc_iLengthContactPerson);
+            ByteStringHelper.Instance.SetString(ref m_ByteArray, sContactPerson, msc_iLengthContactPerson);
         }
 
         /// <summary>
@@ -204,63 +203,63 @@ namespace DataTypes
         {
             // Every IConvertible member except ToString(IFormatProvider) throws, so
             // Convert.ChangeType and similar calls fail for this type.
-            throw new Exception(Resources.ExceptionErrors.GetStringOMSContactPerson());
+            throw new Exception(DATATYPECONSTANTS.GetStringOMSContactPerson);
         }
         public bool ToBoolean(IFormatProvider provider)
         {
 
-            throw new Exception(Resources.ExceptionErrors.GetStringOMSContactPerson());
+            throw new Exception(DATATYPECONSTANTS.GetStringOMSContactPerson);
 
         }
         public byte ToByte(IFormatProvider provider)
         {
 
-            throw new Exception(Resources.ExceptionErrors.GetStringOMSContactPerson());
+            throw new Exception(DATATYPECONSTANTS.GetStringOMSContactPerson);
 
         }
         public char ToChar(IFormatProvider provider)
         {
-            throw new Exception(Resources.ExceptionErrors.GetStringOMSContactPerson());
+            throw new Exception(DATATYPECONSTANTS.GetStringOMSContactPerson);
 
         }
         public DateTime ToDateTime(IFormatProvider provider)
         {
-            throw new Exception(Resources.ExceptionErrors.GetStringOMSContactPerson());
+            throw new Exception(DATATYPECONSTANTS.GetStringOMSContactPerson);
 
         }
         public decimal ToDecimal(IFormatProvider provider)
         {
-            throw new Exception(Resources.ExceptionErrors.GetStringOMSContactPerson());
+            throw new Exception(DATATYPECONSTANTS.GetStringOMSContactPerson);
 
         }
         public double ToDouble(IFormatProvider provider)
         {
-            throw new Exception(Resources.ExceptionErrors.GetStringOMSContactPerson());
+            throw new Exception(DATATYPECONSTANTS.GetStringOMSContactPerson);
 
         }
         public Int16 ToInt16(IFormatProvider provider)
         {
-            throw new Exception(Resources.ExceptionErrors.GetStringOMSContactPerson());
+            throw new Exception(DATATYPECONSTANTS.GetStringOMSContactPerson);
 
         }
         public int ToInt32(IFormatProvider provider)
         {
-            throw new Exception(Resources.ExceptionErrors.GetStringOMSContactPerson());
+            throw new Exception(DATATYPECONSTANTS.GetStringOMSContactPerson);
 
         }
         public long ToInt64(IFormatProvider provider)
         {
-            throw new Exception(Resources.ExceptionErrors.GetStringOMSContactPerson());
+            throw new Exception(DATATYPECONSTANTS.GetStringOMSContactPerson);
 
         }
         public sbyte ToSByte(IFormatProvider provider)
         {
-            throw new Exception(Resources.ExceptionErrors.GetStringOMSContactPerson());
+            throw new Exception(DATATYPECONSTANTS.GetStringOMSContactPerson);
 
         }
         public float ToSingle(IFormatProvider provider)
         {
-            throw new Exception(Resources.ExceptionErrors.GetStringOMSContactPerson());
+            throw new Exception(DATATYPECONSTANTS.GetStringOMSContactPerson);
 
         }
         public string ToString(IFormatProvider provider)
@@ -270,22 +269,22 @@ namespace DataTypes
         }
         public object ToType(Type conversionType, IFormatProvider provider)
         {
-            throw new Exception(Resources.ExceptionErrors.GetStringOMSContactPerson());
+            throw new Exception(DATATYPECONSTANTS.GetStringOMSContactPerson);
 
         }
         public UInt16 ToUInt16(IFormatProvider provider)
         {
-            throw new Exception(Resources.ExceptionErrors.GetStringOMSContactPerson());
+            throw new Exception(DATATYPECONSTANTS.GetStringOMSContactPerson);
 
         }
         public UInt32 ToUInt32(IFormatProvider provider)
         {
-            throw new Exception(Resources.ExceptionErrors.GetStringOMSContactPerson());
+            throw new Exception(DATATYPECONSTANTS.GetStringOMSContactPerson);
 
         }
         public UInt64 ToUInt64(IFormatProvider provider)
         {
-            throw new Exception(Resources.ExceptionErrors.GetStringOMSContactPerson());
+            throw new Exception(DATATYPECONSTANTS.GetStringOMSContactPerson);
 
         }
     }

@@ -1,5 +1,4 @@
 using System;
-using OMSOP_Kernel;
 
 namespace DataTypes
 {

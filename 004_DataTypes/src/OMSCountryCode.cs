@@ -2,8 +2,6 @@ using System;
 using System.Security;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using KeystoneEncryption = V1j8JThMtVI9FHTULJ.QKZadIJDClZxXH9lCk;
-using EncryptedStrings = aejOLtGuhFxAb1wSN0.rLrFZqUJj8hbIALAW9;
 using Common;
 using DBNull = System.DBNull;
 using DateTime = System.DateTime;
@@ -45,12 +43,12 @@ namespace DataTypes
 			{
 				// Every read decodes the whole buffer again, so repeated comparisons and hashing
 				// each pay the decode cost.
-				return (string)((KeystoneEncryption)KeystoneEncryption.xoYMiySAb).UwSqN0qgL(m_ByteArray);
+				return ByteStringHelper.Instance.GetString(m_ByteArray);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				((KeystoneEncryption)KeystoneEncryption.xoYMiySAb).J5O7mntii(ref m_ByteArray, value, kLength);
+				ByteStringHelper.Instance.SetString(ref m_ByteArray, value, kLength);
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -59,7 +57,7 @@ namespace DataTypes
 			// The buffer is allocated before encoding because the encoder writes into it by
 			// reference.
 			m_ByteArray = new byte[Length];
-			((KeystoneEncryption)KeystoneEncryption.xoYMiySAb).J5O7mntii(ref m_ByteArray, sCountry, kLength);
+			ByteStringHelper.Instance.SetString(ref m_ByteArray, sCountry, kLength);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static implicit operator OMSCountryCode(string sCountry)
@@ -182,7 +180,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public TypeCode GetTypeCode()
         {
-			throw new Exception(EncryptedStrings.exbJfv5DyL(79982));
+			throw new Exception(HiddenStrings.StringTable.GetString(79982));
 		}
 		/// <summary> 
 		/// <para>Unsupported Method</para>
@@ -190,7 +188,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public bool ToBoolean(IFormatProvider provider)
         {
-			throw new Exception(EncryptedStrings.exbJfv5DyL(80072));
+			throw new Exception(HiddenStrings.StringTable.GetString(80072));
 		}
 		/// <summary> 
 		/// <para>Unsupported Method</para>
@@ -198,7 +196,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public byte ToByte(IFormatProvider provider)
         {
-			throw new Exception(EncryptedStrings.exbJfv5DyL(80162));
+			throw new Exception(HiddenStrings.StringTable.GetString(80162));
 		}
 		/// <summary> 
 		/// <para>Unsupported Method</para>
@@ -206,7 +204,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public char ToChar(IFormatProvider provider)
         {
-			throw new Exception(EncryptedStrings.exbJfv5DyL(80252));
+			throw new Exception(HiddenStrings.StringTable.GetString(80252));
 		}
 		/// <summary> 
 		/// <para>Unsupported Method</para>
@@ -214,7 +212,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public DateTime ToDateTime(IFormatProvider provider)
         {
-			throw new Exception(EncryptedStrings.exbJfv5DyL(80342));
+			throw new Exception(HiddenStrings.StringTable.GetString(80342));
 		}
 		/// <summary> 
 		/// <para>Unsupported Method</para>
@@ -222,7 +220,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public decimal ToDecimal(IFormatProvider provider)
         {
-			throw new Exception(EncryptedStrings.exbJfv5DyL(80432));
+			throw new Exception(HiddenStrings.StringTable.GetString(80432));
 		}
 		/// <summary> 
 		/// <para>Unsupported Method</para>
@@ -230,7 +228,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public double ToDouble(IFormatProvider provider)
         {
-			throw new Exception(EncryptedStrings.exbJfv5DyL(80522));
+			throw new Exception(HiddenStrings.StringTable.GetString(80522));
 		}
 		/// <summary> 
 		/// <para>Unsupported Method</para>
@@ -238,7 +236,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public short ToInt16(IFormatProvider provider)
         {
-			throw new Exception(EncryptedStrings.exbJfv5DyL(80612));
+			throw new Exception(HiddenStrings.StringTable.GetString(80612));
 		}
 		/// <summary> 
 		/// <para>Unsupported Method</para>
@@ -246,7 +244,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public int ToInt32(IFormatProvider provider)
         {
-			throw new Exception(EncryptedStrings.exbJfv5DyL(80702));
+			throw new Exception(HiddenStrings.StringTable.GetString(80702));
 		}
 		/// <summary> 
 		/// <para>Unsupported Method</para>
@@ -254,7 +252,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public long ToInt64(IFormatProvider provider)
         {
-			throw new Exception(EncryptedStrings.exbJfv5DyL(80792));
+			throw new Exception(HiddenStrings.StringTable.GetString(80792));
 		}
 		/// <summary> 
 		/// <para>Unsupported Method</para>
@@ -262,7 +260,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public sbyte ToSByte(IFormatProvider provider)
         {
-			throw new Exception(EncryptedStrings.exbJfv5DyL(80882));
+			throw new Exception(HiddenStrings.StringTable.GetString(80882));
 		}
 		/// <summary> 
 		/// <para>Unsupported Method</para>
@@ -270,7 +268,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public float ToSingle(IFormatProvider provider)
         {
-			throw new Exception(EncryptedStrings.exbJfv5DyL(80972));
+			throw new Exception(HiddenStrings.StringTable.GetString(80972));
 		}
 		/// <summary>
 		/// Formatting goes through the decoded string; the provider makes no difference to a string
@@ -287,7 +285,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public object ToType(Type conversionType, IFormatProvider provider)
         { 
-			throw new Exception(EncryptedStrings.exbJfv5DyL(81062));
+			throw new Exception(HiddenStrings.StringTable.GetString(81062));
 		}
 		/// <summary> 
 		/// <para>Unsupported Method</para>
@@ -295,7 +293,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public ushort ToUInt16(IFormatProvider provider)
         {
-			throw new Exception(EncryptedStrings.exbJfv5DyL(81152));
+			throw new Exception(HiddenStrings.StringTable.GetString(81152));
 		}
 		/// <summary> 
 		/// <para>Unsupported Method</para>
@@ -303,7 +301,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public uint ToUInt32(IFormatProvider provider)
         {
-			throw new Exception(EncryptedStrings.exbJfv5DyL(81242));
+			throw new Exception(HiddenStrings.StringTable.GetString(81242));
 		}
 		/// <summary> 
 		/// <para>Unsupported Method</para>
@@ -311,7 +309,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public ulong ToUInt64(IFormatProvider provider)
         {
-			throw new Exception(EncryptedStrings.exbJfv5DyL(81332));
+			throw new Exception(HiddenStrings.StringTable.GetString(81332));
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using OpenMAMA.Convert;
 using System;
 using System.Runtime.InteropServices;
 
@@ -32,11 +31,11 @@ namespace DataTypes
         { 
             get 
             { 
-                return ((GeneralConvert)GeneralConvert.Instance).ToString(m_ByteArray); 
+                return ByteStringHelper.Instance.GetString(m_ByteArray); 
             }
             set 
             { 
-                ((GeneralConvert)GeneralConvert.Instance).FromString(ref m_ByteArray, value, m_IntLength);             
+                ByteStringHelper.Instance.SetString(ref m_ByteArray, value, m_IntLength);             
             }
         }
         
@@ -50,7 +49,7 @@ namespace DataTypes
             m_ByteArray = new Byte[Length];
 
             // Do a white initialisation for the datafield                
-            ((GeneralConvert)GeneralConvert.Instance).FromString(ref m_ByteArray, sCountry, m_IntLength);
+            ByteStringHelper.Instance.SetString(ref m_ByteArray, sCountry, m_IntLength);
         }
 
 

@@ -313,6 +313,11 @@ namespace DataTypes
             return m_nValue.ToString(provider);
         }
 
+        public string ToString(string format, IFormatProvider formatProvider)
+        {
+            return m_nValue.ToString(OMSValue.NumberFormat(format), formatProvider);
+        }
+
         //--------------------------------------------------------------------
         public Object ToType(Type conversionType, IFormatProvider provider)
         {

@@ -47,12 +47,12 @@ namespace DataTypes
             {
                 // Every text view of this type (equality, hashing, ordering, database text) goes
                 // through this conversion, so a change here changes all of them at once.
-                return (string)((DTConverter)DTConverter.ASCII).StringConvertT(m_ByteArray);
+                return ByteStringHelper.Instance.GetString(m_ByteArray);
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                ((DTConverter)DTConverter.ASCII).SetStringConvertT(ref m_ByteArray, value, iLenMAX);
+                ByteStringHelper.Instance.SetString(ref m_ByteArray, value, iLenMAX);
             }
         }
 
@@ -69,7 +69,7 @@ namespace DataTypes
             // The buffer is allocated before the write so that each instance owns its own 100-byte
             // array. A default instance has a null buffer until a value is set.
             m_ByteArray = new byte[Length];
-            ((DTConverter)DTConverter.ASCII).SetStringConvertT(ref m_ByteArray, sUserName, iLenMAX);
+            ByteStringHelper.Instance.SetString(ref m_ByteArray, sUserName, iLenMAX);
         }
 
         #endregion

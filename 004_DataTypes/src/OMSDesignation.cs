@@ -39,13 +39,13 @@ namespace DataTypes {
             get {
                 // The text is always rebuilt from the bytes on every read, so equality, hashing,
                 // comparison and database output all follow the current buffer contents.
-                return ((string)(global::Common.StringConverter.Instance.ByteArrayToString(m_ByteArray)));
+                return ByteStringHelper.Instance.GetString(m_ByteArray);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set {
                 // The buffer is passed by ref with LENGTH, so the converter works against the same
                 // 50-byte limit that the constructor allocates.
-                global::Common.StringConverter.Instance.StringToByteArray(ref m_ByteArray, value, LENGTH);
+                ByteStringHelper.Instance.SetString(ref m_ByteArray, value, LENGTH);
             }
         }
         
@@ -59,7 +59,7 @@ namespace DataTypes {
             // The array must exist before the converter is called, because it receives the buffer
             // by ref together with the fixed length.
             this.m_ByteArray = new byte[OMSDesignation.Length];
-            global::Common.StringConverter.Instance.StringToByteArray(ref this.m_ByteArray, sDesignation, OMSDesignation.LENGTH);
+            ByteStringHelper.Instance.SetString(ref this.m_ByteArray, sDesignation, OMSDesignation.LENGTH);
         }
         
         /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using OMSOP_Kernel;
 
 namespace DataTypes
 {
@@ -300,9 +299,14 @@ namespace DataTypes
         /// <returns></returns>
         public string ToUIString()
         {
-            // COMMA_SEPARATED_NUMERIC_FORMAT is not defined in this file, so the UI text depends
+            // COMMA_SEPARATED_NUMERIC_FORMAT lives in DATATYPECONSTANTS, so the UI text depends
             // on that constant's value.
-            return m_dblValue.ToString(COMMA_SEPARATED_NUMERIC_FORMAT);
+            return m_dblValue.ToString(DATATYPECONSTANTS.COMMA_SEPARATED_NUMERIC_FORMAT);
+        }
+
+        public string ToString(string format, IFormatProvider formatProvider)
+        {
+            return m_dblValue.ToString(OMSValue.NumberFormat(format), formatProvider);
         }
         #endregion
 
@@ -396,7 +400,7 @@ namespace DataTypes
         /// </returns>
         public TypeCode GetTypeCode()
         {
-            throw new Exception(UNIMPLEMENTED_IMEMBER);
+            throw new Exception(DATATYPECONSTANTS.UNIMPLEMENTED_IMEMBER);
         }
 
         /// <summary>
@@ -408,7 +412,7 @@ namespace DataTypes
         /// </returns>
         public bool ToBoolean(IFormatProvider provider)
         {
-            throw new Exception(UNIMPLEMENTED_IMEMBER);
+            throw new Exception(DATATYPECONSTANTS.UNIMPLEMENTED_IMEMBER);
         }
 
         /// <summary>
@@ -420,7 +424,7 @@ namespace DataTypes
         /// </returns>
         public byte ToByte(IFormatProvider provider)
         {
-            throw new Exception(UNIMPLEMENTED_IMEMBER);
+            throw new Exception(DATATYPECONSTANTS.UNIMPLEMENTED_IMEMBER);
         }
 
         /// <summary>
@@ -432,7 +436,7 @@ namespace DataTypes
         /// </returns>
         public char ToChar(IFormatProvider provider)
         {
-            throw new Exception(UNIMPLEMENTED_IMEMBER);
+            throw new Exception(DATATYPECONSTANTS.UNIMPLEMENTED_IMEMBER);
         }
 
         /// <summary>
@@ -444,7 +448,7 @@ namespace DataTypes
         /// </returns>
         public DateTime ToDateTime(IFormatProvider provider)
         {
-            throw new Exception(UNIMPLEMENTED_IMEMBER);
+            throw new Exception(DATATYPECONSTANTS.UNIMPLEMENTED_IMEMBER);
         }
 
         /// <summary>
@@ -456,7 +460,7 @@ namespace DataTypes
         /// </returns>
         public decimal ToDecimal(IFormatProvider provider)
         {
-            throw new Exception(UNIMPLEMENTED_IMEMBER);
+            throw new Exception(DATATYPECONSTANTS.UNIMPLEMENTED_IMEMBER);
         }
 
         /// <summary>
@@ -482,7 +486,7 @@ namespace DataTypes
         /// </returns>
         public short ToInt16(IFormatProvider provider)
         {
-            throw new Exception(UNIMPLEMENTED_IMEMBER);
+            throw new Exception(DATATYPECONSTANTS.UNIMPLEMENTED_IMEMBER);
         }
 
         /// <summary>
@@ -494,7 +498,7 @@ namespace DataTypes
         /// </returns>
         public int ToInt32(IFormatProvider provider)
         {
-            throw new Exception(UNIMPLEMENTED_IMEMBER);
+            throw new Exception(DATATYPECONSTANTS.UNIMPLEMENTED_IMEMBER);
         }
 
         /// <summary>
@@ -506,7 +510,7 @@ namespace DataTypes
         /// </returns>
         public long ToInt64(IFormatProvider provider)
         {
-            throw new Exception(UNIMPLEMENTED_IMEMBER);
+            throw new Exception(DATATYPECONSTANTS.UNIMPLEMENTED_IMEMBER);
         }
 
         /// <summary>
@@ -518,7 +522,7 @@ namespace DataTypes
         /// </returns>
         public sbyte ToSByte(IFormatProvider provider)
         {
-            throw new Exception(UNIMPLEMENTED_IMEMBER);
+            throw new Exception(DATATYPECONSTANTS.UNIMPLEMENTED_IMEMBER);
         }
 
         /// <summary>
@@ -530,7 +534,7 @@ namespace DataTypes
         /// </returns>
         public float ToSingle(IFormatProvider provider)
         {
-            throw new Exception(UNIMPLEMENTED_IMEMBER);
+            throw new Exception(DATATYPECONSTANTS.UNIMPLEMENTED_IMEMBER);
         }
 
         /// <summary>
@@ -556,7 +560,7 @@ namespace DataTypes
         /// </returns>
         public Object ToType(Type conversionType, IFormatProvider provider)
         {
-            throw new Exception(UNIMPLEMENTED_IMEMBER);
+            throw new Exception(DATATYPECONSTANTS.UNIMPLEMENTED_IMEMBER);
         }
 
         /// <summary>
@@ -568,7 +572,7 @@ namespace DataTypes
         /// </returns>
         public UInt16 ToUInt16(IFormatProvider provider)
         {
-            throw new Exception(UNIMPLEMENTED_IMEMBER);
+            throw new Exception(DATATYPECONSTANTS.UNIMPLEMENTED_IMEMBER);
         }
 
         /// <summary>
@@ -580,7 +584,7 @@ namespace DataTypes
         /// </returns>
         public UInt32 ToUInt32(IFormatProvider provider)
         {
-            throw new Exception(UNIMPLEMENTED_IMEMBER);
+            throw new Exception(DATATYPECONSTANTS.UNIMPLEMENTED_IMEMBER);
         }
 
         /// <summary>
@@ -592,7 +596,7 @@ namespace DataTypes
         /// </returns>
         public UInt64 ToUInt64(IFormatProvider provider)
         {
-            throw new Exception(UNIMPLEMENTED_IMEMBER);
+            throw new Exception(DATATYPECONSTANTS.UNIMPLEMENTED_IMEMBER);
         }
 
         #endregion

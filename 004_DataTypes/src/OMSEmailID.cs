@@ -30,8 +30,8 @@ namespace DataTypes
         /// </summary>
         public string StringConversion
         {
-            get { return OMSStringToByte.StringConversion( m_ByteArray ); }
-            set { OMSStringToByte.Convert( ref m_ByteArray, value, EmailIDLength ); }
+            get { return ByteStringHelper.Instance.GetString(m_ByteArray ); }
+            set { ByteStringHelper.Instance.SetString(ref m_ByteArray, value, EmailIDLength ); }
         }
         #endregion
 
@@ -44,7 +44,7 @@ namespace DataTypes
         public OMSEmailID( string sEmailID )
         {
             m_ByteArray = new byte[Length];
-            OMSStringToByte.Convert( ref m_ByteArray, sEmailID, EmailIDLength );
+            ByteStringHelper.Instance.SetString(ref m_ByteArray, sEmailID, EmailIDLength );
         }
         #endregion
 

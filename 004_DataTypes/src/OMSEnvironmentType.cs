@@ -78,7 +78,7 @@ namespace DataTypes
 		{
             // Display text comes from a resource format string with the code as argument 0; the
             // database form below uses the bare number instead.
-            return String.Format(ResourceStrings.GetResourceString(90596), m_nEnvironmentType);
+            return String.Format(HiddenStrings.StringTable.GetString(90596), m_nEnvironmentType);
 		}
 
 		[MethodImplAttribute(MethodImplOptions.NoInlining)]

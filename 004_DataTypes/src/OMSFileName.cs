@@ -47,14 +47,14 @@ namespace DataTypes
 
 			/// <summary>
 			/// The getter reads whatever bytes are currently in the array. A default-constructed
-			/// struct has a null array, so its result depends on how Misc handles null.
+			/// struct has a null array, which reads as empty.
 			/// </summary>
 			public string StringConversion
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return Misc.ConvertByteArrayToString(m_ByteArray); }
+			get { return ByteStringHelper.Instance.GetString(m_ByteArray); }
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set	{ m_ByteArray = Misc.ConvertStringToByteArray(value,kstMaxLength); }
+			set	{ ByteStringHelper.Instance.SetString(ref m_ByteArray, value, kstMaxLength); }
 		}
 		#endregion
 
@@ -65,7 +65,7 @@ namespace DataTypes
 			// throws.
 			m_ByteArray = new byte[kstMaxLength];
 
-			m_ByteArray = Misc.ConvertStringToByteArray(sRemarks,kstMaxLength);
+			ByteStringHelper.Instance.SetString(ref m_ByteArray, sRemarks, kstMaxLength);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -35,12 +35,12 @@ namespace DataTypes
             {
                 // A default struct has a null m_ByteArray, and that null is passed straight to the
                 // conversion.
-                return CommonFunctions.ConvertByteArrayToString(m_ByteArray);
+                return ByteStringHelper.Instance.GetString(m_ByteArray);
             }
             set
             {
                 // Rewrites the existing buffer through ref, using MAX_LENGTH as the limit.
-                CommonFunctions.FillByteArray(ref m_ByteArray, value, MAX_LENGTH);
+                ByteStringHelper.Instance.SetString(ref m_ByteArray, value, MAX_LENGTH);
             }
         }
         /// <summary>
@@ -52,7 +52,7 @@ namespace DataTypes
             // Allocated before filling so every instance built from a string owns a full 25-byte
             // buffer.
             m_ByteArray = new Byte[MAX_LENGTH];
-            CommonFunctions.FillByteArray(ref m_ByteArray, sRemarks, MAX_LENGTH);
+            ByteStringHelper.Instance.SetString(ref m_ByteArray, sRemarks, MAX_LENGTH);
         }
         /// <summary>
         /// Implicit Casting from string to OMSFileType

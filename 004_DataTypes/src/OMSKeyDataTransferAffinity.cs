@@ -130,7 +130,7 @@ namespace DataTypes
 		{
 			// Printed through the shared specifier in OMSDataTypes, so the label matches other
 			// components.
-			return String.Format(OMSDataTypes.sCOMPROG_KEYDATATRNSFR_AFFINITY_FORMAT_SPEC, this.keyDataTransferAffinity);
+			return String.Format(DATATYPECONSTANTS.sCOMPROG_KEYDATATRNSFR_AFFINITY_FORMAT_SPEC, this.keyDataTransferAffinity);
 		}
 		/// <summary>
 		/// This method converts message type value in DataBase string

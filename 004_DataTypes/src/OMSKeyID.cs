@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
-using ResourceHandler;
 
 namespace DataTypes
 {
@@ -72,7 +71,7 @@ namespace DataTypes
         {
             // Display text comes from a resource format string with the id as argument {0}. Use
             // ToDBString for storage.
-            return string.Format(ResourceHelper.exbJfv5DyL(nID: 31862), this.lKeyID);
+            return string.Format(HiddenStrings.StringTable.GetString(31862), this.lKeyID);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

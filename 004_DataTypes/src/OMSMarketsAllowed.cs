@@ -66,7 +66,7 @@ namespace DataTypes
         {
             // Display text uses a shared format string, while ToDBString below writes the plain
             // integer in current-culture default formatting, so the two texts differ.
-            return string.Format(CommonStrings.sMarketsAllowedFmt, val);
+            return string.Format(DATATYPECONSTANTS.sMarketsAllowedFmt, val);
         }
 
         public string ToDBString()

@@ -140,7 +140,7 @@ namespace DataTypes
         {
             // Formatting goes through the shared specifier in OMSDataTypes, so the printed form
             // matches the other components.
-            return String.Format(OMSDataTypes.sCODE_FORMAT_SPEC, this.messageCode);
+            return String.Format(DATATYPECONSTANTS.sCODE_FORMAT_SPEC, this.messageCode);
         }
         /// <summary>
         /// This method converts message code value in DataBase string

@@ -165,7 +165,7 @@ namespace DataTypes
         {
             // The layout comes from the shared format specifier in OMSDataTypes, so every
             // component prints lengths the same way.
-            return String.Format(OMSDataTypes.sLENGTH_FORMAT_SPEC, this.messageLength);
+            return String.Format(DATATYPECONSTANTS.sLENGTH_FORMAT_SPEC, this.messageLength);
         }
         /// <summary>
         /// This method converts message lenght value in DataBase string

@@ -40,8 +40,7 @@ namespace DataTypes
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
-                // The whole buffer is decoded, so the unused zero bytes after the text come back
-                // as NUL characters; "abc" yields a 400-character string.
+                // The text ends at the first zero byte, so "abc" reads back as "abc".
                 return ConvertByteArrayToString(m_ByteArray);
             }
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -202,103 +201,103 @@ namespace DataTypes
         {
             // None of the IConvertible conversions are supported; each member throws with its own
             // resource message.
-            throw new Exception(ResourceStrings.GetResourceString(89066));
+            throw new Exception(HiddenStrings.StringTable.GetString(89066));
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public bool ToBoolean(IFormatProvider provider)
         {
-            throw new Exception(ResourceStrings.GetResourceString(89156));
+            throw new Exception(HiddenStrings.StringTable.GetString(89156));
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public byte ToByte(IFormatProvider provider)
         {
-            throw new Exception(ResourceStrings.GetResourceString(89246));
+            throw new Exception(HiddenStrings.StringTable.GetString(89246));
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public char ToChar(IFormatProvider provider)
         {
-            throw new Exception(ResourceStrings.GetResourceString(89336));
+            throw new Exception(HiddenStrings.StringTable.GetString(89336));
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public DateTime ToDateTime(IFormatProvider provider)
         {
-            throw new Exception(ResourceStrings.GetResourceString(89426));
+            throw new Exception(HiddenStrings.StringTable.GetString(89426));
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public decimal ToDecimal(IFormatProvider provider)
         {
-            throw new Exception(ResourceStrings.GetResourceString(89516));
+            throw new Exception(HiddenStrings.StringTable.GetString(89516));
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public double ToDouble(IFormatProvider provider)
         {
-            throw new Exception(ResourceStrings.GetResourceString(89606));
+            throw new Exception(HiddenStrings.StringTable.GetString(89606));
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public short ToInt16(IFormatProvider provider)
         {
-            throw new Exception(ResourceStrings.GetResourceString(89696));
+            throw new Exception(HiddenStrings.StringTable.GetString(89696));
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public int ToInt32(IFormatProvider provider)
         {
-            throw new Exception(ResourceStrings.GetResourceString(89786));
+            throw new Exception(HiddenStrings.StringTable.GetString(89786));
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public long ToInt64(IFormatProvider provider)
         {
-            throw new Exception(ResourceStrings.GetResourceString(89876));
+            throw new Exception(HiddenStrings.StringTable.GetString(89876));
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public sbyte ToSByte(IFormatProvider provider)
         {
-            throw new Exception(ResourceStrings.GetResourceString(89966));
+            throw new Exception(HiddenStrings.StringTable.GetString(89966));
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public float ToSingle(IFormatProvider provider)
         {
-            throw new Exception(ResourceStrings.GetResourceString(90056));
+            throw new Exception(HiddenStrings.StringTable.GetString(90056));
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public string ToString(IFormatProvider provider)
         {
-            throw new Exception(ResourceStrings.GetResourceString(90146));
+            throw new Exception(HiddenStrings.StringTable.GetString(90146));
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public object ToType(Type conversionType, IFormatProvider provider)
         {
-            throw new Exception(ResourceStrings.GetResourceString(90236));
+            throw new Exception(HiddenStrings.StringTable.GetString(90236));
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public ushort ToUInt16(IFormatProvider provider)
         {
-            throw new Exception(ResourceStrings.GetResourceString(90326));
+            throw new Exception(HiddenStrings.StringTable.GetString(90326));
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public uint ToUInt32(IFormatProvider provider)
         {
-            throw new Exception(ResourceStrings.GetResourceString(90416));
+            throw new Exception(HiddenStrings.StringTable.GetString(90416));
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public ulong ToUInt64(IFormatProvider provider)
         {
-            throw new Exception(ResourceStrings.GetResourceString(90506));
+            throw new Exception(HiddenStrings.StringTable.GetString(90506));
         }
         #endregion
 
@@ -327,8 +326,9 @@ namespace DataTypes
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private static string ConvertByteArrayToString(byte[] bArrByteArray)
         {
-            // Decodes the full array, padding included, as UTF-8.
-            return Encoding.UTF8.GetString(bArrByteArray);
+            // Decodes as UTF-8 up to the first zero byte, leaving the padding out.
+            int nLength = Array.IndexOf(bArrByteArray, (byte)0);
+            return Encoding.UTF8.GetString(bArrByteArray, 0, nLength < 0 ? bArrByteArray.Length : nLength);
         }
 		#endregion
     }

@@ -41,14 +41,14 @@ namespace DataTypes
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             get
             {
-                return MiscUtility.ConvertByteArrayToString(m_ByteArray);
+                return ByteStringHelper.Instance.GetString(m_ByteArray);
             }
             [MethodImplAttribute(MethodImplOptions.NoInlining)]
             set
             {
                 // The setter writes into the existing array by reference, capped at SizeConstDef
                 // bytes.
-                MiscUtility.ConvertStringToByteArray(ref m_ByteArray, value, SizeConstDef);
+                ByteStringHelper.Instance.SetString(ref m_ByteArray, value, SizeConstDef);
             }
         }
 
@@ -62,7 +62,7 @@ namespace DataTypes
             // A default-constructed struct has a null m_ByteArray; only this constructor allocates
             // it, so members that read the bytes depend on it having been used.
             m_ByteArray = new byte[Length];
-            MiscUtility.ConvertStringToByteArray(ref m_ByteArray, sMobileNo, SizeConstDef);
+            ByteStringHelper.Instance.SetString(ref m_ByteArray, sMobileNo, SizeConstDef);
         }
 
         /// <summary>

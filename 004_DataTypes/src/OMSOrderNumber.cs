@@ -66,7 +66,7 @@ namespace DataTypes
 
         public override string ToString()
         {
-            return string.Format(CommonStrings.sOrderNumberFmt, val);
+            return string.Format(DATATYPECONSTANTS.sOrderNumberFmt, val);
         }
 
         public string ToDBString()
@@ -111,32 +111,32 @@ namespace DataTypes
         #region interface implementation
         public TypeCode GetTypeCode()
         {
-            throw new Exception(CommonStrings.sInvalidConversionException);
+            throw new Exception(DATATYPECONSTANTS.sInvalidConversionException);
         }
 
         public bool ToBoolean(IFormatProvider provider)
         {
-            throw new Exception(CommonStrings.sInvalidConversionException);
+            throw new Exception(DATATYPECONSTANTS.sInvalidConversionException);
         }
 
         public byte ToByte(IFormatProvider provider)
         {
-            throw new Exception(CommonStrings.sInvalidConversionException);
+            throw new Exception(DATATYPECONSTANTS.sInvalidConversionException);
         }
 
         public char ToChar(IFormatProvider provider)
         {
-            throw new Exception(CommonStrings.sInvalidConversionException);
+            throw new Exception(DATATYPECONSTANTS.sInvalidConversionException);
         }
 
         public DateTime ToDateTime(IFormatProvider provider)
         {
-            throw new Exception(CommonStrings.sInvalidConversionException);
+            throw new Exception(DATATYPECONSTANTS.sInvalidConversionException);
         }
 
         public decimal ToDecimal(IFormatProvider provider)
         {
-            throw new Exception(CommonStrings.sInvalidConversionException);
+            throw new Exception(DATATYPECONSTANTS.sInvalidConversionException);
         }
 
         public double ToDouble(IFormatProvider provider)
@@ -146,27 +146,27 @@ namespace DataTypes
 
         public short ToInt16(IFormatProvider provider)
         {
-            throw new Exception(CommonStrings.sInvalidConversionException);
+            throw new Exception(DATATYPECONSTANTS.sInvalidConversionException);
         }
 
         public int ToInt32(IFormatProvider provider)
         {
-            throw new Exception(CommonStrings.sInvalidConversionException);
+            throw new Exception(DATATYPECONSTANTS.sInvalidConversionException);
         }
 
         public long ToInt64(IFormatProvider provider)
         {
-            throw new Exception(CommonStrings.sInvalidConversionException);
+            throw new Exception(DATATYPECONSTANTS.sInvalidConversionException);
         }
 
         public sbyte ToSByte(IFormatProvider provider)
         {
-            throw new Exception(CommonStrings.sInvalidConversionException);
+            throw new Exception(DATATYPECONSTANTS.sInvalidConversionException);
         }
 
         public float ToSingle(IFormatProvider provider)
         {
-            throw new Exception(CommonStrings.sInvalidConversionException);
+            throw new Exception(DATATYPECONSTANTS.sInvalidConversionException);
         }
 
         /// <summary>
@@ -180,22 +180,22 @@ namespace DataTypes
 
         public object ToType(Type conversionType, IFormatProvider provider)
         {
-            throw new Exception(CommonStrings.sInvalidConversionException);
+            throw new Exception(DATATYPECONSTANTS.sInvalidConversionException);
         }
 
         public ushort ToUInt16(IFormatProvider provider)
         {
-            throw new Exception(CommonStrings.sInvalidConversionException);
+            throw new Exception(DATATYPECONSTANTS.sInvalidConversionException);
         }
 
         public uint ToUInt32(IFormatProvider provider)
         {
-            throw new Exception(CommonStrings.sInvalidConversionException);
+            throw new Exception(DATATYPECONSTANTS.sInvalidConversionException);
         }
 
         public ulong ToUInt64(IFormatProvider provider)
         {
-            throw new Exception(CommonStrings.sInvalidConversionException);
+            throw new Exception(DATATYPECONSTANTS.sInvalidConversionException);
         }
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace DataTypes
         {
             if (obj == null || !(obj is OMSOrderNumber))
             {
-                throw new InvalidCastException(CommonStrings.sInvalidCastException);
+                throw new InvalidCastException(DATATYPECONSTANTS.sInvalidCastException);
             }
             else
             {

@@ -134,7 +134,7 @@ namespace DataTypes
         {
             // The display form comes from a format string in the shared string table and may
             // differ from ToDBString. Keep the two apart when writing to the database.
-            String sOrderQuantity = string.Format(Strings.Get(49834), nOMSQuantity);
+            String sOrderQuantity = string.Format(HiddenStrings.StringTable.GetString(49834), nOMSQuantity);
             return sOrderQuantity;
         }
         #endregion

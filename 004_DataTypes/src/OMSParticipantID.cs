@@ -264,73 +264,73 @@ namespace DataTypes
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public TypeCode GetTypeCode()
         {
-            throw new Exception(Strings.Get(48394));
+            throw new Exception(HiddenStrings.StringTable.GetString(48394));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool ToBoolean(IFormatProvider provider)
         {
-            throw new Exception(Strings.Get(48484));
+            throw new Exception(HiddenStrings.StringTable.GetString(48484));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public byte ToByte(IFormatProvider provider)
         {
-            throw new Exception(Strings.Get(48574));
+            throw new Exception(HiddenStrings.StringTable.GetString(48574));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public char ToChar(IFormatProvider provider)
         {
-            throw new Exception(Strings.Get(48664));
+            throw new Exception(HiddenStrings.StringTable.GetString(48664));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public DateTime ToDateTime(IFormatProvider provider)
         {
-            throw new Exception(Strings.Get(48754));
+            throw new Exception(HiddenStrings.StringTable.GetString(48754));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public decimal ToDecimal(IFormatProvider provider)
         {
-            throw new Exception(Strings.Get(48844));
+            throw new Exception(HiddenStrings.StringTable.GetString(48844));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public double ToDouble(IFormatProvider provider)
         {
-            throw new Exception(Strings.Get(48934));
+            throw new Exception(HiddenStrings.StringTable.GetString(48934));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public short ToInt16(IFormatProvider provider)
         {
-            throw new Exception(Strings.Get(49024));
+            throw new Exception(HiddenStrings.StringTable.GetString(49024));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public int ToInt32(IFormatProvider provider)
         {
-            throw new Exception(Strings.Get(49114));
+            throw new Exception(HiddenStrings.StringTable.GetString(49114));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public long ToInt64(IFormatProvider provider)
         {
-            throw new Exception(Strings.Get(49204));
+            throw new Exception(HiddenStrings.StringTable.GetString(49204));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public sbyte ToSByte(IFormatProvider provider)
         {
-            throw new Exception(Strings.Get(49294));
+            throw new Exception(HiddenStrings.StringTable.GetString(49294));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public float ToSingle(IFormatProvider provider)
         {
-            throw new Exception(Strings.Get(49384));
+            throw new Exception(HiddenStrings.StringTable.GetString(49384));
         }
 
         /// <summary>
@@ -348,25 +348,25 @@ namespace DataTypes
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public object ToType(Type conversionType, IFormatProvider provider)
         {
-            throw new Exception(Strings.Get(49474));
+            throw new Exception(HiddenStrings.StringTable.GetString(49474));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ushort ToUInt16(IFormatProvider provider)
         {
-            throw new Exception(Strings.Get(49564));
+            throw new Exception(HiddenStrings.StringTable.GetString(49564));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public uint ToUInt32(IFormatProvider provider)
         {
-            throw new Exception(Strings.Get(49654));
+            throw new Exception(HiddenStrings.StringTable.GetString(49654));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public ulong ToUInt64(IFormatProvider provider)
         {
-            throw new Exception(Strings.Get(49744));
+            throw new Exception(HiddenStrings.StringTable.GetString(49744));
         }
         #endregion
     }

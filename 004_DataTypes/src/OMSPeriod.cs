@@ -56,9 +56,9 @@ namespace DataTypes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            // The display form depends on the format in Constants.sPERIOD, so it can differ from
+            // The display form depends on the format in DATATYPECONSTANTS.sPERIOD, so it can differ from
             // ToDBString; store and parse the ToDBString form only.
-            return string.Format(Constants.sPERIOD, nPeriod);
+            return string.Format(DATATYPECONSTANTS.sPERIOD, nPeriod);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

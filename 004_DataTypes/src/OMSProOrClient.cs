@@ -64,7 +64,7 @@ namespace DataTypes
         {
             // Display text comes from a shared format string with the short as its only argument;
             // there is no database text for this type.
-            return string.Format(CommonStrings.sClientProFmt, val);
+            return string.Format(DATATYPECONSTANTS.sClientProFmt, val);
         }
     }
 }

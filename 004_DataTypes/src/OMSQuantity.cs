@@ -298,6 +298,11 @@ namespace DataTypes
         {
             return (this.dValue.ToString(provider));
         }
+
+        public string ToString(string format, IFormatProvider formatProvider)
+        {
+            return dValue.ToString(OMSValue.NumberFormat(format), formatProvider);
+        }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public object ToType(Type conversionType, IFormatProvider provider)
         {

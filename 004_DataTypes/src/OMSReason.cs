@@ -41,7 +41,7 @@ namespace DataTypes
 
             // StringToBytes is given m_nLength as the limit, so text is written into at most 35
             // bytes.
-            m_ByteArray.StringToBytes(sReason, m_nLength);
+            ByteStringHelper.Instance.SetString(ref m_ByteArray, sReason, m_nLength);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static implicit operator OMSReason(string sReason)
@@ -216,9 +216,9 @@ namespace DataTypes
         public string StringConversion
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return m_ByteArray.BytesToString(); }
+            get { return ByteStringHelper.Instance.GetString(m_ByteArray); }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { m_ByteArray.StringToBytes(value, m_nLength); }
+            set { ByteStringHelper.Instance.SetString(ref m_ByteArray, value, m_nLength); }
         }
 
         #region IParsable<OMSReason> Members

@@ -28,8 +28,8 @@ namespace DataTypes
         /// </summary>
         public string StringConversion
         {
-            get { return BufferConverter.Instance.GetFromBuffer(m_ByteArray); }
-            set { BufferConverter.Instance.SetToBuffer(ref m_ByteArray, value, BufferSize); }
+            get { return ByteStringHelper.Instance.GetString(m_ByteArray); }
+            set { ByteStringHelper.Instance.SetString(ref m_ByteArray, value, BufferSize); }
         }
         /// <summary>
         /// The buffer is allocated before SetToBuffer runs, so each constructed value owns its own
@@ -38,7 +38,7 @@ namespace DataTypes
         public OMSReasonCode(String sReason)
         {
             m_ByteArray = new byte[Length];
-            BufferConverter.Instance.SetToBuffer(ref m_ByteArray, sReason, BufferSize);
+            ByteStringHelper.Instance.SetString(ref m_ByteArray, sReason, BufferSize);
         }
         public static implicit operator OMSReasonCode(String sReason)
         {

@@ -36,7 +36,7 @@ namespace DataTypes
             // RemarksLength bytes.
             m_ByteArray = new Byte[Length];
 
-            StringConvert.StringCopy(ref m_ByteArray, sRemarks, RemarksLength);
+            ByteStringHelper.Instance.SetString(ref m_ByteArray, sRemarks, RemarksLength);
         }
 
 		/// <summary>
@@ -90,14 +90,14 @@ namespace DataTypes
         {
             get
             {
-                return (StringConvert.ByteArrayToString(m_ByteArray));
+                return ByteStringHelper.Instance.GetString(m_ByteArray);
             }
 
             set
             {
                 // Writes into the existing array in place. Copies of this struct share that array,
                 // so the change is seen through every copy.
-                StringConvert.StringCopy(ref m_ByteArray, value, RemarksLength);
+                ByteStringHelper.Instance.SetString(ref m_ByteArray, value, RemarksLength);
             }
         }
 

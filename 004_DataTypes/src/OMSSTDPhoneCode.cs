@@ -42,10 +42,10 @@ namespace DataTypes
 		public String StringConversion
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return Common.Formulas.ByteArray_To_String(m_ByteArray); }
+			get { return ByteStringHelper.Instance.GetString(m_ByteArray); }
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { Common.Formulas.String_To_ByteArray(ref m_ByteArray, value, m_nLength); }
+			set { ByteStringHelper.Instance.SetString(ref m_ByteArray, value, m_nLength); }
 		}
 		/// <summary>
 		/// OMSSTDPhoneCode: Public Constructor
@@ -60,7 +60,7 @@ namespace DataTypes
 			m_ByteArray = new Byte[Length];
 			// String_To_ByteArray writes the text into the six-byte buffer with m_nLength as the
 			// limit, so every value built from text shares the same width.
-			Common.Formulas.String_To_ByteArray(ref m_ByteArray, sTelephoneNo, m_nLength);
+			ByteStringHelper.Instance.SetString(ref m_ByteArray, sTelephoneNo, m_nLength);
 		}
 
 		/// <summary>
@@ -254,7 +254,7 @@ namespace DataTypes
 		{
 			// Every IConvertible member except ToString(IFormatProvider) throws, so
 			// Convert.ChangeType on this type fails for any other target.
-			throw new Exception(Kernel.LanguageHandler.Instance.GetErrorMessage("CDNI"));
+			throw new Exception(DATATYPECONSTANTS.CDNI);
 		}
 
 		/// <summary>
@@ -263,7 +263,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Boolean ToBoolean(IFormatProvider provider)
 		{
-			throw new Exception(Kernel.LanguageHandler.Instance.GetErrorMessage("CDNI"));
+			throw new Exception(DATATYPECONSTANTS.CDNI);
 		}
 
 		/// <summary>
@@ -272,7 +272,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Byte ToByte(IFormatProvider provider)
 		{
-			throw new Exception(Kernel.LanguageHandler.Instance.GetErrorMessage("CDNI"));
+			throw new Exception(DATATYPECONSTANTS.CDNI);
 		}
 
 		/// <summary>
@@ -281,7 +281,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Char ToChar(IFormatProvider provider)
 		{
-			throw new Exception(Kernel.LanguageHandler.Instance.GetErrorMessage("CDNI"));
+			throw new Exception(DATATYPECONSTANTS.CDNI);
 		}
 
 		/// <summary>
@@ -290,7 +290,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public DateTime ToDateTime(IFormatProvider provider)
 		{
-			throw new Exception(Kernel.LanguageHandler.Instance.GetErrorMessage("CDNI"));
+			throw new Exception(DATATYPECONSTANTS.CDNI);
 		}
 
 		/// <summary>
@@ -299,7 +299,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Decimal ToDecimal(IFormatProvider provider)
 		{
-			throw new Exception(Kernel.LanguageHandler.Instance.GetErrorMessage("CDNI"));
+			throw new Exception(DATATYPECONSTANTS.CDNI);
 		}
 
 		/// <summary>
@@ -308,7 +308,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Double ToDouble(IFormatProvider provider)
 		{
-			throw new Exception(Kernel.LanguageHandler.Instance.GetErrorMessage("CDNI"));
+			throw new Exception(DATATYPECONSTANTS.CDNI);
 		}
 
 		/// <summary>
@@ -317,7 +317,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Int16 ToInt16(IFormatProvider provider)
 		{
-			throw new Exception(Kernel.LanguageHandler.Instance.GetErrorMessage("CDNI"));
+			throw new Exception(DATATYPECONSTANTS.CDNI);
 		}
 
 		/// <summary>
@@ -326,7 +326,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Int32 ToInt32(IFormatProvider provider)
 		{
-			throw new Exception(Kernel.LanguageHandler.Instance.GetErrorMessage("CDNI"));
+			throw new Exception(DATATYPECONSTANTS.CDNI);
 		}
 
 		/// <summary>
@@ -335,7 +335,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Int64 ToInt64(IFormatProvider provider)
 		{
-			throw new Exception(Kernel.LanguageHandler.Instance.GetErrorMessage("CDNI"));
+			throw new Exception(DATATYPECONSTANTS.CDNI);
 		}
 
 		/// <summary>
@@ -344,7 +344,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public SByte ToSByte(IFormatProvider provider)
 		{
-			throw new Exception(Kernel.LanguageHandler.Instance.GetErrorMessage("CDNI"));
+			throw new Exception(DATATYPECONSTANTS.CDNI);
 		}
 
 		/// <summary>
@@ -353,7 +353,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Single ToSingle(IFormatProvider provider)
 		{
-			throw new Exception(Kernel.LanguageHandler.Instance.GetErrorMessage("CDNI"));
+			throw new Exception(DATATYPECONSTANTS.CDNI);
 		}
 
 		/// <summary>
@@ -373,7 +373,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Object ToType(Type conversionType, IFormatProvider provider)
 		{
-			throw new Exception(Kernel.LanguageHandler.Instance.GetErrorMessage("CDNI"));
+			throw new Exception(DATATYPECONSTANTS.CDNI);
 		}
 
 		/// <summary>
@@ -382,7 +382,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public UInt16 ToUInt16(IFormatProvider provider)
 		{
-			throw new Exception(Kernel.LanguageHandler.Instance.GetErrorMessage("CDNI"));
+			throw new Exception(DATATYPECONSTANTS.CDNI);
 		}
 
 		/// <summary>
@@ -391,7 +391,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public UInt32 ToUInt32(IFormatProvider provider)
 		{
-			throw new Exception(Kernel.LanguageHandler.Instance.GetErrorMessage("CDNI"));
+			throw new Exception(DATATYPECONSTANTS.CDNI);
 		}
 
 		/// <summary>
@@ -400,7 +400,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public UInt64 ToUInt64(IFormatProvider provider)
 		{
-			throw new Exception(Kernel.LanguageHandler.Instance.GetErrorMessage("CDNI"));
+			throw new Exception(DATATYPECONSTANTS.CDNI);
 		}
 
 		#endregion

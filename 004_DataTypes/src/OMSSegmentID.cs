@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using System.Diagnostics;
 
 namespace DataTypes
@@ -9,26 +10,26 @@ namespace DataTypes
     [Serializable]
     public struct OMSSegmentID : IDBInterface
     {
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public OMSSegmentID(Int16 nSegmentID)
         {
             Trace.Assert(true);
             m_nSegmentID = nSegmentID;
         }
 		
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static implicit operator OMSSegmentID(Int16 nSegmentID)
         {
             return new OMSSegmentID(nSegmentID);
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static implicit operator Int16(OMSSegmentID stOMSSegmentID)
         {
             return stOMSSegmentID.m_nSegmentID;
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool Equals(object obj)
         {
             if (obj == null || !(obj is OMSSegmentID))
@@ -37,25 +38,25 @@ namespace DataTypes
             return m_nSegmentID == ((OMSSegmentID)obj).m_nSegmentID;
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public override int GetHashCode()
         {
             return m_nSegmentID.GetHashCode();
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator ==(OMSSegmentID stOMSSegmentID1, OMSSegmentID stOMSSegmentID2)
         {
             return stOMSSegmentID1.m_nSegmentID == stOMSSegmentID2.m_nSegmentID;
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator !=(OMSSegmentID stOMSSegmentID1, OMSSegmentID stOMSSegmentID2)
         {
             return !(stOMSSegmentID1.m_nSegmentID == stOMSSegmentID2.m_nSegmentID);
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
             // Display form is hexadecimal, e.g. 26 gives "0x1A". A negative value shows as 16-bit
@@ -63,7 +64,7 @@ namespace DataTypes
             return String.Format("0x{0:X}", m_nSegmentID);
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ToDBString()
         {
             // Stored as plain decimal text, not the hex display form.

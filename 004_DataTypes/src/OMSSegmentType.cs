@@ -50,7 +50,7 @@ namespace DataTypes
         {
             // Display text uses the shared format string, while ToDBString and Parse use the bare
             // number, so ToString output may not parse back.
-            return string.Format(Constants.g_sValidateConfigurationFormat, m_nSegmentType);
+            return string.Format(DATATYPECONSTANTS.g_sValidateConfigurationFormat, m_nSegmentType);
         }
         #region IDBInterface Members
         public string ToDBString()

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 
-using ResourceHandler;
 
 namespace DataTypes
 {
@@ -72,7 +71,7 @@ namespace DataTypes
         {
             // The display text comes from a resource format string with the count as argument {0}.
             // It can differ from ToDBString, so it must not be used for storage.
-            return string.Format(ResourceHelper.exbJfv5DyL(nID: 31852), this.nSegAllowed);
+            return string.Format(HiddenStrings.StringTable.GetString(31852), this.nSegAllowed);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

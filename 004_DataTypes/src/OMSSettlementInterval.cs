@@ -64,7 +64,7 @@ namespace DataTypes
         /// </summary>
         public override string ToString()
         {
-            return string.Format(Constants.g_sValidateConfigurationFormat, m_nSettlementInterval);
+            return string.Format(DATATYPECONSTANTS.g_sValidateConfigurationFormat, m_nSettlementInterval);
         }
         #region IDBInterface Members
         public string ToDBString()

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using System.Diagnostics;
 
 namespace DataTypes
@@ -9,26 +10,26 @@ namespace DataTypes
     [Serializable]
     public struct OMSSettlementMethod : IDBInterface
     {
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public OMSSettlementMethod(Int16 nSettlementMethod)
         {
             Trace.Assert(true);
             m_nSettlementMethod = nSettlementMethod;
         }
 		
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static implicit operator OMSSettlementMethod(Int16 nSettlementMethod)
         {
             return new OMSSettlementMethod(nSettlementMethod);
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static implicit operator Int16(OMSSettlementMethod stOMSSettlementMethod)
         {
             return stOMSSettlementMethod.m_nSettlementMethod;
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool Equals(object obj)
         {
             if (obj == null || !(obj is OMSSettlementMethod))
@@ -37,25 +38,25 @@ namespace DataTypes
             return m_nSettlementMethod == ((OMSSettlementMethod)obj).m_nSettlementMethod;
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public override int GetHashCode()
         {
             return m_nSettlementMethod.GetHashCode();
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator ==(OMSSettlementMethod stOMSStlMethod1, OMSSettlementMethod stOMSStlMethod2)
         {
             return stOMSStlMethod1.m_nSettlementMethod == stOMSStlMethod2.m_nSettlementMethod;
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool operator !=(OMSSettlementMethod stOMSStlMethod1, OMSSettlementMethod stOMSStlMethod2)
         {
             return !(stOMSStlMethod1.m_nSettlementMethod == stOMSStlMethod2.m_nSettlementMethod);
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
             // Display form is hexadecimal, e.g. 10 gives "0xA". For negative values the format
@@ -63,7 +64,7 @@ namespace DataTypes
             return String.Format("0x{0:X}", m_nSettlementMethod);
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ToDBString()
         {
             // The database form is decimal, unlike ToString, so do not use ToString for storage.

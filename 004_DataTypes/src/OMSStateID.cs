@@ -35,15 +35,15 @@ namespace DataTypes
         {
             get
             {
-                // Decodes every byte of the array, so trailing padding stays in the string. A
-                // default-constructed struct has a null array and fails here.
-                return Encoding.ASCII.GetString(m_ByteArray);
+                // Decodes up to the first zero byte, so trailing padding is left out. A
+                // default-constructed struct has a null array and reads as empty.
+                return ByteStringHelper.Instance.GetString(m_ByteArray);
             }
             set
             {                
                 // Writes into the existing array by reference; the array is expected to be
                 // allocated already.
-                Common.OMSDataConversion.ASCIIStringToByteArray (ref m_ByteArray, value, State_Length);
+                ByteStringHelper.Instance.SetString(ref m_ByteArray, value, State_Length);
             }
         }
 
@@ -52,7 +52,7 @@ namespace DataTypes
             // Allocates before converting because the helper fills the array in place.
             m_ByteArray = new byte[OMSStateID.Length];
 
-			Common.OMSDataConversion.ASCIIStringToByteArray (ref m_ByteArray, sStateID, State_Length);
+			ByteStringHelper.Instance.SetString(ref m_ByteArray, sStateID, State_Length);
 		}
 
 		/// <summary>
@@ -180,62 +180,62 @@ namespace DataTypes
         /// </summary>
         public TypeCode GetTypeCode()
         {
-			throw new Exception(SignalProgrammingError.OMSErrorMessages.k_GETTYPECODE_NOT_IMPLEMENTED);     
+			throw new Exception(DATATYPECONSTANTS.k_GETTYPECODE_NOT_IMPLEMENTED);     
         }
 
         public bool ToBoolean(IFormatProvider provider)
         {
-			throw new Exception(SignalProgrammingError.OMSErrorMessages.k_TOBOOLEAN_NOT_IMPLEMENTED);     
+			throw new Exception(DATATYPECONSTANTS.k_TOBOOLEAN_NOT_IMPLEMENTED);     
         }
 
         public byte ToByte(IFormatProvider provider)
         {
-			throw new Exception(SignalProgrammingError.OMSErrorMessages.k_TOBYTE_NOT_IMPLEMENTED);     
+			throw new Exception(DATATYPECONSTANTS.k_TOBYTE_NOT_IMPLEMENTED);     
         }
 
         public char ToChar(IFormatProvider provider)
         {
-			throw new Exception(SignalProgrammingError.OMSErrorMessages.k_TOCHAR_NOT_IMPLEMENTED);     
+			throw new Exception(DATATYPECONSTANTS.k_TOCHAR_NOT_IMPLEMENTED);     
         }
 
         public DateTime ToDateTime(IFormatProvider provider)
         {
-			throw new Exception(SignalProgrammingError.OMSErrorMessages.k_TODATETIME_NOT_IMPLEMENTED);     
+			throw new Exception(DATATYPECONSTANTS.k_TODATETIME_NOT_IMPLEMENTED);     
         }
 
         public decimal ToDecimal(IFormatProvider provider)
         {
-			throw new Exception(SignalProgrammingError.OMSErrorMessages.k_TODECIMAL_NOT_IMPLEMENTED);     
+			throw new Exception(DATATYPECONSTANTS.k_TODECIMAL_NOT_IMPLEMENTED);     
         }
 
         public double ToDouble(IFormatProvider provider)
         {
-			throw new Exception(SignalProgrammingError.OMSErrorMessages.k_TODOUBLE_NOT_IMPLEMENTED);     
+			throw new Exception(DATATYPECONSTANTS.k_TODOUBLE_NOT_IMPLEMENTED);     
         }
 
         public short ToInt16(IFormatProvider provider)
         {
-			throw new Exception(SignalProgrammingError.OMSErrorMessages.k_TOINT16_NOT_IMPLEMENTED);     
+			throw new Exception(DATATYPECONSTANTS.k_TOINT16_NOT_IMPLEMENTED);     
         }
 
         public int ToInt32(IFormatProvider provider)
         {
-			throw new Exception(SignalProgrammingError.OMSErrorMessages.k_TOINT32_NOT_IMPLEMENTED);     
+			throw new Exception(DATATYPECONSTANTS.k_TOINT32_NOT_IMPLEMENTED);     
         }
 
         public long ToInt64(IFormatProvider provider)
         {
-			throw new Exception(SignalProgrammingError.OMSErrorMessages.k_TOINT16_NOT_IMPLEMENTED);     
+			throw new Exception(DATATYPECONSTANTS.k_TOINT16_NOT_IMPLEMENTED);     
         }
 
         public sbyte ToSByte(IFormatProvider provider)
         {
-			throw new Exception(SignalProgrammingError.OMSErrorMessages.k_TOSBYTE_NOT_IMPLEMENTED);     
+			throw new Exception(DATATYPECONSTANTS.k_TOSBYTE_NOT_IMPLEMENTED);     
         }
 
         public float ToSingle(IFormatProvider provider)
         {
-			throw new Exception(SignalProgrammingError.OMSErrorMessages.k_TOSINGLE_NOT_IMPLEMENTED);     
+			throw new Exception(DATATYPECONSTANTS.k_TOSINGLE_NOT_IMPLEMENTED);     
         }
 
         /// <summary>
@@ -248,22 +248,22 @@ namespace DataTypes
 
         public object ToType(Type conversionType, IFormatProvider provider)
         {
-			throw new Exception(SignalProgrammingError.OMSErrorMessages.k_TOTYPE_NOT_IMPLEMENTED);     
+			throw new Exception(DATATYPECONSTANTS.k_TOTYPE_NOT_IMPLEMENTED);     
         }
 
         public ushort ToUInt16(IFormatProvider provider)
         {
-			throw new Exception(SignalProgrammingError.OMSErrorMessages.k_TOUINT16_NOT_IMPLEMENTED);     
+			throw new Exception(DATATYPECONSTANTS.k_TOUINT16_NOT_IMPLEMENTED);     
         }
 
         public uint ToUInt32(IFormatProvider provider)
         {
-			throw new Exception(SignalProgrammingError.OMSErrorMessages.k_TOUINT32_NOT_IMPLEMENTED);     
+			throw new Exception(DATATYPECONSTANTS.k_TOUINT32_NOT_IMPLEMENTED);     
 		}
 
         public ulong ToUInt64(IFormatProvider provider)
         {
-			throw new Exception(SignalProgrammingError.OMSErrorMessages.k_TOUINT64_NOT_IMPLEMENTED);
+			throw new Exception(DATATYPECONSTANTS.k_TOUINT64_NOT_IMPLEMENTED);
 		}        
 
 	#endregion

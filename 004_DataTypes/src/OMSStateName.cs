@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 
-using Common.Library;
 
 namespace DataTypes
 {
@@ -53,11 +52,11 @@ namespace DataTypes
         {
             get
             {
-                return ((StringConvert)StringConvert.GetInstance()).AsString(m_ByteArray);
+                return ByteStringHelper.Instance.GetString(m_ByteArray);
             }
             set
             {
-                ((StringConvert)StringConvert.GetInstance()).InitByteArrayForStrings(ref m_ByteArray, value, m_nMaxFieldSize);
+                ByteStringHelper.Instance.SetString(ref m_ByteArray, value, m_nMaxFieldSize);
             }
         }
 
@@ -68,7 +67,7 @@ namespace DataTypes
         public OMSStateName(string sStateName)
         {
             m_ByteArray = new byte[m_nMaxFieldSize];
-            ((StringConvert)StringConvert.GetInstance()).InitByteArrayForStrings(ref m_ByteArray, sStateName, m_nMaxFieldSize);
+            ByteStringHelper.Instance.SetString(ref m_ByteArray, sStateName, m_nMaxFieldSize);
         }
 
         public static implicit operator OMSStateName(String sStateName)
@@ -173,62 +172,62 @@ namespace DataTypes
         {
             // All IConvertible conversions except ToString(IFormatProvider) throw, so
             // Convert.ChangeType and similar calls only work towards string.
-            throw new Exception(Resources.strIConvertible);
+            throw new Exception(DATATYPECONSTANTS.strIConvertible);
         }
 
         public bool ToBoolean(IFormatProvider provider)
         {
-            throw new Exception(Resources.strIConvertible);
+            throw new Exception(DATATYPECONSTANTS.strIConvertible);
         }
 
         public byte ToByte(IFormatProvider provider)
         {
-            throw new Exception(Resources.strIConvertible);
+            throw new Exception(DATATYPECONSTANTS.strIConvertible);
         }
 
         public char ToChar(IFormatProvider provider)
         {
-            throw new Exception(Resources.strIConvertible);
+            throw new Exception(DATATYPECONSTANTS.strIConvertible);
         }
 
         public DateTime ToDateTime(IFormatProvider provider)
         {
-            throw new Exception(Resources.strIConvertible);
+            throw new Exception(DATATYPECONSTANTS.strIConvertible);
         }
 
         public decimal ToDecimal(IFormatProvider provider)
         {
-            throw new Exception(Resources.strIConvertible);
+            throw new Exception(DATATYPECONSTANTS.strIConvertible);
         }
 
         public double ToDouble(IFormatProvider provider)
         {
-            throw new Exception(Resources.strIConvertible);
+            throw new Exception(DATATYPECONSTANTS.strIConvertible);
         }
 
         public short ToInt16(IFormatProvider provider)
         {
-            throw new Exception(Resources.strIConvertible);
+            throw new Exception(DATATYPECONSTANTS.strIConvertible);
         }
 
         public int ToInt32(IFormatProvider provider)
         {
-            throw new Exception(Resources.strIConvertible);
+            throw new Exception(DATATYPECONSTANTS.strIConvertible);
         }
 
         public long ToInt64(IFormatProvider provider)
         {
-            throw new Exception(Resources.strIConvertible);
+            throw new Exception(DATATYPECONSTANTS.strIConvertible);
         }
 
         public sbyte ToSByte(IFormatProvider provider)
         {
-            throw new Exception(Resources.strIConvertible);
+            throw new Exception(DATATYPECONSTANTS.strIConvertible);
         }
 
         public float ToSingle(IFormatProvider provider)
         {
-            throw new Exception(Resources.strIConvertible);
+            throw new Exception(DATATYPECONSTANTS.strIConvertible);
         }
 
         /// <summary>
@@ -242,22 +241,22 @@ namespace DataTypes
 
         public object ToType(Type conversionType, IFormatProvider provider)
         {
-            throw new Exception(Resources.strIConvertible);
+            throw new Exception(DATATYPECONSTANTS.strIConvertible);
         }
 
         public ushort ToUInt16(IFormatProvider provider)
         {
-            throw new Exception(Resources.strIConvertible);
+            throw new Exception(DATATYPECONSTANTS.strIConvertible);
         }
 
         public uint ToUInt32(IFormatProvider provider)
         {
-            throw new Exception(Resources.strIConvertible);
+            throw new Exception(DATATYPECONSTANTS.strIConvertible);
         }
 
         public ulong ToUInt64(IFormatProvider provider)
         {
-            throw new Exception(Resources.strIConvertible);
+            throw new Exception(DATATYPECONSTANTS.strIConvertible);
         }
     }
 }

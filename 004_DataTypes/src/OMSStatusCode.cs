@@ -73,7 +73,7 @@ namespace DataTypes
             // The display text comes from resource entry 300, which is used as a composite format
             // string with the code as argument {0}. If that entry has no {0}, the code is not
             // shown. If it has a larger placeholder index, string.Format throws FormatException.
-            return string.Format(DataTypes.ResourceReader.ToString(300), nStatusCode);
+            return string.Format(HiddenStrings.StringTable.GetString(300), nStatusCode);
         }
 		#endregion
 

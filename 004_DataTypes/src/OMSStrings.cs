@@ -153,7 +153,7 @@ namespace DataTypes
         [MethodImpl(MethodImplOptions.NoInlining)]
 		static internal void	Initialize()
 		{
-			ProtectionRuntime.Loader.Initialize();
+			ProtectionRuntime.ProtectionStub.Initialize();
 		}
 
 		#endregion
@@ -221,7 +221,7 @@ namespace DataTypes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            return string.Format(EncodedStrings.Table.Get(18990), m_nInstrumentNameID);
+            return string.Format(HiddenStrings.StringTable.GetString(18990), m_nInstrumentNameID);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -259,7 +259,7 @@ namespace DataTypes
         [MethodImpl(MethodImplOptions.NoInlining)]
         static internal void Initialize()
         {
-            ProtectionRuntime.Loader.Initialize();
+            ProtectionRuntime.ProtectionStub.Initialize();
         }
     }
 
@@ -325,7 +325,7 @@ namespace DataTypes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            return string.Format(EncodedStrings.Table.Get(19000), m_nInstrumentClassifierID);
+            return string.Format(HiddenStrings.StringTable.GetString(19000), m_nInstrumentClassifierID);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -358,7 +358,7 @@ namespace DataTypes
         [MethodImpl(MethodImplOptions.NoInlining)]
         static internal void Initialize()
         {
-            ProtectionRuntime.Loader.Initialize();
+            ProtectionRuntime.ProtectionStub.Initialize();
         }
     }
 
@@ -431,7 +431,7 @@ namespace DataTypes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
         {
-            return string.Format(EncodedStrings.Table.Get(19010), this.m_sAlertLevel);
+            return string.Format(HiddenStrings.StringTable.GetString(19010), this.m_sAlertLevel);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -472,7 +472,7 @@ namespace DataTypes
             else
             {
                 // A null argument also ends up here, so null is rejected instead of sorting first.
-                throw new System.InvalidCastException(EncodedStrings.Table.Get(19020));
+                throw new System.InvalidCastException(HiddenStrings.StringTable.GetString(19020));
             }
 
             // Higher values sort after lower ones, e.g. level 2 compared with level 5 gives a
@@ -487,32 +487,32 @@ namespace DataTypes
         {
             // Even GetTypeCode throws, so callers that check the type code before converting fail
             // at this point.
-            throw new System.Exception(EncodedStrings.Table.Get(19084));
+            throw new System.Exception(HiddenStrings.StringTable.GetString(19084));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool ToBoolean(IFormatProvider provider)
         {
-            throw new System.Exception(EncodedStrings.Table.Get(19174));
+            throw new System.Exception(HiddenStrings.StringTable.GetString(19174));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public byte ToByte(IFormatProvider provider)
         {
-            throw new System.Exception(EncodedStrings.Table.Get(19264));
+            throw new System.Exception(HiddenStrings.StringTable.GetString(19264));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public char ToChar(IFormatProvider provider)
         {
-            throw new System.Exception(EncodedStrings.Table.Get(19354));
+            throw new System.Exception(HiddenStrings.StringTable.GetString(19354));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DateTime ToDateTime(IFormatProvider provider)
         {
-            throw new System.Exception(EncodedStrings.Table.Get(19444));
+            throw new System.Exception(HiddenStrings.StringTable.GetString(19444));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public decimal ToDecimal(IFormatProvider provider)
         {
-            throw new System.Exception(EncodedStrings.Table.Get(19534));
+            throw new System.Exception(HiddenStrings.StringTable.GetString(19534));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double ToDouble(IFormatProvider provider)
@@ -541,12 +541,12 @@ namespace DataTypes
         {
             // The narrowing and unsigned conversions always throw instead of range-checking, even
             // for a level such as 1 that would fit.
-            throw new System.Exception(EncodedStrings.Table.Get(19624));
+            throw new System.Exception(HiddenStrings.StringTable.GetString(19624));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public float ToSingle(IFormatProvider provider)
         {
-            throw new System.Exception(EncodedStrings.Table.Get(19714));
+            throw new System.Exception(HiddenStrings.StringTable.GetString(19714));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string ToString(IFormatProvider provider)
@@ -560,22 +560,22 @@ namespace DataTypes
         {
             // ToType always throws, so Convert.ChangeType fails for this struct whatever the
             // target type is.
-            throw new System.Exception(EncodedStrings.Table.Get(19804));
+            throw new System.Exception(HiddenStrings.StringTable.GetString(19804));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ushort ToUInt16(IFormatProvider provider)
         {
-            throw new System.Exception(EncodedStrings.Table.Get(19894));
+            throw new System.Exception(HiddenStrings.StringTable.GetString(19894));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public uint ToUInt32(IFormatProvider provider)
         {
-            throw new System.Exception(EncodedStrings.Table.Get(19984));
+            throw new System.Exception(HiddenStrings.StringTable.GetString(19984));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ulong ToUInt64(IFormatProvider provider)
         {
-            throw new System.Exception(EncodedStrings.Table.Get(20074));
+            throw new System.Exception(HiddenStrings.StringTable.GetString(20074));
         }
         #endregion
 
@@ -587,7 +587,7 @@ namespace DataTypes
         {
             // Called at the start of every constructor, so this runs on each new value, not once
             // per type.
-            ProtectionRuntime.Loader.Initialize();
+            ProtectionRuntime.ProtectionStub.Initialize();
         }
     }
     #endregion

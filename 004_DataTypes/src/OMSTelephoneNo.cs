@@ -30,14 +30,14 @@ namespace DataTypes
 		{
 			get
 			{
-				return ByteArrayConverter.Instance.m_fnStrFromByteArr(m_ByteArray);
+				return ByteStringHelper.Instance.GetString(m_ByteArray);
 			}
 			// Writes into the existing buffer by reference, capped at m_iLength bytes. Setting
 			// this on a copy of the struct changes only that copy's field, though the copies may
 			// share one array.
 			set
 			{
-				ByteArrayConverter.Instance.m_fnByteArrFromStr(ref m_ByteArray, value, m_iLength);
+				ByteStringHelper.Instance.SetString(ref m_ByteArray, value, m_iLength);
 			}
 		}
 
@@ -46,7 +46,7 @@ namespace DataTypes
 			// The buffer is allocated before conversion so the converter always has a 34-byte
 			// target.
 			m_ByteArray = new byte[Length];
-			ByteArrayConverter.Instance.m_fnByteArrFromStr(ref m_ByteArray, sTelephoneNo, m_iLength);
+			ByteStringHelper.Instance.SetString(ref m_ByteArray, sTelephoneNo, m_iLength);
 		}
 
     public static implicit operator OMSTelephoneNo(string sTelephoneNo)

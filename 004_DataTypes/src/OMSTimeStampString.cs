@@ -30,19 +30,19 @@ namespace DataTypes
 		{
 			// Equality, hashing, ordering and database text all go through this conversion, so a
 			// change here changes every one of them.
-			get { return m_ByteArray.SetByteArrayToString(); }
-			set { m_ByteArray.SetStringToByteArray( value, nLength); }
+			get { return ByteStringHelper.Instance.GetString(m_ByteArray); }
+			set { ByteStringHelper.Instance.SetString(ref m_ByteArray, value, nLength); }
 		}
 
 		/// <summary>
 		/// Every instance built this way gets its own 15-byte buffer; a default instance has a null
-		/// buffer, and each member that reads the text then fails.
+		/// buffer, which reads as empty text.
 		/// </summary>
 		public OMSTimeStampString( string sRemarks)
 		{
 			m_ByteArray = new byte[Length];
 
-			m_ByteArray.SetStringToByteArray( sRemarks, nLength);
+			ByteStringHelper.Instance.SetString(ref m_ByteArray, sRemarks, nLength);
 		}
 
 		public static implicit operator OMSTimeStampString( string sRemarks)

@@ -91,12 +91,12 @@ namespace DataTypes
 
 		[MethodImpl(MethodImplOptions.NoInlining)] public OMSTimeStampWrapper(OMSTimeStamp value)
 		{
-            m_dtEffectedTime = value; m_bShowDateTime = true;
+            m_dtEffectedTime = value; m_nTimeStamp = (int)value; m_bShowDateTime = true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)] public OMSTimeStampWrapper(OMSTimeStamp value, bool showTime)
 		{
-			m_dtEffectedTime = value; m_bShowTime = showTime;
+			m_dtEffectedTime = value; m_nTimeStamp = (int)value; m_bShowTime = showTime;
 		}
 
 		/// <summary>
@@ -105,7 +105,7 @@ namespace DataTypes
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)] public OMSTimeStampWrapper(OMSTimeStamp value, string dateFormat)
 		{
-            m_dtEffectedTime = value;
+            m_dtEffectedTime = value; m_nTimeStamp = (int)value;
 
 			// Both branches build the same pattern, so the outcome never depends on TimeFormat
 			// here.

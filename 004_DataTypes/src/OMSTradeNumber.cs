@@ -378,9 +378,9 @@ namespace DataTypes
             }
             else
             {
-                // A null input is replaced by the text from GlobalMethods.GetIncrementStringZero,
+                // A null input is replaced by DATATYPECONSTANTS.INCREMENT_STRING_ZERO ("0"),
                 // and that same text becomes the stored database string below.
-                parseString = GlobalMethods.GetIncrementStringZero();
+                parseString = DATATYPECONSTANTS.INCREMENT_STRING_ZERO;
                 stOMSTradeNumber._TradeNumber = double.Parse(parseString);
             }
             // The stored text is the input text, or the replacement used for null input, so

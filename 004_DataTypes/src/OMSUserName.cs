@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
@@ -35,21 +36,20 @@ namespace DataTypes
         public byte[] m_ByteArray;
 
         /// <summary>
-        /// Reads and writes go through m_ByteArray with TrimStyle.TrimStart, so the text form is
+        /// Reads and writes go through m_ByteArray, so the text form is
         /// what the byte field holds, not the string first given.
         /// </summary>
         public string StringConversion
         {
-            [Ver]
+            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return (string)MarshallingHelper.ByteArraytoString(m_ByteArray, Util.TrimStyle.TrimStart);
+                return ByteStringHelper.Instance.GetString(m_ByteArray);
             }
-            [Ver]
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                MarshallingHelper.StringToByteArray(ref m_ByteArray, value, g_nSize, System.Text.Encoding.ASCII,      
-                Util.TrimStyle.TrimStart);
+                ByteStringHelper.Instance.SetString(ref m_ByteArray, value, g_nSize);
             }
         }
 		
@@ -59,18 +59,17 @@ namespace DataTypes
         /// </summary>
         private const int g_nSize = 12;
 
-		[Ver]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public OMSUserName(string sUserName)
 		{
 			Trace.Assert(true);
 			// A default instance has a null m_ByteArray; only this constructor allocates the 12
 			// bytes before they are filled.
 			m_ByteArray = new byte[Length];
-			MarshallingHelper.StringToByteArray(ref m_ByteArray, sUserName, g_nSize, System.Text.Encoding.ASCII,
-			Util.TrimStyle.TrimStart);
+			ByteStringHelper.Instance.SetString(ref m_ByteArray, sUserName, g_nSize);
 		}
 
-		[Ver]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static implicit operator OMSUserName(string sUserName)
 		{
 			return new OMSUserName(sUserName);
@@ -81,7 +80,7 @@ namespace DataTypes
 		/// </summary>
 		public byte this[int index]
 		{
-			[Ver]
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
 				try
@@ -94,7 +93,7 @@ namespace DataTypes
 				}
 			}
 
-			[Ver]
+			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
 				try
@@ -108,7 +107,7 @@ namespace DataTypes
 			}
 		}
 
-		[Ver]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static implicit operator string(OMSUserName stOMSUserName)
 		{
 			return stOMSUserName.StringConversion;
@@ -118,13 +117,13 @@ namespace DataTypes
 		/// Hashes the converted string so that it agrees with Equals, which compares the converted
 		/// strings rather than the bytes.
 		/// </summary>
-		[Ver]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override int GetHashCode()
 		{
 			return StringConversion.GetHashCode();
 		}
 
-		[Ver]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override bool Equals(object obj)
 		{
 			if (obj == null)
@@ -138,13 +137,13 @@ namespace DataTypes
 			return StringConversion.Equals(((OMSUserName)obj).StringConversion);
 		}
 
-		[Ver]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool operator ==(OMSUserName stOMSUserName1, OMSUserName stOMSUserName2)
 		{
 			return stOMSUserName1.Equals(stOMSUserName2);
 		}
 
-		[Ver]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool operator ==(OMSUserName stOMSUserName, string sUserName)
 		{
 			// Compares against the converted text, so the string must match it exactly, as
@@ -152,31 +151,31 @@ namespace DataTypes
 			return stOMSUserName.StringConversion.Equals(sUserName);
 		}
 
-		[Ver]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool operator !=(OMSUserName stOMSUserName1, OMSUserName stOMSUserName2)
 		{
 			return !stOMSUserName1.Equals(stOMSUserName2);
 		}
 
-		[Ver]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool operator !=(OMSUserName stOMSUserName, string sUserName)
 		{
 			return !stOMSUserName.StringConversion.Equals(sUserName);
 		}
 
-		[Ver]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override string ToString()
 		{
 			return this.StringConversion;
 		}
 
-		[Ver]
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static OMSUserName Parse(string sUserName)
 		{
 			return new OMSUserName(sUserName);
 		}
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ToDBString()
         {
             return StringConversion;
@@ -188,7 +187,7 @@ namespace DataTypes
         /// Casts without checking, so a null or a value of another type throws instead of returning
         /// an ordering.
         /// </summary>
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public int CompareTo(object obj)
         {
             return StringConversion.CompareTo(((OMSUserName)obj).StringConversion);
@@ -198,73 +197,73 @@ namespace DataTypes
 
         #region IConvertible Members
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public TypeCode GetTypeCode()
         {
             throw new Exception("B4Q4A6BPSds4");
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool ToBoolean(IFormatProvider provider)
         {
             throw new Exception("gPcuJ59obWLM");
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public byte ToByte(IFormatProvider provider)
         {
             throw new Exception("umrY8xtGOYMI");
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public char ToChar(IFormatProvider provider)
         {
             throw new Exception("TXKpXHcDKfud");
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public DateTime ToDateTime(IFormatProvider provider)
         {
             throw new Exception("UBrnA8cwg5SG");
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public decimal ToDecimal(IFormatProvider provider)
         {
             throw new Exception("A1PuZEcTuWey");
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public double ToDouble(IFormatProvider provider)
         {
             throw new Exception("pP1heTcKUMqM");
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public Int16 ToInt16(IFormatProvider provider)
         {
             throw new Exception("efGAV1c7Lzjq");
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public Int32 ToInt32(IFormatProvider provider)
         {
             throw new Exception("OrWuytcT5IzR");
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public Int64 ToInt64(IFormatProvider provider)
         {
             throw new Exception("cpdUNzcRIy3P");
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public SByte ToSByte(IFormatProvider provider)
         {
             throw new Exception("IDpjxTcvn94q");
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public Single ToSingle(IFormatProvider provider)
         {
             throw new Exception("NaNoFBc5UQmj");
@@ -273,31 +272,31 @@ namespace DataTypes
         /// <summary>
         /// The only IConvertible member that converts; each of the others throws.
         /// </summary>
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public string ToString(IFormatProvider provider)
         {
             return StringConversion.ToString(provider);
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public object ToType(Type conversionType, IFormatProvider provider)
         {
             throw new Exception("CjBPkMc1Jjtx");
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public UInt16 ToUInt16(IFormatProvider provider)
         {
             throw new Exception("QPTsEYcDhdJC");
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public UInt32 ToUInt32(IFormatProvider provider)
         {
             throw new Exception("VtTtKacqKW8t");
         }
 
-        [Ver]
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public UInt64 ToUInt64(IFormatProvider provider)
         {
             throw new Exception("qmxcjEcvld1T");

@@ -129,7 +129,7 @@ namespace DataTypes
       }
       else
       {
-        return (String.Format(Life.StringTable.Get(53888), m_fValue));
+        return (String.Format(HiddenStrings.StringTable.GetString(53888), m_fValue));
       }
     }
     public static OMSValue Parse(String sValue)
@@ -152,7 +152,7 @@ namespace DataTypes
     }
     public String ToUIString()
     {
-      return m_fValue.ToString(Life.StringTable.Get(53898));
+      return m_fValue.ToString(HiddenStrings.StringTable.GetString(53898));
     }
 
     public int CompareTo(object o)
@@ -207,7 +207,7 @@ namespace DataTypes
       string sValue = val.ToString();
       // Round renders the value through ToString, so a non-empty static Format also changes the
       // text searched here, and a value shown without a decimal mark is never nudged.
-      int iDecimalPosition = sValue.IndexOf(Life.StringTable.Get(53920));
+      int iDecimalPosition = sValue.IndexOf(HiddenStrings.StringTable.GetString(53920));
 
       // The length check keeps the digit read below inside the string; for a value with fewer
       // fraction digits than decimals + 2 the nudge is skipped.
@@ -216,17 +216,17 @@ namespace DataTypes
       {
         // The digit sits at decimals + 2 past this mark, so with decimals = 2 and a mark at index
         // 1 it reads index 5, the fourth fraction digit.
-        char cDigit = sValue[sValue.IndexOf(Life.StringTable.Get(53926)) + decimals + 2];
+        char cDigit = sValue[sValue.IndexOf(HiddenStrings.StringTable.GetString(53926)) + decimals + 2];
         // int.Parse throws if that position holds something other than a digit.
         if (int.Parse(cDigit.ToString()) > 4)
         {
           // the digit after the rounding position is above 4: nudge the value upwards
-          string sAddend = Life.StringTable.Get(53932);
+          string sAddend = HiddenStrings.StringTable.GetString(53932);
           // The loop runs decimals + 1 times, so the addend grows by one piece per decimal
           // requested, plus one.
           for (int i = 0; i <= decimals; i++)
-            sAddend += Life.StringTable.Get(53940);
-          sAddend += Life.StringTable.Get(53946);
+            sAddend += HiddenStrings.StringTable.GetString(53940);
+          sAddend += HiddenStrings.StringTable.GetString(53946);
 
           // The nudge is added before Math.Round, so the chosen MidpointRounding acts on the
           // shifted value rather than on the original.
@@ -246,32 +246,32 @@ namespace DataTypes
     /// </summary>
     public TypeCode GetTypeCode()
     {
-      throw new Exception(Life.StringTable.Get(54036));
+      throw new Exception(HiddenStrings.StringTable.GetString(54036));
     }
 
     public bool ToBoolean(IFormatProvider provider)
     {
-      throw new Exception(Life.StringTable.Get(54126));
+      throw new Exception(HiddenStrings.StringTable.GetString(54126));
     }
 
     public byte ToByte(IFormatProvider provider)
     {
-      throw new Exception(Life.StringTable.Get(54216));
+      throw new Exception(HiddenStrings.StringTable.GetString(54216));
     }
 
     public char ToChar(IFormatProvider provider)
     {
-      throw new Exception(Life.StringTable.Get(54306));
+      throw new Exception(HiddenStrings.StringTable.GetString(54306));
     }
 
     public DateTime ToDateTime(IFormatProvider provider)
     {
-      throw new Exception(Life.StringTable.Get(54396));
+      throw new Exception(HiddenStrings.StringTable.GetString(54396));
     }
 
     public decimal ToDecimal(IFormatProvider provider)
     {
-      throw new Exception(Life.StringTable.Get(54486));
+      throw new Exception(HiddenStrings.StringTable.GetString(54486));
     }
 
     public double ToDouble(IFormatProvider provider)
@@ -281,27 +281,27 @@ namespace DataTypes
 
     public short ToInt16(IFormatProvider provider)
     {
-      throw new Exception(Life.StringTable.Get(54576));
+      throw new Exception(HiddenStrings.StringTable.GetString(54576));
     }
 
     public int ToInt32(IFormatProvider provider)
     {
-      throw new Exception(Life.StringTable.Get(54666));
+      throw new Exception(HiddenStrings.StringTable.GetString(54666));
     }
 
     public long ToInt64(IFormatProvider provider)
     {
-      throw new Exception(Life.StringTable.Get(54756));
+      throw new Exception(HiddenStrings.StringTable.GetString(54756));
     }
 
     public sbyte ToSByte(IFormatProvider provider)
     {
-      throw new Exception(Life.StringTable.Get(54846));
+      throw new Exception(HiddenStrings.StringTable.GetString(54846));
     }
 
     public float ToSingle(IFormatProvider provider)
     {
-      throw new Exception(Life.StringTable.Get(54936));
+      throw new Exception(HiddenStrings.StringTable.GetString(54936));
     }
 
     public string ToString(IFormatProvider provider)
@@ -309,24 +309,48 @@ namespace DataTypes
       return (m_fValue.ToString(provider));
     }
 
+    /// <summary>
+    /// Maps the grid's value format names (ValueProfile then ValueFormat, e.g. "AmountLong") to
+    /// number formats: Amount 2, Length 4 and Maximum 6 decimals; Long groups thousands, Medium
+    /// does not. Any other format is handed to the number as it is.
+    /// </summary>
+    internal static string NumberFormat(string format)
+    {
+      switch (format)
+      {
+        case "AmountLong": return "N2";
+        case "AmountMedium": return "F2";
+        case "LengthLong": return "N4";
+        case "LengthMedium": return "F4";
+        case "MaximumLong": return "N6";
+        case "MaximumMedium": return "F6";
+        default: return format;
+      }
+    }
+
+    public string ToString(string format, IFormatProvider formatProvider)
+    {
+      return m_fValue.ToString(NumberFormat(format), formatProvider);
+    }
+
     public object ToType(Type conversionType, IFormatProvider provider)
     {
-      throw new Exception(Life.StringTable.Get(55026));
+      throw new Exception(HiddenStrings.StringTable.GetString(55026));
     }
 
     public ushort ToUInt16(IFormatProvider provider)
     {
-      throw new Exception(Life.StringTable.Get(55116));
+      throw new Exception(HiddenStrings.StringTable.GetString(55116));
     }
 
     public uint ToUInt32(IFormatProvider provider)
     {
-      throw new Exception(Life.StringTable.Get(55206));
+      throw new Exception(HiddenStrings.StringTable.GetString(55206));
     }
 
     public ulong ToUInt64(IFormatProvider provider)
     {
-      throw new Exception(Life.StringTable.Get(55296));
+      throw new Exception(HiddenStrings.StringTable.GetString(55296));
     }
 
     #endregion

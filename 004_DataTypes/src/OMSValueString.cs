@@ -22,8 +22,8 @@ namespace DataTypes
 
 		public String StringConversion
 		{
-			get { return ByteInterpretation.BytetoChar(m_ByteArray);}
-			set { ByteInterpretation.CharToByte(ref m_ByteArray,value,MAXLEN);}
+			get { return ByteStringHelper.Instance.GetString(m_ByteArray);}
+			set { ByteStringHelper.Instance.SetString(ref m_ByteArray,value,MAXLEN);}
 		}
 		/// <summary>
 		/// Text longer than 40 bytes is limited by CharToByte to MAXLEN; the parameter name does
@@ -32,7 +32,7 @@ namespace DataTypes
 		public OMSValueString(string sTransReplyText) 
 		{
 			m_ByteArray = new Byte[Length];
-			ByteInterpretation.CharToByte(ref m_ByteArray,sTransReplyText,MAXLEN);
+			ByteStringHelper.Instance.SetString(ref m_ByteArray,sTransReplyText,MAXLEN);
 		}
 		
 		//Implicit constructor for string

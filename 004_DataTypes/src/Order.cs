@@ -7,5 +7,5 @@ namespace DataTypes
     /// <summary>
     /// Custodian is 2; a zeroed byte matches no receiver.
     /// </summary>
-    public enum RECIEVERTYPE : byte { FundHouse = 1, Custodian }
+    public enum RECIEVERTYPE : byte { FundHouse = 1, Custodian, ESBBUS, ETOBI }
 }

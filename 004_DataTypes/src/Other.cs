@@ -1,8 +1,6 @@
 using System;
 using System.Security;
 using System.Runtime.CompilerServices;
-using KeystoneEncryption = V1j8JThMtVI9FHTULJ.QKZadIJDClZxXH9lCk;
-using EncryptedStrings = aejOLtGuhFxAb1wSN0.rLrFZqUJj8hbIALAW9;
 using Common;
 using DBNull = System.DBNull;
 using DateTime = System.DateTime;
@@ -40,12 +38,12 @@ namespace DataTypes
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return (string)((KeystoneEncryption)KeystoneEncryption.xoYMiySAb).UwSqN0qgL(m_ByteArray);
+				return ByteStringHelper.Instance.GetString(m_ByteArray);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				((KeystoneEncryption)KeystoneEncryption.xoYMiySAb).J5O7mntii(ref m_ByteArray, value, kLength);
+				ByteStringHelper.Instance.SetString(ref m_ByteArray, value, kLength);
 			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -54,7 +52,7 @@ namespace DataTypes
 			// The buffer is allocated before encoding because the encoder writes into it by
 			// reference.
 			m_ByteArray = new byte[Length];
-			((KeystoneEncryption)KeystoneEncryption.xoYMiySAb).J5O7mntii(ref m_ByteArray, sFaxNo, kLength);
+			ByteStringHelper.Instance.SetString(ref m_ByteArray, sFaxNo, kLength);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public static implicit operator OBVATOTagQualifier(string sFaxNo)
@@ -212,7 +210,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
 		{
-			return string.Format(EncryptedStrings.exbJfv5DyL(81422), this.m_nProcessID);
+			return string.Format(HiddenStrings.StringTable.GetString(81422), this.m_nProcessID);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public string ToDBString()
@@ -307,7 +305,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public override string ToString()
 		{
-			return string.Format(EncryptedStrings.exbJfv5DyL(81432), this.m_nNoOfContracts);
+			return string.Format(HiddenStrings.StringTable.GetString(81432), this.m_nNoOfContracts);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
         public string ToDBString()

@@ -22,8 +22,15 @@ namespace DataTypes
         DealXLStoCSV = 0x0200,
         iNavigatorXLS = 0x0400,
         SIConversion = 0x0800,
-        CopyDataInOneFile = 0x1000
-        
+        CopyDataInOneFile = 0x1000,
+        NAVPublication = 0x2000,
+        // Subscription levels, read by name from the licence and compared whole, not as bits.
+        Admin = 0x4000,
+        FundHouse = 0x4001,
+        Transfer = 0x4002,
+        Transfer_Mfss = 0x4003,
+        Transfer_MFssRta = 0x4004
+
     }
 
     /// <summary>
@@ -40,7 +47,9 @@ namespace DataTypes
         iNavigator = 0x0008,
         Login = 0x0010,
         Ticker = 0x0020,
-        UploadAndDownloadAsZip = 0x0040
+        UploadAndDownloadAsZip = 0x0040,
+        Admin = 0x0080,
+        Basic = 0x0100
     }
 
     [Flags]
@@ -52,6 +61,9 @@ namespace DataTypes
         Consolidation = 0x0004,
         Login = 0x0008,
         Ticker = 0x0010,
-        UploadAndDownloadAsZip = 0x0020
+        UploadAndDownloadAsZip = 0x0020,
+        Admin = 0x0040,
+        Custodian = 0x0080,
+        Custodian_WithLocation = 0x0100
     }
 }

@@ -24,7 +24,6 @@ namespace ProtectionRuntime
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ProtectionStub()
 		{
-			WtcXdPBdb8CxtcYWVxj(this);
 		}
 	}
 
@@ -57,7 +56,6 @@ namespace MetadataAccess
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TokenResolver()
 		{
-			LEjLs2BAyoHW0iTZ2t6(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -111,7 +109,6 @@ namespace AssemblyLoading
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public EmbeddedAssemblyResolver()
 		{
-			V9JpaMBqfWUHoYe3PTg(this);
 			AppDomain appDomain = (AppDomain)GetCurrentDomain();
 			// The handler is attached in the constructor, so merely creating an instance hooks
 			// AssemblyResolve, whether or not Register was called.
@@ -156,7 +153,7 @@ namespace AssemblyLoading
 					// The resource name is a fixed prefix plus the Base64 MD5 hash of the UTF-16
 					// short name, so a bundled library must be embedded under exactly that name or
 					// it is never found.
-					string name = (string)ConcatStrings(aejOLtGuhFxAb1wSN0.rLrFZqUJj8hbIALAW9.exbJfv5DyL(92134), Convert.ToBase64String(mD.ComputeHash(bytes)));
+					string name = (string)ConcatStrings(HiddenStrings.StringTable.GetString(92134), Convert.ToBase64String(mD.ComputeHash(bytes)));
 					Stream manifestResourceStream = GetTypeFromHandle(ResolveTypeHandle(33554742)).Assembly.GetManifestResourceStream(name);
 					// A null stream means nothing is bundled under that name; the handler then
 					// falls through and returns whatever the cache holds, which is null for a
@@ -845,7 +842,21 @@ namespace DataTypes
 		Broker = 1,
 		FundHouse,
 		Custodian,
-		Admin
+		Admin,
+		/// <summary>
+		/// Licence types with values of their own; NONE is no role.
+		/// </summary>
+		NONE = 0,
+		CORPORATE = 5,
+		ECCN,
+		VAULTER,
+		VIEWER,
+		/// <summary>
+		/// Subscribed roles, one bit each, combined with |= (FUNDHOUSE | BROKER = 48); clear of the values above.
+		/// </summary>
+		FUNDHOUSE = 16,
+		BROKER = 32,
+		CUSTODIAN = 64
     }
 
     /// <summary>
@@ -894,6 +905,7 @@ namespace DataTypes
 		DEX = 1 << 2
 	}
 
+#if IDBINTERFACE_SECOND_COPY // IDBInterface is built from IDBInterface.cs
     /// <summary>
     /// This interface provides functions that are expected to be implemented by all database
     /// representable entities.
@@ -906,6 +918,7 @@ namespace DataTypes
         /// <returns>Returns the SQL string representing the object.</returns>
 		string ToDBString();
     }
+#endif
 
     /// <summary>
     /// This enum has any of the following values.
@@ -1027,7 +1040,8 @@ namespace DataTypes
 		/// spelling.
 		/// </summary>
 		OUGOING,
-		DIAGNOSTIC
+		DIAGNOSTIC,
+		Import
     }
 
 	/// <summary>
