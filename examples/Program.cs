@@ -32,6 +32,12 @@ namespace Example
             OMSTimeStamp ts = new DateTime(2024, 3, 15, 10, 30, 5);
             Console.WriteLine("timestamp: " + (int)ts + " s = " + ts + ", day " + ts.GET_YYYYMMDD);
 
+            // Navigator.Common: a signature file name, an encrypted log line, and the licence's sender check.
+            Console.WriteLine("signature file: " + Navigator.Common.GenericFunctions.GetDownloadSignatureFilePath("report.iso"));
+            string logLine = Navigator.Common.GenericFunctions.Encrypt("entry");
+            Console.WriteLine("log line decrypted: " + Navigator.Common.GenericFunctions.Decrypt(logLine));
+            Console.WriteLine("sender IN300001 licensed: " + Navigator.Common.GenericFunctions.IsValidSender("IN300001"));
+
             // RENBEMEX.Controls: a FlexGrid on a form showing a bound table.
             DataTable table = new DataTable("Orders");
             table.Columns.Add("Symbol", typeof(string));

@@ -1,4 +1,3 @@
-using Interfaces.Settings.Parameter;
 
 namespace Navigator.Common
 {

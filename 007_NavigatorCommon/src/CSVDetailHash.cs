@@ -35,13 +35,12 @@ namespace Navigator.Common
         public CSVDetailHash()
         {
             InitializeRuntime();
-            nSsXufq2Bnh3EVhiRhe(this);
             try
             {
                 // The store name comes from a numbered lookup. If this fails, the error escapes
                 // the static constructor as a type initialization error, and the class then stays
                 // unusable.
-                csvDetailsHash = (global::Common.IStoreDict)CreateStore(SaLmOtIfvJS16XVxsb.T2RcYrqEp7nm8vTbJF.QL5Ti5tsRZ(10482));               
+                csvDetailsHash = (global::Common.IStoreDict)CreateStore(HiddenStrings.StringTable.GetString(10482));               
             }
             catch (Exception e)
             {
@@ -63,7 +62,6 @@ namespace Navigator.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void InitializeRuntime()
         {
-            LIvOYxsCsXOanbQeGj.fdYZQhL2uuvlTJNf9O.FyMjn1fzsEP8Y();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -13,7 +13,7 @@ using System.ServiceProcess;
 
 namespace Navigator.Common
 {
-    public class Configuration
+    public partial class Configuration
     {
         #region Constructor and Deconstructor
 

@@ -26,7 +26,7 @@ namespace Navigator.Common
             {
                 for (int intRow = 0; intRow < arrCsvRows.Length; intRow++)
                 {
-                    aRow = SplitCsvRow(arrCsvRows[intRow]);
+                    aRow = arrCsvRows[intRow].ToString().Split(',');
 
                     // Lines that do not split into exactly 30 fields are dropped without being
                     // listed as rejected. If the first line is malformed, the whole file is
@@ -53,39 +53,39 @@ namespace Navigator.Common
                         // All 30 header cells are compared after trimming and upper-casing. On any
                         // mismatch every line, header included, goes to the rejected rows and the
                         // loop ends, so no data row is read.
-                        if (aRow[0].ToUpper().Trim() != ResourceStrings.Get(25790) ||
-                            aRow[1].ToUpper().Trim() != ResourceStrings.Get(25806) ||
-                            aRow[2].ToUpper().Trim() != ResourceStrings.Get(25846) ||
-                            aRow[3].ToUpper().Trim() != ResourceStrings.Get(25862) ||
-                            aRow[4].ToUpper().Trim() != ResourceStrings.Get(25886) ||
-                            aRow[5].ToUpper().Trim() != ResourceStrings.Get(25902) ||
-                            aRow[6].ToUpper().Trim() != ResourceStrings.Get(25916) ||
-                            aRow[7].ToUpper().Trim() != ResourceStrings.Get(25934) ||
-                            aRow[8].ToUpper().Trim() != ResourceStrings.Get(25944) ||
-                            aRow[9].ToUpper().Trim() != ResourceStrings.Get(25970) ||
-                            aRow[10].ToUpper().Trim() != ResourceStrings.Get(26008) ||
-                            aRow[11].ToUpper().Trim() != ResourceStrings.Get(26042) ||
-                            aRow[12].ToUpper().Trim() != ResourceStrings.Get(26064) ||
-                            aRow[13].ToUpper().Trim() != ResourceStrings.Get(26082) ||
-                            aRow[14].ToUpper().Trim() != ResourceStrings.Get(26104) ||
-                            aRow[15].ToUpper().Trim() != ResourceStrings.Get(26136) ||
-                            aRow[16].ToUpper().Trim() != ResourceStrings.Get(26156) ||
-                            aRow[17].ToUpper().Trim() != ResourceStrings.Get(26172) ||
-                            aRow[18].ToUpper().Trim() != ResourceStrings.Get(26194) ||
-                            aRow[19].ToUpper().Trim() != ResourceStrings.Get(26222) ||
-                            aRow[20].ToUpper().Trim() != ResourceStrings.Get(26242) ||
-                            aRow[21].ToUpper().Trim() != ResourceStrings.Get(26266) ||
-                            aRow[22].ToUpper().Trim() != ResourceStrings.Get(26292) ||
-                            aRow[23].ToUpper().Trim() != ResourceStrings.Get(26312) ||
-                            aRow[24].ToUpper().Trim() != ResourceStrings.Get(26352) ||
-                            aRow[25].ToUpper().Trim() != ResourceStrings.Get(26374) ||
-                            aRow[26].ToUpper().Trim() != ResourceStrings.Get(26400) ||
-                            aRow[27].ToUpper().Trim() != ResourceStrings.Get(26420) ||
-                            aRow[28].ToUpper().Trim() != ResourceStrings.Get(26452) ||
-                            aRow[29].ToUpper().Trim() != ResourceStrings.Get(26478))
+                        if (aRow[0].ToUpper().Trim() != HiddenStrings.StringTable.GetString(25790) ||
+                            aRow[1].ToUpper().Trim() != HiddenStrings.StringTable.GetString(25806) ||
+                            aRow[2].ToUpper().Trim() != HiddenStrings.StringTable.GetString(25846) ||
+                            aRow[3].ToUpper().Trim() != HiddenStrings.StringTable.GetString(25862) ||
+                            aRow[4].ToUpper().Trim() != HiddenStrings.StringTable.GetString(25886) ||
+                            aRow[5].ToUpper().Trim() != HiddenStrings.StringTable.GetString(25902) ||
+                            aRow[6].ToUpper().Trim() != HiddenStrings.StringTable.GetString(25916) ||
+                            aRow[7].ToUpper().Trim() != HiddenStrings.StringTable.GetString(25934) ||
+                            aRow[8].ToUpper().Trim() != HiddenStrings.StringTable.GetString(25944) ||
+                            aRow[9].ToUpper().Trim() != HiddenStrings.StringTable.GetString(25970) ||
+                            aRow[10].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26008) ||
+                            aRow[11].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26042) ||
+                            aRow[12].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26064) ||
+                            aRow[13].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26082) ||
+                            aRow[14].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26104) ||
+                            aRow[15].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26136) ||
+                            aRow[16].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26156) ||
+                            aRow[17].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26172) ||
+                            aRow[18].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26194) ||
+                            aRow[19].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26222) ||
+                            aRow[20].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26242) ||
+                            aRow[21].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26266) ||
+                            aRow[22].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26292) ||
+                            aRow[23].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26312) ||
+                            aRow[24].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26352) ||
+                            aRow[25].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26374) ||
+                            aRow[26].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26400) ||
+                            aRow[27].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26420) ||
+                            aRow[28].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26452) ||
+                            aRow[29].ToUpper().Trim() != HiddenStrings.StringTable.GetString(26478))
                         {
                             o.Success = false;
-                            o.Message = ResourceStrings.Get(26498);
+                            o.Message = HiddenStrings.StringTable.GetString(26498);
                             for (int intCtr = 0; intCtr < arrCsvRows.Length; intCtr++)
                             {
                                 sbRejectedRows.Append(arrCsvRows[intCtr].ToString());
@@ -98,7 +98,7 @@ namespace Navigator.Common
 
                     // Rows with this status are skipped silently. They are not counted as errors
                     // and are not added to the rejected rows.
-                    if (sStatus.ToUpper() == ResourceStrings.Get(25448))
+                    if (sStatus.ToUpper() == HiddenStrings.StringTable.GetString(25448))
                     {
                         continue;
                     }
@@ -112,7 +112,7 @@ namespace Navigator.Common
                     // check below depends on.
                     if (sSenderSebiNo == "" || !LicenseConstants.Instance.SenderInfo.Contains(sSenderSebiNo))
                     {
-                        sErrorMessage = ResourceStrings.Get(25464) + intRow + ResourceStrings.Get(25494);
+                        sErrorMessage = HiddenStrings.StringTable.GetString(25464) + intRow + HiddenStrings.StringTable.GetString(25494);
                         sbMessageLog = new StringBuilder();
                         sbMessageLog.Append(o.Message);
                         sbMessageLog.AppendLine();
@@ -124,9 +124,9 @@ namespace Navigator.Common
                         continue;
                     }
 
-                    // IsRowInvalid receives o by reference, so it can add its own messages for the
+                    // TryAddOrder receives o by reference, so it can add its own messages for the
                     // row.
-                    bIsValid = !IsRowInvalid(aRow, intRowNo, blnOnInit, ref o);
+                    bIsValid = !TryAddOrder(aRow, intRowNo, blnOnInit, ref o);
                     sFileName = string.Empty;
 
                     if (!bIsValid.Value)
@@ -143,21 +143,21 @@ namespace Navigator.Common
                         // replaced by the current time. Otherwise the name is built from message
                         // type, sender, customer, scheme and time, so rows that share these fields
                         // within the same time format share a name.
-                        sFileName = ((string)objFileNameFormat).Replace(ResourceStrings.Get(25544), DateTime.Now.ToString(ResourceStrings.Get(25550)));
+                        sFileName = ((string)objFileNameFormat).Replace(HiddenStrings.StringTable.GetString(25544), DateTime.Now.ToString(HiddenStrings.StringTable.GetString(25550)));
                     }
                     else
                     {
-                        sFileName = ResourceStrings.Get(25570) + sMessageType + ResourceStrings.Get(25580) + sSenderSebiNo + ResourceStrings.Get(25586) + sCustSebiNo + ResourceStrings.Get(25592) + sScheme + ResourceStrings.Get(25598) + DateTime.Now.ToString(ResourceStrings.Get(25604));
+                        sFileName = HiddenStrings.StringTable.GetString(25570) + sMessageType + HiddenStrings.StringTable.GetString(25580) + sSenderSebiNo + HiddenStrings.StringTable.GetString(25586) + sCustSebiNo + HiddenStrings.StringTable.GetString(25592) + sScheme + HiddenStrings.StringTable.GetString(25598) + DateTime.Now.ToString(HiddenStrings.StringTable.GetString(25604));
                     }
                     // This token is removed from every generated name, whichever branch built it.
-                    sFileName = sFileName.Replace(ResourceStrings.Get(25624), "");
+                    sFileName = sFileName.Replace(HiddenStrings.StringTable.GetString(25624), "");
 
                     myRow = objDS.CsvIso.NewCsvIsoRow();
-                    myRow.CsvRow = arrCsvRows[intRow].ToString();
-                    myRow.IsValid = bIsValid.Value;
-                    myRow.IsProcessed = false;
-                    myRow.FileName = sFileName;
-                    myRow.RowNo = intRowNo;
+                    myRow.Content = arrCsvRows[intRow].ToString();
+                    myRow.Create54X = bIsValid.Value;
+                    myRow.Create598 = false;
+                    myRow.FileName54X = sFileName;
+                    myRow.RecordNo = intRowNo;
                     objDS.CsvIso.Rows.Add(myRow);
                 }
             }
@@ -171,7 +171,7 @@ namespace Navigator.Common
             if (objDS.CsvIso.Rows.Count == 0 && o.Message.Trim().Equals(""))
             {
                 o.Success = false;
-                o.Message = ResourceStrings.Get(26566);
+                o.Message = HiddenStrings.StringTable.GetString(26566);
             }
 
             // This fires when every line after the header failed the sender licence check, for
@@ -180,7 +180,7 @@ namespace Navigator.Common
             if (objDS.CsvIso.Rows.Count == 0 && intErrorCount == arrCsvRows.Length - 1 && !blnOnInit)
             {
                 o.Success = false;
-                o.Message = o.Message + ResourceStrings.Get(26634);
+                o.Message = o.Message + HiddenStrings.StringTable.GetString(26634);
             }
 
             // Success is decided only here, by whether any row was accepted, so every earlier

@@ -21,17 +21,17 @@ namespace Navigator.Common
 
             if (string.IsNullOrEmpty(RowValue[(int)Convertor.enumColCSV.MessageType].ToString()))
             {
-                if (Configuration.Instance.SetGetIn)
+                if (Configuration.Instance.AutoMsgType)
                 {
                     // We need to take care of the Messages which are 
                     // sent as STOCKBUY or STOCKSELL and set the message type for them.
                     if (RowValue[(int)Convertor.enumColCSV.BuySell].ToString().ToUpper().Equals("STOCKBUY"))
                     {
-                        RowValue[(int)Convertor.enumColCSV.MessageType] = Configuration.Instance.BuyMessageType.ToString();
+                        RowValue[(int)Convertor.enumColCSV.MessageType] = Configuration.Instance.BUYMsgType.ToString();
                     }
                     else if (RowValue[(int)Convertor.enumColCSV.BuySell].ToString().ToUpper().Equals("STOCKSELL"))
                     {
-                        RowValue[(int)Convertor.enumColCSV.MessageType] = Configuration.Instance.SellMessageType.ToString();
+                        RowValue[(int)Convertor.enumColCSV.MessageType] = Configuration.Instance.SELLMsgType.ToString();
                     }
                     // This is set even when BuySell is neither STOCKBUY nor STOCKSELL, so the row
                     // is still rebuilt with an empty message type.
@@ -42,10 +42,10 @@ namespace Navigator.Common
             // We need to make sure that there is a DIPDIS on this order
             if (string.IsNullOrEmpty(RowValue[(int)Convertor.enumColCSV.DIPDISNo].ToString()))
             {
-                if (Configuration.Instance.GenerateDIPDIS)
+                if (Configuration.Instance.AutoDIPDIS)
                 {
                     SaveDIPDIS(out strDIPDIS, true, Configuration.Instance.DIPDISChar,
-                        Configuration.Instance.Counter, out bSeriesExpire);
+                        Configuration.Instance.DIPDISCounter, out bSeriesExpire);
                     RowValue[(int)Convertor.enumColCSV.DIPDISNo] = strDIPDIS;
                     bSetDIPDIS = true;
                     if (bSeriesExpire)
@@ -98,7 +98,7 @@ namespace Navigator.Common
 
             // The stored date is compared as a yyyyMMdd string, so the first number issued on a
             // new day restarts the series at 1 instead of continuing yesterday's counter.
-            if (!currentDate.Equals(Configuration.Instance.CurrentDate.ToString()))
+            if (!currentDate.Equals(Configuration.Instance.DIPDISUpdateDate.ToString()))
             {
                 // This is a new day so, we need to start a new series
                 Counter = 0;
@@ -126,9 +126,9 @@ namespace Navigator.Common
                     // The in-memory configuration is updated together with the dataset row, so the
                     // next call continues from this counter even if the file write below fails.
                     CounterRow["CounterDate"] = currentDate;
-                    Configuration.Instance.CurrentDate = currentDate;
+                    Configuration.Instance.DIPDISUpdateDate = currentDate;
                     CounterRow["CurrentCounter"] = Counter.ToString();
-                    Configuration.Instance.Counter = Counter;
+                    Configuration.Instance.DIPDISCounter = Counter;
                     CounterRow["DIPDISNumberMessage"] = sDIPDISNo;
                     Configuration.Instance.CurrentDIPDIS = sDIPDISNo;
 
@@ -136,14 +136,14 @@ namespace Navigator.Common
                     doc.LoadXml(CounterRow.Table.DataSet.GetXml());
                     //Save the Settings File now
                     EncryptedXMLWriter writer = new EncryptedXMLWriter(Configuration.OBVATOOfflinePath);
-                    writer.WriteDocument(doc);
+                    writer.Write(doc);
                     writer.Close();
                 }
                 catch (System.Exception e)
                 {
                     // A failed write is only logged; the number already generated is still
                     // returned through sDIPDISNo.
-                    Logger.WriteLog(OBVATOConstants.LogMessageType.Exception.ToString(),
+                    GenericFunctions.WriteLog(OBVATOConstants.LogMessageType.Exception.ToString(),
                         DateTime.Now.ToString(),
                         "Exception", "Exception", "Exception in SaveDIPDIS",
                         e.Message.ToString());

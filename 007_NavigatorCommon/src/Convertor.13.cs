@@ -4,14 +4,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using System.Runtime.CompilerServices;
-using Navigator.Interfaces.Common.Helper;
-using Navigator.Interfaces.Common.AbstractFactories;
-using Navigator.Interfaces.Common.AbstractModule1;
-using Navigator.Interfaces.Common.AbstractModule2;
-using Navigator.Interfaces.Common.AbstractModule3;
-using Navigator.Interfaces.Common.AbstractModule4;
-using Navigator.Interfaces.Common.AbstractModule5;
-using Navigator.Interfaces.Common.AbstractModule6;
 using Common;
 using System.Xml.XPath;
 
@@ -48,21 +40,21 @@ namespace Navigator.Common
 
             try
             {
-                // This empty data set is replaced by the one FillCsvIsoDataSet returns.
+                // This empty data set is replaced by the one ConvertToCSV returns.
                 CsvIsoDS _csvIsoDS = new CsvIsoDS();
                 string[] csvInputLine = File.ReadAllLines(csvFile);
 
                 //Work folder.....
                 if (bUpload)
                 {
-                    workFolder = Path.Combine(Configuration.Instance.UploadFolder, StringTable.Get(29074));
+                    workFolder = Path.Combine(Configuration.Instance.UploadFolder, HiddenStrings.StringTable.GetString(29074));
                 }
                 else
                 {
                     // Outside upload mode the work folder is a dated folder under the output
                     // folder; in upload mode it is a fixed subfolder of the upload folder used for
                     // staging.
-                    workFolder = string.Concat(Configuration.Instance.OutputFolder, StringTable.Get(29092), DateTime.Now.ToString(StringTable.Get(29098)), StringTable.Get(29118));
+                    workFolder = string.Concat(Configuration.Instance.OutputFolderPath, HiddenStrings.StringTable.GetString(29092), DateTime.Now.ToString(HiddenStrings.StringTable.GetString(29098)), HiddenStrings.StringTable.GetString(29118));
                 }
 
                 if (!Directory.Exists(workFolder))
@@ -71,7 +63,7 @@ namespace Navigator.Common
                 errorBuilder = new StringBuilder();
                 // Validation problems are gathered into errorBuilder; oResult.Success decides
                 // whether any output files are written.
-                _csvIsoDS = FillCsvIsoDataSet(csvInputLine, ref oResult, ref errorBuilder, false, null);
+                _csvIsoDS = ConvertToCSV(Array.ConvertAll(csvInputLine, line => line.Split(',')), ref oResult, ref errorBuilder, false, null);
 
                 if (oResult.Success)
                 {
@@ -87,8 +79,8 @@ namespace Navigator.Common
                         {
                             csvRow = (CsvIsoDS.CsvIsoRow)_csvIsoDS.CsvIso.Rows[recCounter];
 
-                            isEFT = IsEFTPresent(csvRow);
-                            isPAPER = IsPaperPresent(csvRow);
+                            isEFT = csvRow.Create54X;
+                            isPAPER = csvRow.Create598;
                             recordNo = csvRow.RecordNo;
                             eftFile = string.Empty;
                             paperFile = string.Empty;
@@ -98,10 +90,10 @@ namespace Navigator.Common
                             // EFT and paper keys share one record-count table, so the two keys
                             // must never be equal or their counts would merge and batches would
                             // roll over early.
-                            if (_csvHashedRecordCounts.ContainsKey(csvRow.EFTKey))
+                            if (_csvHashedRecordCounts.ContainsKey(csvRow.FileName54X))
                             {
-                                _csvHashedRecordCounts[csvRow.EFTKey] = Convert.ToInt32(_csvHashedRecordCounts[csvRow.EFTKey]) + 1;
-                                totalValue = Convert.ToInt32(_csvHashedRecordCounts[csvRow.EFTKey]);
+                                _csvHashedRecordCounts[csvRow.FileName54X] = Convert.ToInt32(_csvHashedRecordCounts[csvRow.FileName54X]) + 1;
+                                totalValue = Convert.ToInt32(_csvHashedRecordCounts[csvRow.FileName54X]);
 
                                 // Ceiling of totalValue / 50, e.g. 120 records give 2 remainder
                                 // 20, so 3 files. The result is not read below; the split is
@@ -113,24 +105,24 @@ namespace Navigator.Common
                                 // When a new batch is due the key's file name is replaced with a
                                 // freshly timestamped one; later rows for the key go there, and
                                 // the file count for the key goes up by one.
-                                if (IsNewFileRequired(totalValue, Convert.ToInt32(_csvHashedEFTFileCount[csvRow.EFTKey])))
+                                if (CreateNewFileSet(totalValue, Convert.ToInt32(_csvHashedEFTFileCount[csvRow.FileName54X])))
                                 {
-                                    _csvHashedEFTFiles[csvRow.EFTKey] = string.Concat(csvRow.EFTKey, StringTable.Get(29142), DateTime.Now.ToString(StringTable.Get(29148)), StringTable.Get(29170));
-                                    _csvHashedEFTFileCount[csvRow.EFTKey] = Convert.ToInt32(_csvHashedEFTFileCount[csvRow.EFTKey]) + 1;
+                                    _csvHashedEFTFiles[csvRow.FileName54X] = string.Concat(csvRow.FileName54X, HiddenStrings.StringTable.GetString(29142), DateTime.Now.ToString(HiddenStrings.StringTable.GetString(29148)), HiddenStrings.StringTable.GetString(29170));
+                                    _csvHashedEFTFileCount[csvRow.FileName54X] = Convert.ToInt32(_csvHashedEFTFileCount[csvRow.FileName54X]) + 1;
                                 }
                             }
                             else
                             {
                                 // First row for this key: its count starts at 1 and its first file
                                 // name is stamped with the current time.
-                                _csvHashedRecordCounts.Add(csvRow.EFTKey, 1);
-                                _csvHashedEFTFiles.Add(csvRow.EFTKey, string.Concat(csvRow.EFTKey, StringTable.Get(29182), DateTime.Now.ToString(StringTable.Get(29188)), StringTable.Get(29210)));
-                                _csvHashedEFTFileCount.Add(csvRow.EFTKey, 1);
+                                _csvHashedRecordCounts.Add(csvRow.FileName54X, 1);
+                                _csvHashedEFTFiles.Add(csvRow.FileName54X, string.Concat(csvRow.FileName54X, HiddenStrings.StringTable.GetString(29182), DateTime.Now.ToString(HiddenStrings.StringTable.GetString(29188)), HiddenStrings.StringTable.GetString(29210)));
+                                _csvHashedEFTFileCount.Add(csvRow.FileName54X, 1);
                             }
 
                             // Every row gets an EFT file name, even when isEFT is false, because
                             // the paper-file map below is keyed by this name.
-                            eftFile = _csvHashedEFTFiles[csvRow.EFTKey].ToString();
+                            eftFile = _csvHashedEFTFiles[csvRow.FileName54X].ToString();
 
                             #endregion
 
@@ -140,36 +132,36 @@ namespace Navigator.Common
                             // as EFT, but only when the row has paper data.
                             if (isPAPER)
                             {
-                                if (_csvHashedRecordCounts.ContainsKey(csvRow.PaperKey))
+                                if (_csvHashedRecordCounts.ContainsKey(csvRow.FileName598))
                                 {
-                                    _csvHashedRecordCounts[csvRow.PaperKey] = Convert.ToInt32(_csvHashedRecordCounts[csvRow.PaperKey]) + 1;
-                                    totalValue = Convert.ToInt32(_csvHashedRecordCounts[csvRow.PaperKey]);
+                                    _csvHashedRecordCounts[csvRow.FileName598] = Convert.ToInt32(_csvHashedRecordCounts[csvRow.FileName598]) + 1;
+                                    totalValue = Convert.ToInt32(_csvHashedRecordCounts[csvRow.FileName598]);
 
                                     fileCount = Math.DivRem(totalValue, 50, out remainder);
                                     if (remainder > 0)
                                         fileCount++;
 
-                                    if (IsNewFileRequired(totalValue, Convert.ToInt32(_csvHashedPaperFileCount[csvRow.PaperKey])))
+                                    if (CreateNewFileSet(totalValue, Convert.ToInt32(_csvHashedPaperFileCount[csvRow.FileName598])))
                                     {
-                                        _csvHashedPaperFiles[csvRow.PaperKey] = string.Concat(csvRow.PaperKey, StringTable.Get(29222), DateTime.Now.ToString(StringTable.Get(29228)), StringTable.Get(29250));
-                                        _csvHashedPaperFileCount[csvRow.PaperKey] = Convert.ToInt32(_csvHashedPaperFileCount[csvRow.PaperKey]) + 1;
+                                        _csvHashedPaperFiles[csvRow.FileName598] = string.Concat(csvRow.FileName598, HiddenStrings.StringTable.GetString(29222), DateTime.Now.ToString(HiddenStrings.StringTable.GetString(29228)), HiddenStrings.StringTable.GetString(29250));
+                                        _csvHashedPaperFileCount[csvRow.FileName598] = Convert.ToInt32(_csvHashedPaperFileCount[csvRow.FileName598]) + 1;
                                     }
                                 }
                                 else
                                 {
-                                    _csvHashedRecordCounts.Add(csvRow.PaperKey, 1);
-                                    _csvHashedPaperFiles.Add(csvRow.PaperKey, string.Concat(csvRow.PaperKey, StringTable.Get(29262), DateTime.Now.ToString(StringTable.Get(29268)), StringTable.Get(29290)));
-                                    _csvHashedPaperFileCount.Add(csvRow.PaperKey, 1);
+                                    _csvHashedRecordCounts.Add(csvRow.FileName598, 1);
+                                    _csvHashedPaperFiles.Add(csvRow.FileName598, string.Concat(csvRow.FileName598, HiddenStrings.StringTable.GetString(29262), DateTime.Now.ToString(HiddenStrings.StringTable.GetString(29268)), HiddenStrings.StringTable.GetString(29290)));
+                                    _csvHashedPaperFileCount.Add(csvRow.FileName598, 1);
                                 }
 
-                                paperFile = _csvHashedPaperFiles[csvRow.PaperKey].ToString();
+                                paperFile = _csvHashedPaperFiles[csvRow.FileName598].ToString();
                             }
 
                             #endregion
 
                             // A writer is built per row from that row's FileFormat, so rows in one
                             // file may use different formats.
-                            isoWriter = CreateIsoWriter(GetIsoFormat(csvRow.FileFormat));
+                            isoWriter = new IsoFileWriter(csvRow);
 
                             #region To Uploading folders..........
 
@@ -180,40 +172,40 @@ namespace Navigator.Common
                                     // In upload mode each row is appended to its batch file inside
                                     // the staging folder, which is only moved on after all rows
                                     // are written.
-                                    isoWriter.CreateEFTFile(recordNo, workFolder + StringTable.Get(29302) + eftFile, false);
+                                    isoWriter.CreateEFTFile(recordNo, workFolder + HiddenStrings.StringTable.GetString(29302) + eftFile, false);
                                     // Records which source file produced this output file, so the
                                     // source can be found from the output file name later.
-                                    CSVDetailHash.Instance.Items[eftFile] = csvFile;
+                                    CSVDetailHash.Instance.CSVDetailsHash[eftFile] = csvFile;
 
                                     // Each output file name is added to the result message only
                                     // once, however many rows it holds.
                                     if (!oResult.Message.Contains(eftFile))
-                                        oResult.Set(oResult.Message + StringTable.Get(29308) + eftFile);
+                                        oResult.Message = oResult.Message + HiddenStrings.StringTable.GetString(29308) + eftFile;
                                 }
 
                                 if (isPAPER)
                                 {
-                                    isoWriter.CreatePaperFile(recordNo, workFolder + StringTable.Get(29314) + paperFile, false);
+                                    isoWriter.CreatePaperFile(recordNo, workFolder + HiddenStrings.StringTable.GetString(29314) + paperFile, false);
 
                                     if (!oResult.Message.Contains(paperFile))
-                                        oResult.Set(oResult.Message + StringTable.Get(29320) + paperFile);
+                                        oResult.Message = oResult.Message + HiddenStrings.StringTable.GetString(29320) + paperFile;
 
                                     // Links each paper file to its EFT file name; one EFT file can
                                     // collect several paper file names, and a name is added again
                                     // for each paper row.
-                                    CSVDetailHash.Instance.Items[paperFile] = csvFile;
+                                    CSVDetailHash.Instance.CSVDetailsHash[paperFile] = csvFile;
 
                                     //Add the value in Hash, if it is not available.....
-                                    if (CSV59854xHash.Instance.Items.ContainsKey(eftFile))
+                                    if (CSV59854xHash.Instance.CSV59854XHash.Contains(eftFile))
                                     {
-                                        paperFiles = (List<string>)CSV59854xHash.Instance.Items[eftFile];
+                                        paperFiles = (List<string>)CSV59854xHash.Instance.CSV59854XHash[eftFile];
                                         paperFiles.Add(paperFile);
                                     }
                                     else
                                     {
                                         paperFiles = new List<string>();
                                         paperFiles.Add(paperFile);
-                                        CSV59854xHash.Instance.Items[eftFile] = paperFiles;
+                                        CSV59854xHash.Instance.CSV59854XHash[eftFile] = paperFiles;
                                     }
                                 }
                             }
@@ -237,19 +229,19 @@ namespace Navigator.Common
                         // written batch leaves the staging folder.
                         if (bUpload)
                         {
-                            string backupFolder = string.Concat(Configuration.Instance.BackupFolder, StringTable.Get(29326), DateTime.Now.ToString(StringTable.Get(29332)), StringTable.Get(29352));
+                            string backupFolder = string.Concat(Configuration.Instance.UploadHistoryFolder, HiddenStrings.StringTable.GetString(29326), DateTime.Now.ToString(HiddenStrings.StringTable.GetString(29332)), HiddenStrings.StringTable.GetString(29352));
                             if (!Directory.Exists(backupFolder))
                                 Directory.CreateDirectory(backupFolder);
 
                             // The source file is copied, not moved, into a dated backup folder.
-                            CopyFileToFolder(backupFolder, csvFile, Path.GetFileName(csvFile));
+                            CreateOutputFile(backupFolder, csvFile, Path.GetFileName(csvFile));
 
                             if (!oResult.Message.Contains(backupFolder))
-                                oResult.Set(string.Concat(new string[] { oResult.Message, StringTable.Get(29376), csvFile, StringTable.Get(29402), backupFolder }));
+                                oResult.Message = string.Concat(new string[] { oResult.Message, HiddenStrings.StringTable.GetString(29376), csvFile, HiddenStrings.StringTable.GetString(29402), backupFolder });
 
                             // Only staged files matching the pattern are moved up to the upload
                             // folder.
-                            string[] uploadFiles = Directory.GetFiles(workFolder, StringTable.Get(29440));
+                            string[] uploadFiles = Directory.GetFiles(workFolder, HiddenStrings.StringTable.GetString(29440));
                             // Walks the list from the end, so the files are moved in reverse order
                             // of the listing.
                             for (int fileIndex = uploadFiles.Length - 1; fileIndex >= 0; fileIndex--)
@@ -276,7 +268,7 @@ namespace Navigator.Common
                         errorFileBuilder.Append(errorBuilder.ToString());
                         errorFileBuilder.AppendLine();
 
-                        string errorFolder = string.Concat(Configuration.Instance.OutputFolder, StringTable.Get(29452), DateTime.Now.ToString(StringTable.Get(29458)), StringTable.Get(29478));
+                        string errorFolder = string.Concat(Configuration.Instance.OutputFolderPath, HiddenStrings.StringTable.GetString(29452), DateTime.Now.ToString(HiddenStrings.StringTable.GetString(29458)), HiddenStrings.StringTable.GetString(29478));
                         if (!Directory.Exists(errorFolder))
                             Directory.CreateDirectory(errorFolder);
 
@@ -285,19 +277,19 @@ namespace Navigator.Common
                         // than overwrite.
                         string[] errorFileParts = new string[6];
                         errorFileParts[0] = Path.GetFileNameWithoutExtension(csvFile.ToString());
-                        errorFileParts[1] = StringTable.Get(29508);
-                        errorFileParts[2] = DateTime.Now.ToString(StringTable.Get(29514));
-                        errorFileParts[3] = StringTable.Get(29534);
-                        errorFileParts[4] = DateTime.Now.ToString(StringTable.Get(29540));
+                        errorFileParts[1] = HiddenStrings.StringTable.GetString(29508);
+                        errorFileParts[2] = DateTime.Now.ToString(HiddenStrings.StringTable.GetString(29514));
+                        errorFileParts[3] = HiddenStrings.StringTable.GetString(29534);
+                        errorFileParts[4] = DateTime.Now.ToString(HiddenStrings.StringTable.GetString(29540));
                         errorFileParts[5] = Path.GetExtension(csvFile.ToString());
                         string errorFileName = string.Concat(errorFileParts);
 
-                        File.WriteAllText(errorFolder + StringTable.Get(29562) + errorFileName, errorFileBuilder.ToString());
+                        File.WriteAllText(errorFolder + HiddenStrings.StringTable.GetString(29562) + errorFileName, errorFileBuilder.ToString());
                         errorBuilder = null;
 
                         // The report's folder and name are added to the result message so the
                         // caller can find it.
-                        oResult.Set(string.Concat(new string[] { oResult.Message, StringTable.Get(29568), errorFolder, StringTable.Get(29670), errorFileName }));
+                        oResult.Message = string.Concat(new string[] { oResult.Message, HiddenStrings.StringTable.GetString(29568), errorFolder, HiddenStrings.StringTable.GetString(29670), errorFileName });
                     }
 
                     #endregion
@@ -310,14 +302,14 @@ namespace Navigator.Common
                     // folder and nothing is staged or moved.
                     if (bUpload)
                     {
-                        string failedFolder = string.Concat(Configuration.Instance.BackupFolder, StringTable.Get(29676), DateTime.Now.ToString(StringTable.Get(29682)), StringTable.Get(29702));
+                        string failedFolder = string.Concat(Configuration.Instance.UploadHistoryFolder, HiddenStrings.StringTable.GetString(29676), DateTime.Now.ToString(HiddenStrings.StringTable.GetString(29682)), HiddenStrings.StringTable.GetString(29702));
                         if (!Directory.Exists(failedFolder))
                             Directory.CreateDirectory(failedFolder);
 
-                        CopyFileToFolder(failedFolder, csvFile, Path.GetFileName(csvFile));
+                        CreateOutputFile(failedFolder, csvFile, Path.GetFileName(csvFile));
 
                         if (!oResult.Message.Contains(failedFolder))
-                            oResult.Set(string.Concat(new string[] { oResult.Message, StringTable.Get(29734), csvFile, StringTable.Get(29760), failedFolder }));
+                            oResult.Message = string.Concat(new string[] { oResult.Message, HiddenStrings.StringTable.GetString(29734), csvFile, HiddenStrings.StringTable.GetString(29760), failedFolder });
                     }
 
                     #endregion
@@ -334,23 +326,23 @@ namespace Navigator.Common
                         errorFileBuilder.Append(errorBuilder.ToString());
                         errorFileBuilder.AppendLine();
 
-                        string errorFolder = string.Concat(Configuration.Instance.OutputFolder, StringTable.Get(29798), DateTime.Now.ToString(StringTable.Get(29804)), StringTable.Get(29824));
+                        string errorFolder = string.Concat(Configuration.Instance.OutputFolderPath, HiddenStrings.StringTable.GetString(29798), DateTime.Now.ToString(HiddenStrings.StringTable.GetString(29804)), HiddenStrings.StringTable.GetString(29824));
                         if (!Directory.Exists(errorFolder))
                             Directory.CreateDirectory(errorFolder);
 
                         string[] errorFileParts = new string[6];
                         errorFileParts[0] = Path.GetFileNameWithoutExtension(csvFile.ToString());
-                        errorFileParts[1] = StringTable.Get(29854);
-                        errorFileParts[2] = DateTime.Now.ToString(StringTable.Get(29860));
-                        errorFileParts[3] = StringTable.Get(29880);
-                        errorFileParts[4] = DateTime.Now.ToString(StringTable.Get(29886));
+                        errorFileParts[1] = HiddenStrings.StringTable.GetString(29854);
+                        errorFileParts[2] = DateTime.Now.ToString(HiddenStrings.StringTable.GetString(29860));
+                        errorFileParts[3] = HiddenStrings.StringTable.GetString(29880);
+                        errorFileParts[4] = DateTime.Now.ToString(HiddenStrings.StringTable.GetString(29886));
                         errorFileParts[5] = Path.GetExtension(csvFile.ToString());
                         string errorFileName = string.Concat(errorFileParts);
 
-                        File.WriteAllText(errorFolder + StringTable.Get(29908) + errorFileName, errorFileBuilder.ToString());
+                        File.WriteAllText(errorFolder + HiddenStrings.StringTable.GetString(29908) + errorFileName, errorFileBuilder.ToString());
                         errorBuilder = null;
 
-                        oResult.Set(string.Concat(new string[] { oResult.Message, StringTable.Get(29914), errorFolder, StringTable.Get(30016), errorFileName }));
+                        oResult.Message = string.Concat(new string[] { oResult.Message, HiddenStrings.StringTable.GetString(29914), errorFolder, HiddenStrings.StringTable.GetString(30016), errorFileName });
                     }
 
                     #endregion
@@ -360,8 +352,8 @@ namespace Navigator.Common
             {
                 // Any exception marks the whole run failed and replaces the message with the
                 // exception text, so notes added earlier about staged files or backups are lost.
-                oResult.Set(false);
-                oResult.Set(ex.Message);
+                oResult.Success = false;
+                oResult.Message = ex.Message;
             }
         }
         #endregion

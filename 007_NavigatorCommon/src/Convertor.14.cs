@@ -35,7 +35,7 @@ namespace Navigator.Common
 			StreamWriter swLog;
 			string strImageFile;
 			string strErrorFolder;
-			Profile54x profile;
+			object[] profile;
 			string strArchiveFolder, strArchiveFile;
 			StringBuilder sbErrorReport;
 			string strErrorReportFolder, strErrorReportFile;
@@ -58,7 +58,7 @@ namespace Navigator.Common
 				{
 					// Saved files go into a folder for the current day, which is created below if
 					// it does not exist.
-					strImageFolder = String.Concat(Configuration.Instance.OutputFolder, "\\", DateTime.Now.ToString("yyyyMMdd"), "\\");
+					strImageFolder = String.Concat(Configuration.Instance.OutputFolderPath, "\\", DateTime.Now.ToString("yyyyMMdd"), "\\");
 				}
 				if(!Directory.Exists(strImageFolder))
 				{
@@ -66,9 +66,9 @@ namespace Navigator.Common
 				}
 				sbErrors = new StringBuilder();
 				strFileName = Path.GetFileNameWithoutExtension(csvFile);
-				// The value true and the file name go to LoadCsvIso as given. The success flag and
+				// The value true and the file name go to CsvToFunctionalData as given. The success flag and
 				// the rejected rows come back through oResult and sbErrors.
-				tempCsvIsoDS = LoadCsvIso(rgstrLines, ref oResult, ref sbErrors, true, strFileName);
+				tempCsvIsoDS = CsvToFunctionalData(rgstrLines, ref oResult, ref sbErrors, true, strFileName);
 
 				if(oResult.Success)
 				{
@@ -80,11 +80,11 @@ namespace Navigator.Common
 						for(i = 0; i < tempCsvIsoDS.CsvIso.Rows.Count; i++)
 						{
 							tempCsvIsoRow = (CsvIsoDS.CsvIsoRow)tempCsvIsoDS.CsvIso.Rows[i];
-							bSelected = tempCsvIsoRow.Selected;
-							iImageIndex = tempCsvIsoRow.ImageIndex;
+							bSelected = tempCsvIsoRow.Create54X;
+							iImageIndex = tempCsvIsoRow.RecordNo;
 							// Only rows with an empty system name are handled here. In save mode
 							// they are skipped without being logged.
-							if(tempCsvIsoRow.SystemName == "")
+							if(tempCsvIsoRow.FileName54X == "")
 							{
 								//rows without a system name are logged when uploading
 								if(bUpload)
@@ -110,26 +110,26 @@ namespace Navigator.Common
 										// line heads the rejected and validated reports.
 										swLog.WriteLine(rgstrLines[0]);
 									}
-									swLog.WriteLine(tempCsvIsoRow.Line);
+									swLog.WriteLine(tempCsvIsoRow.Content);
 									swLog.Close();
 								}
 								continue;
 							}
 
 							strImageFile = String.Empty;
-							if(htCount.ContainsKey(tempCsvIsoRow.SystemName))
+							if(htCount.ContainsKey(tempCsvIsoRow.FileName54X))
 							{
-								htCount[tempCsvIsoRow.SystemName] = Convert.ToInt32(htCount[tempCsvIsoRow.SystemName]) + 1;
+								htCount[tempCsvIsoRow.FileName54X] = Convert.ToInt32(htCount[tempCsvIsoRow.FileName54X]) + 1;
 							}
 							else
 							{
-								htCount.Add(tempCsvIsoRow.SystemName, 1);
+								htCount.Add(tempCsvIsoRow.FileName54X, 1);
 								// The timestamp is fixed the first time a system name is seen, so
 								// every later row for that system goes to the same .54x file. Runs
 								// in different seconds give new names, for example "SYS1_" plus
 								// yyyyMMddHHmmss plus ".54x".
-								htFileNames.Add(tempCsvIsoRow.SystemName, String.Concat(tempCsvIsoRow.SystemName, "_", DateTime.Now.ToString("yyyyMMddHHmmss"), ".54x"));
-								htAdded.Add(tempCsvIsoRow.SystemName, 1);
+								htFileNames.Add(tempCsvIsoRow.FileName54X, String.Concat(tempCsvIsoRow.FileName54X, "_", DateTime.Now.ToString("yyyyMMddHHmmss"), ".54x"));
+								htAdded.Add(tempCsvIsoRow.FileName54X, 1);
 							}
 
 							if(LicenseConstants.Instance.ValidationEnabled && (Configuration.Instance.ValidateOnUpload || Configuration.Instance.ValidateOnSave))
@@ -137,11 +137,11 @@ namespace Navigator.Common
 								// ValidateLine signals failure with the exact string "ERROR". The
 								// first such row aborts the whole file, and profiles saved for
 								// earlier rows stay on disk.
-								tempCsvIsoRow.Line = ValidateLine(tempCsvIsoRow.Line);
-								if(tempCsvIsoRow.Line == "ERROR")
+								tempCsvIsoRow.Content = ValidateLine(tempCsvIsoRow.Content);
+								if(tempCsvIsoRow.Content == "ERROR")
 								{
-									strErrorFolder = String.Concat(Configuration.Instance.DataFolder, "\\Errors\\", DateTime.Now.ToString("yyyyMMdd"), "\\");
-									CopyFile(strErrorFolder, csvFile, Path.GetFileName(csvFile));
+									strErrorFolder = String.Concat(Configuration.Instance.OutputFolderPath, "\\Errors\\", DateTime.Now.ToString("yyyyMMdd"), "\\");
+									CreateOutputFile(strErrorFolder, csvFile, Path.GetFileName(csvFile));
 									rgstrErrorParam = new string[6];
 									rgstrErrorParam[0] = "Invalid data in CSV file.";
 									rgstrErrorParam[1] = Environment.NewLine;
@@ -153,17 +153,17 @@ namespace Navigator.Common
 									// message says where the CSV was copied.
 									throw new Exception(String.Concat(rgstrErrorParam));
 								}
-								sbValidLines.Append(tempCsvIsoRow.Line.ToString());
+								sbValidLines.Append(tempCsvIsoRow.Content.ToString());
 								sbValidLines.AppendLine();
 							}
 
-							strImageFile = htFileNames[tempCsvIsoRow.SystemName].ToString();
-							profile = CreateProfile(GetFields(tempCsvIsoRow.Line));
+							strImageFile = htFileNames[tempCsvIsoRow.FileName54X].ToString();
+							profile = tempCsvIsoRow.Content.Split(',');
 							if(bUpload)
 							{
 								if(bSelected)
 								{
-									SaveProfile(profile, iImageIndex, String.Concat(strImageFolder, "\\", strImageFile), false);
+									WriteIsoRecord(profile, iImageIndex, String.Concat(strImageFolder, "\\", strImageFile), false);
 									// Several rows can share an output file, so its name is added
 									// to the message only once.
 									if(!oResult.Message.Contains(strImageFile))
@@ -172,7 +172,7 @@ namespace Navigator.Common
 									}
 									// This records which source CSV produced each uploaded file,
 									// and a later file name overwrites its entry.
-									CSVDetailHash.Instance.Files[strImageFile] = csvFile;
+									CSVDetailHash.Instance.CSVDetailsHash[strImageFile] = csvFile;
 								}
 							}
 							else if(bSelected)
@@ -180,7 +180,7 @@ namespace Navigator.Common
 								// In save mode every selected row writes to one file named after
 								// the CSV, whatever its system name. Only the upload branch splits
 								// output per system.
-								SaveProfile(profile, iImageIndex, String.Concat(strImageFolder, Path.GetFileNameWithoutExtension(csvFile), ".54x"), false);
+								WriteIsoRecord(profile, iImageIndex, String.Concat(strImageFolder, Path.GetFileNameWithoutExtension(csvFile), ".54x"), false);
 							}
 						}
 
@@ -189,7 +189,7 @@ namespace Navigator.Common
 							// The archive copy is made only after every row has been handled, so a
 							// validation abort leaves the CSV unarchived. For example, "data.csv"
 							// is copied as "data_" plus yyyyMMdd plus "_" plus HHmmss plus ".csv".
-							strArchiveFolder = String.Concat(Configuration.Instance.DataFolder, "\\Archive\\", DateTime.Now.ToString("yyyyMMdd"), "\\");
+							strArchiveFolder = String.Concat(Configuration.Instance.OutputFolderPath, "\\Archive\\", DateTime.Now.ToString("yyyyMMdd"), "\\");
 							if(!Directory.Exists(strArchiveFolder))
 							{
 								Directory.CreateDirectory(strArchiveFolder);
@@ -202,7 +202,7 @@ namespace Navigator.Common
 							rgstrArchiveParam[4] = DateTime.Now.ToString("HHmmss");
 							rgstrArchiveParam[5] = Path.GetExtension(csvFile);
 							strArchiveFile = String.Concat(rgstrArchiveParam);
-							CopyFile(strArchiveFolder, csvFile, strArchiveFile);
+							CreateOutputFile(strArchiveFolder, csvFile, strArchiveFile);
 							if(!oResult.Message.Contains(strArchiveFolder))
 							{
 								oResult.Message = String.Concat(new string[] { oResult.Message, "\r\nFile ", strArchiveFile, " archived to ", strArchiveFolder });
@@ -210,7 +210,7 @@ namespace Navigator.Common
 						}
 					}
 
-					// sbErrors holds the rows that LoadCsvIso rejected. This report is written
+					// sbErrors holds the rows that CsvToFunctionalData rejected. This report is written
 					// even when no row loaded.
 					if(sbErrors.ToString() != String.Empty)
 					{
@@ -219,7 +219,7 @@ namespace Navigator.Common
 						sbErrorReport.AppendLine();
 						sbErrorReport.Append(sbErrors.ToString());
 						sbErrorReport.AppendLine();
-						strErrorReportFolder = String.Concat(Configuration.Instance.DataFolder, "\\Rejected\\", DateTime.Now.ToString("yyyyMMdd"), "\\");
+						strErrorReportFolder = String.Concat(Configuration.Instance.OutputFolderPath, "\\Rejected\\", DateTime.Now.ToString("yyyyMMdd"), "\\");
 						if(!Directory.Exists(strErrorReportFolder))
 						{
 							Directory.CreateDirectory(strErrorReportFolder);
@@ -248,7 +248,7 @@ namespace Navigator.Common
 							sbValidReport.AppendLine();
 							sbValidReport.Append(sbValidLines.ToString());
 							sbValidReport.AppendLine();
-							strValidFolder = String.Concat(Configuration.Instance.DataFolder, "\\Validated\\", DateTime.Now.ToString("yyyyMMdd"), "\\");
+							strValidFolder = String.Concat(Configuration.Instance.OutputFolderPath, "\\Validated\\", DateTime.Now.ToString("yyyyMMdd"), "\\");
 							if(!Directory.Exists(strValidFolder))
 							{
 								Directory.CreateDirectory(strValidFolder);
@@ -273,7 +273,7 @@ namespace Navigator.Common
 					// itself is left in place.
 					if(bUpload)
 					{
-						strFailedFolder = String.Concat(Configuration.Instance.DataFolder, "\\Failed\\", DateTime.Now.ToString("yyyyMMdd"), "\\");
+						strFailedFolder = String.Concat(Configuration.Instance.OutputFolderPath, "\\Failed\\", DateTime.Now.ToString("yyyyMMdd"), "\\");
 						if(!Directory.Exists(strFailedFolder))
 						{
 							Directory.CreateDirectory(strFailedFolder);
@@ -286,7 +286,7 @@ namespace Navigator.Common
 						rgstrFailedParam[4] = DateTime.Now.ToString("HHmmss");
 						rgstrFailedParam[5] = Path.GetExtension(csvFile);
 						strFailedFile = String.Concat(rgstrFailedParam);
-						CopyFile(strFailedFolder, csvFile, strFailedFile);
+						CreateOutputFile(strFailedFolder, csvFile, strFailedFile);
 						if(!oResult.Message.Contains(strFailedFolder))
 						{
 							oResult.Message = String.Concat(new string[] { oResult.Message, "\r\nFile ", csvFile, " moved to ", strFailedFolder });

@@ -12,14 +12,14 @@ namespace Navigator.Common
         {
             // All work, including setting the failure state on exceptions, happens only when this
             // check passes. Otherwise oResult is left unchanged.
-            if (EncodedStrings.Check(144))
+            if (HiddenStrings.StringTable.Check(144, (int)LicenseConstants.Instance.SubscribedFunctionality))
             {
                 try
                 {
                     #region Local Variables
 
                     var datadef = new CsvIsoDS();
-                    string[] arrData = ReadAllLines(csvFile);
+                    string[] arrData = (string[])ReadAllLines(csvFile);
                     var Location = string.Empty;
                     StringBuilder sbErrors;
 
@@ -33,7 +33,7 @@ namespace Navigator.Common
                     {
                         // In non-upload mode the location is a timestamped file under the error
                         // location and not a directory.
-                        Location = Concat(GetErrorLocation(Configuration.Instance), EncodedStrings.Get(31384), GetNow().ToString(EncodedStrings.Get(31390)), EncodedStrings.Get(31410));
+                        Location = Concat(GetErrorLocation(Configuration.Instance), HiddenStrings.StringTable.GetString(31384), GetNow().ToString(HiddenStrings.StringTable.GetString(31390)), HiddenStrings.StringTable.GetString(31410));
                     }
                     // Any existing file at this path is removed first, so each run starts without
                     // leftover output there.
@@ -48,13 +48,13 @@ namespace Navigator.Common
                     // Rows that fail parsing are collected in sbErrors, and the result's success
                     // flag decides which branch runs below. Error files are written in both
                     // branches.
-                    datadef = ReadCsvFile(arrData, ref oResult, ref sbErrors, false, null);
+                    datadef = CsvToFunctionalData(arrData, ref oResult, ref sbErrors, false, null);
 
                     #endregion Read CSV file
 
-                    if (GetSuccess(oResult))
+                    if (GetResultSuccess(oResult))
                     {
-                        if (GetCount(GetRows(GetCsvIsoTable(datadef))) > 0)
+                        if (GetCollectionCount(GetRows(GetCsvIsoTable(datadef))) > 0)
                         {
                             var htNoOfRecords = new Hashtable();
                             var htSaveFiles = new Hashtable();
@@ -63,19 +63,19 @@ namespace Navigator.Common
 
                             // Rows are processed in table order. File rollover and the ordering of
                             // records inside each output file depend on that order.
-                            while (prefix < GetCount(GetRows(GetCsvIsoTable(datadef))))
+                            while (prefix < GetCollectionCount(GetRows(GetCsvIsoTable(datadef))))
                             {
                                 var csvRow = (CsvIsoDS.CsvIsoRow)GetRowAt(GetRows(GetCsvIsoTable(datadef)), prefix);
                                 // Only rows for which this is true are written to an output file.
                                 // The rest still count toward the 50-record grouping for their
                                 // key.
-                                var newFile = IsRowValid(csvRow);
-                                var recordNumber = GetRowNumber(csvRow);
+                                var newFile = GetCreate54X(csvRow);
+                                var recordNumber = GetRecordNo(csvRow);
 
                                 // A row with an empty file key is not grouped. In upload mode it
                                 // is appended to a per-input exception file, and otherwise it is
                                 // dropped without output.
-                                if (StringEquals(GetFileKey(csvRow), ""))
+                                if (Equals(GetFileName54X(csvRow), ""))
                                 {
                                     #region Write exception record
 
@@ -83,7 +83,7 @@ namespace Navigator.Common
                                     {
                                         var ErrLocation = GetApplicationPath();
                                         var writeHeader = false;
-                                        var ErrFileName = Concat(ErrLocation, EncodedStrings.Get(31434), GetFileName(csvFile));
+                                        var ErrFileName = Concat(ErrLocation, HiddenStrings.StringTable.GetString(31434), GetPathFileName(csvFile));
                                         // Checked before the stream below is opened, because
                                         // opening it with FileMode.Append creates the file. After
                                         // that the header line could no longer be told apart from
@@ -98,7 +98,7 @@ namespace Navigator.Common
                                         var fsError = new FileStream(ErrFileName, FileMode.Append, FileAccess.Write, FileShare.None);
                                         CloseStream(fsError);
                                         fsError = null;
-                                        var swError = CreateWriter(ErrFileName);
+                                        var swError = AppendText(ErrFileName);
                                         if (writeHeader)
                                         {
                                             // The first input line is taken as the header and is
@@ -106,7 +106,7 @@ namespace Navigator.Common
                                             // needs at least one line in arrData.
                                             WriteLine(swError, arrData[0]);
                                         }
-                                        WriteLine(swError, GetRowText(csvRow));
+                                        WriteLine(swError, GetRowContent(csvRow));
                                         CloseWriter(swError);
                                     }
 
@@ -116,10 +116,10 @@ namespace Navigator.Common
                                 {
                                     #region Update Number of records count
 
-                                    if (HashtableContains(htNoOfRecords, GetFileKey(csvRow)))
+                                    if (HashtableContains(htNoOfRecords, GetFileName54X(csvRow)))
                                     {
-                                        HashtableSet(htNoOfRecords, GetFileKey(csvRow), ToInt32(HashtableGet(htNoOfRecords, GetFileKey(csvRow))) + 1);
-                                        var NoOfRecords = ToInt32(HashtableGet(htNoOfRecords, GetFileKey(csvRow)));
+                                        HashtableSet(htNoOfRecords, GetFileName54X(csvRow), ToInt32(HashtableGet(htNoOfRecords, GetFileName54X(csvRow))) + 1);
+                                        var NoOfRecords = ToInt32(HashtableGet(htNoOfRecords, GetFileName54X(csvRow)));
                                         int remainder;
                                         // Rounds up so every started block of 50 counts as a file:
                                         // 50 records give 1 file, 51 give 2, 100 give 2, 101 give
@@ -134,10 +134,10 @@ namespace Navigator.Common
                                         // go to a fresh timestamped name. This check is reached
                                         // only from a key's second record on, so the first name
                                         // always comes from the branch below.
-                                        if (CompareCounts(NoOfFiles, ToInt32(HashtableGet(htNoOfFiles, GetFileKey(csvRow)))))
+                                        if (NoOfFiles > ToInt32(HashtableGet(htNoOfFiles, GetFileName54X(csvRow))))
                                         {
-                                            HashtableSet(htSaveFiles, GetFileKey(csvRow), Concat(GetFileKey(csvRow), EncodedStrings.Get(31440), GetNow().ToString(EncodedStrings.Get(31446)), EncodedStrings.Get(31468)));
-                                            HashtableSet(htNoOfFiles, GetFileKey(csvRow), ToInt32(HashtableGet(htNoOfFiles, GetFileKey(csvRow))) + 1);
+                                            HashtableSet(htSaveFiles, GetFileName54X(csvRow), Concat(GetFileName54X(csvRow), HiddenStrings.StringTable.GetString(31440), GetNow().ToString(HiddenStrings.StringTable.GetString(31446)), HiddenStrings.StringTable.GetString(31468)));
+                                            HashtableSet(htNoOfFiles, GetFileName54X(csvRow), ToInt32(HashtableGet(htNoOfFiles, GetFileName54X(csvRow))) + 1);
                                         }
                                     }
                                     else
@@ -145,9 +145,9 @@ namespace Navigator.Common
                                         // The first record seen for a key sets all three tables
                                         // together, with one record, one save name and one file.
                                         // Later records depend on all three entries being present.
-                                        HashtableAdd(htNoOfRecords, GetFileKey(csvRow), 1);
-                                        HashtableAdd(htSaveFiles, GetFileKey(csvRow), Concat(GetFileKey(csvRow), EncodedStrings.Get(31480), GetNow().ToString(EncodedStrings.Get(31486)), EncodedStrings.Get(31508)));
-                                        HashtableAdd(htNoOfFiles, GetFileKey(csvRow), 1);
+                                        HashtableAdd(htNoOfRecords, GetFileName54X(csvRow), 1);
+                                        HashtableAdd(htSaveFiles, GetFileName54X(csvRow), Concat(GetFileName54X(csvRow), HiddenStrings.StringTable.GetString(31480), GetNow().ToString(HiddenStrings.StringTable.GetString(31486)), HiddenStrings.StringTable.GetString(31508)));
+                                        HashtableAdd(htNoOfFiles, GetFileName54X(csvRow), 1);
                                     }
 
                                     #endregion Update Number of records count
@@ -155,22 +155,22 @@ namespace Navigator.Common
                                     // Read after the counting step so a record that starts a new
                                     // block of 50 is written under the new name and not the
                                     // previous one.
-                                    var SaveFileName = ToStringValue(HashtableGet(htSaveFiles, GetFileKey(csvRow)));
-                                    var recordKind = ParseRecordKind(ExtractRecordType(GetRowText(csvRow)));
+                                    var SaveFileName = ObjectToString(HashtableGet(htSaveFiles, GetFileName54X(csvRow)));
+                                    var recordKind = ((string)GetRowContent(csvRow)).Split(',');
 
                                     if (bUpload == true)
                                     {
                                         if (newFile)
                                         {
-                                            WriteIsoRecord(recordKind, recordNumber, Concat(Location, EncodedStrings.Get(31520), SaveFileName), false);
+                                            WriteIsoRecord(recordKind, recordNumber, Concat(Location, HiddenStrings.StringTable.GetString(31520), SaveFileName), false);
                                             // The save name is added to the result message only
                                             // once, even though many records are written to the
                                             // same file.
-                                            if (!MessageContains(GetMessage(oResult), SaveFileName))
+                                            if (!MessageContains(GetResultMessage(oResult), SaveFileName))
                                             {
-                                                SetMessage(oResult, Concat(GetMessage(oResult), EncodedStrings.Get(31526), SaveFileName));
+                                                SetResultMessage(oResult, Concat(GetResultMessage(oResult), HiddenStrings.StringTable.GetString(31526), SaveFileName));
                                             }
-                                            DetailsAdd(GetDetails(CSVDetailHash.Instance), SaveFileName, csvFile);
+                                            StoreAdd(GetCSVDetailsHash(CSVDetailHash.Instance), SaveFileName, csvFile);
                                         }
                                     }
                                     else if (newFile)
@@ -188,7 +188,7 @@ namespace Navigator.Common
                             {
                                 // The summary file name carries the current time, so repeated runs
                                 // make separate files unless two fall on the same timestamp.
-                                var UploadFile = Concat(GetDestinationLocation(Configuration.Instance), EncodedStrings.Get(31532), GetNow().ToString(EncodedStrings.Get(31538)), EncodedStrings.Get(31558));
+                                var UploadFile = Concat(GetOutputFolderPath(Configuration.Instance), HiddenStrings.StringTable.GetString(31532), GetNow().ToString(HiddenStrings.StringTable.GetString(31538)), HiddenStrings.StringTable.GetString(31558));
                                 if (!IsNullOrEmpty(UploadFile))
                                 {
                                     DeleteFile(UploadFile);
@@ -199,17 +199,17 @@ namespace Navigator.Common
                                 // layout is used for the error and failed-file headers.
                                 var arrHeader = new string[6];
                                 arrHeader[0] = GetBaseName(csvFile);
-                                arrHeader[1] = EncodedStrings.Get(31582);
-                                arrHeader[2] = GetNow().ToString(EncodedStrings.Get(31588));
-                                arrHeader[3] = EncodedStrings.Get(31608);
-                                arrHeader[4] = GetNow().ToString(EncodedStrings.Get(31614));
+                                arrHeader[1] = HiddenStrings.StringTable.GetString(31582);
+                                arrHeader[2] = GetNow().ToString(HiddenStrings.StringTable.GetString(31588));
+                                arrHeader[3] = HiddenStrings.StringTable.GetString(31608);
+                                arrHeader[4] = GetNow().ToString(HiddenStrings.StringTable.GetString(31614));
                                 arrHeader[5] = GetFileDetail(csvFile);
                                 var UploadHeader = ConcatStrings(arrHeader);
 
                                 CreateOutputFile(UploadFile, csvFile, UploadHeader);
-                                if (!MessageContains(GetMessage(oResult), UploadFile))
+                                if (!MessageContains(GetResultMessage(oResult), UploadFile))
                                 {
-                                    SetMessage(oResult, ConcatStrings(new string[] { GetMessage(oResult), EncodedStrings.Get(31636), UploadHeader, EncodedStrings.Get(31662), UploadFile }));
+                                    SetResultMessage(oResult, ConcatStrings(new string[] { (string)GetResultMessage(oResult), HiddenStrings.StringTable.GetString(31636), UploadHeader, HiddenStrings.StringTable.GetString(31662), UploadFile }));
                                 }
                             }
 
@@ -221,15 +221,15 @@ namespace Navigator.Common
                         // An error file is written only when parsing recorded at least one error.
                         // Its first line is the input's first line, followed by the collected
                         // error text.
-                        if (StringsDiffer(sbErrors.ToString(), string.Empty))
+                        if (!Equals(sbErrors.ToString(), string.Empty))
                         {
                             var sbExceptions = new StringBuilder();
-                            AppendText(sbExceptions, arrData[0]);
+                            sbExceptions.Append(arrData[0]);
                             AppendNewLine(sbExceptions);
-                            AppendText(sbExceptions, sbErrors.ToString());
+                            sbExceptions.Append(sbErrors.ToString());
                             AppendNewLine(sbExceptions);
 
-                            var ErrFile = Concat(GetErrorLocation(Configuration.Instance), EncodedStrings.Get(31700), GetNow().ToString(EncodedStrings.Get(31706)), EncodedStrings.Get(31726));
+                            var ErrFile = Concat(GetErrorLocation(Configuration.Instance), HiddenStrings.StringTable.GetString(31700), GetNow().ToString(HiddenStrings.StringTable.GetString(31706)), HiddenStrings.StringTable.GetString(31726));
                             if (!IsNullOrEmpty(ErrFile))
                             {
                                 DeleteFile(ErrFile);
@@ -237,18 +237,18 @@ namespace Navigator.Common
 
                             var arrErrHeader = new string[6];
                             arrErrHeader[0] = GetBaseName(csvFile);
-                            arrErrHeader[1] = EncodedStrings.Get(31756);
-                            arrErrHeader[2] = GetNow().ToString(EncodedStrings.Get(31762));
-                            arrErrHeader[3] = EncodedStrings.Get(31782);
-                            arrErrHeader[4] = GetNow().ToString(EncodedStrings.Get(31788));
+                            arrErrHeader[1] = HiddenStrings.StringTable.GetString(31756);
+                            arrErrHeader[2] = GetNow().ToString(HiddenStrings.StringTable.GetString(31762));
+                            arrErrHeader[3] = HiddenStrings.StringTable.GetString(31782);
+                            arrErrHeader[4] = GetNow().ToString(HiddenStrings.StringTable.GetString(31788));
                             arrErrHeader[5] = GetFileDetail(csvFile);
                             var ErrHeader = ConcatStrings(arrErrHeader);
 
                             // The header is joined into the target path, so the file written is
                             // named after both the timestamped error path and the header.
-                            WriteAllText(Concat(ErrFile, EncodedStrings.Get(31810), ErrHeader), sbExceptions.ToString());
+                            File.WriteAllText(Concat(ErrFile, HiddenStrings.StringTable.GetString(31810), ErrHeader), sbExceptions.ToString());
                             sbErrors = null;
-                            SetMessage(oResult, ConcatStrings(new string[] { GetMessage(oResult), EncodedStrings.Get(31816), ErrFile, EncodedStrings.Get(31918), ErrHeader }));
+                            SetResultMessage(oResult, ConcatStrings(new string[] { (string)GetResultMessage(oResult), HiddenStrings.StringTable.GetString(31816), ErrFile, HiddenStrings.StringTable.GetString(31918), ErrHeader }));
                         }
 
                         #endregion Write error file
@@ -261,15 +261,15 @@ namespace Navigator.Common
                         // from the input file, so the caller is told which input failed.
                         if (bUpload == true)
                         {
-                            var FailedFile = Concat(GetDestinationLocation(Configuration.Instance), EncodedStrings.Get(31924), GetNow().ToString(EncodedStrings.Get(31930)), EncodedStrings.Get(31950));
+                            var FailedFile = Concat(GetOutputFolderPath(Configuration.Instance), HiddenStrings.StringTable.GetString(31924), GetNow().ToString(HiddenStrings.StringTable.GetString(31930)), HiddenStrings.StringTable.GetString(31950));
                             if (!IsNullOrEmpty(FailedFile))
                             {
                                 DeleteFile(FailedFile);
                             }
-                            CreateOutputFile(FailedFile, csvFile, GetFileName(csvFile));
-                            if (!MessageContains(GetMessage(oResult), FailedFile))
+                            CreateOutputFile(FailedFile, csvFile, GetPathFileName(csvFile));
+                            if (!MessageContains(GetResultMessage(oResult), FailedFile))
                             {
-                                SetMessage(oResult, ConcatStrings(new string[] { GetMessage(oResult), EncodedStrings.Get(31982), csvFile, EncodedStrings.Get(32008), FailedFile }));
+                                SetResultMessage(oResult, ConcatStrings(new string[] { (string)GetResultMessage(oResult), HiddenStrings.StringTable.GetString(31982), csvFile, HiddenStrings.StringTable.GetString(32008), FailedFile }));
                             }
                         }
 
@@ -277,15 +277,15 @@ namespace Navigator.Common
 
                         #region Write error file
 
-                        if (StringsDiffer(sbErrors.ToString(), string.Empty))
+                        if (!Equals(sbErrors.ToString(), string.Empty))
                         {
                             var sbFailed = new StringBuilder();
-                            AppendText(sbFailed, arrData[0]);
+                            sbFailed.Append(arrData[0]);
                             AppendNewLine(sbFailed);
-                            AppendText(sbFailed, sbErrors.ToString());
+                            sbFailed.Append(sbErrors.ToString());
                             AppendNewLine(sbFailed);
 
-                            var FailedErrFile = Concat(GetErrorLocation(Configuration.Instance), EncodedStrings.Get(32046), GetNow().ToString(EncodedStrings.Get(32052)), EncodedStrings.Get(32072));
+                            var FailedErrFile = Concat(GetErrorLocation(Configuration.Instance), HiddenStrings.StringTable.GetString(32046), GetNow().ToString(HiddenStrings.StringTable.GetString(32052)), HiddenStrings.StringTable.GetString(32072));
                             if (!IsNullOrEmpty(FailedErrFile))
                             {
                                 DeleteFile(FailedErrFile);
@@ -293,16 +293,16 @@ namespace Navigator.Common
 
                             var arrFailedHeader = new string[6];
                             arrFailedHeader[0] = GetBaseName(csvFile);
-                            arrFailedHeader[1] = EncodedStrings.Get(32102);
-                            arrFailedHeader[2] = GetNow().ToString(EncodedStrings.Get(32108));
-                            arrFailedHeader[3] = EncodedStrings.Get(32128);
-                            arrFailedHeader[4] = GetNow().ToString(EncodedStrings.Get(32134));
+                            arrFailedHeader[1] = HiddenStrings.StringTable.GetString(32102);
+                            arrFailedHeader[2] = GetNow().ToString(HiddenStrings.StringTable.GetString(32108));
+                            arrFailedHeader[3] = HiddenStrings.StringTable.GetString(32128);
+                            arrFailedHeader[4] = GetNow().ToString(HiddenStrings.StringTable.GetString(32134));
                             arrFailedHeader[5] = GetFileDetail(csvFile);
                             var FailedErrHeader = ConcatStrings(arrFailedHeader);
 
-                            WriteAllText(Concat(FailedErrFile, EncodedStrings.Get(32156), FailedErrHeader), sbFailed.ToString());
+                            File.WriteAllText(Concat(FailedErrFile, HiddenStrings.StringTable.GetString(32156), FailedErrHeader), sbFailed.ToString());
                             sbErrors = null;
-                            SetMessage(oResult, ConcatStrings(new string[] { GetMessage(oResult), EncodedStrings.Get(32162), FailedErrFile, EncodedStrings.Get(32264), FailedErrHeader }));
+                            SetResultMessage(oResult, ConcatStrings(new string[] { (string)GetResultMessage(oResult), HiddenStrings.StringTable.GetString(32162), FailedErrFile, HiddenStrings.StringTable.GetString(32264), FailedErrHeader }));
                         }
 
                         #endregion Write error file
@@ -310,8 +310,8 @@ namespace Navigator.Common
                 }
                 catch (System.Exception ex)
                 {
-                    SetSuccess(oResult, false);
-                    SetMessage(oResult, GetExceptionMessage(ex));
+                    SetResultSuccess(oResult, false);
+                    SetResultMessage(oResult, GetExceptionMessage(ex));
                 }
             }
         }

@@ -12,8 +12,6 @@ using CAPICOM;
 
 using Common;
 using DataTypes;
-using Navigator.Properties;
-using NavLib;
 
 
 namespace Navigator.Common
@@ -33,17 +31,17 @@ namespace Navigator.Common
                 CsvIsoDS csvDS = new CsvIsoDS();
                 // o[0] is taken as the header line and is reused for the temp file and the error
                 // file, so an empty CSV would fail there.
-                string[] o = CSVIsoFile.ReadaLine(csvFile);
+                string[] o = File.ReadAllLines(csvFile);
                 string operator598FilePath = string.Empty;
 
                 //.598文件的目录
                 if (bUpload)
                 {
-                    operator598FilePath = Configuration.Instance.Folder598Upload;
+                    operator598FilePath = Configuration.Instance.UploadFolder;
                 }
                 else
                 {
-                    operator598FilePath = Configuration.Instance.Folder598Backup + "\\" + DateTime.Now.ToString("yyyyMMdd") + "_backup";
+                    operator598FilePath = Configuration.Instance.UploadHistoryFolder + "\\" + DateTime.Now.ToString("yyyyMMdd") + "_backup";
                 }
                 if (!Directory.Exists(operator598FilePath))
                 {
@@ -54,28 +52,28 @@ namespace Navigator.Common
                 string csvName = Path.GetFileNameWithoutExtension(csvFile);
                 // Rejected lines are collected in sbResult rather than failing the read; they are
                 // written out after the good records are processed.
-                csvDS = ReadFromCSVFile(o, ref oResult, ref sbResult, true, csvName);
+                csvDS = ObCsvArrayToCsvIsoBuffer(Array.ConvertAll(o, line => line.Split(',')), ref oResult, ref sbResult, true, csvName);
 
-                if (!oResult.IsSuccess)
+                if (!oResult.Success)
                 {
                     //读取失败，上送时备份原文件
                     if (bUpload)
                     {
                         // On a failed read the source is only archived when uploading; a backup
                         // run returns with nothing copied.
-                        string failedPath = Configuration.Instance.FolderHistory + "\\" + DateTime.Now.ToString("yyyyMMdd") + "_failed";
+                        string failedPath = Configuration.Instance.UploadHistoryFolder + "\\" + DateTime.Now.ToString("yyyyMMdd") + "_failed";
                         if (!Directory.Exists(failedPath))
                         {
                             Directory.CreateDirectory(failedPath);
                         }
                         string failedFile = Path.GetFileNameWithoutExtension(csvFile) + "_" + DateTime.Now.ToString("yyyyMMdd") + "_" + DateTime.Now.ToString("HHmmss") + Path.GetExtension(csvFile);
-                        UT_File.CopyFileToFolder(failedPath, csvFile, failedFile);
+                        CreateOutputFile(failedPath, csvFile, failedFile);
                         // The Contains check keeps the note from being added twice when Detail
                         // already mentions this folder.
-                        if (!oResult.Detail.Contains(failedPath))
+                        if (!oResult.Message.Contains(failedPath))
                         {
-                            oResult.Detail = oResult.Detail + "\r\n文件 " + csvFile + " 已备份至 " + failedPath;
-                            oResult.Detail = oResult.Detail + "\r\n" + failedPath + failedFile;
+                            oResult.Message = oResult.Message + "\r\n文件 " + csvFile + " 已备份至 " + failedPath;
+                            oResult.Message = oResult.Message + "\r\n" + failedPath + failedFile;
                         }
                     }
                     return;
@@ -90,11 +88,11 @@ namespace Navigator.Common
                     for (int i = 0; i < csvDS.CsvIso.Rows.Count; i++)
                     {
                         CsvIsoDS.CsvIsoRow row = (CsvIsoDS.CsvIsoRow)csvDS.CsvIso.Rows[i];
-                        bool bCreate = row.IsCreate598;
-                        int recordType = row.RecordType;
+                        bool bCreate = row.Create598;
+                        int recordType = row.RecordNo;
 
                         //没有拉取编号的记录写入临时文件
-                        if (row.LQBH == "")
+                        if (row.FileName598 == "")
                         {
                             if (bUpload)
                             {
@@ -123,38 +121,38 @@ namespace Navigator.Common
                             continue;
                         }
 
-                        if (htFileCountByLaQuBH.ContainsKey(row.LQBH))
+                        if (htFileCountByLaQuBH.ContainsKey(row.FileName598))
                         {
-                            htFileCountByLaQuBH[row.LQBH] = Convert.ToInt32(htFileCountByLaQuBH[row.LQBH]) + 1;
+                            htFileCountByLaQuBH[row.FileName598] = Convert.ToInt32(htFileCountByLaQuBH[row.FileName598]) + 1;
                         }
                         else
                         {
-                            htFileCountByLaQuBH.Add(row.LQBH, 1);
+                            htFileCountByLaQuBH.Add(row.FileName598, 1);
                             // The timestamp is fixed when a batch number is first seen, so every
                             // later record of that batch goes to the same file, e.g. "A01" becomes
                             // "A01_20240105093012.598". Two runs within the same second for the
                             // same batch would share a name.
-                            htFileNameByLaQuBH.Add(row.LQBH, row.LQBH + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".598");
-                            htFileNumByLaQuBH.Add(row.LQBH, 1);
+                            htFileNameByLaQuBH.Add(row.FileName598, row.FileName598 + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".598");
+                            htFileNumByLaQuBH.Add(row.FileName598, 1);
                         }
                         // htFileCountByLaQuBH and htFileNumByLaQuBH are filled here but not read
                         // later in this method.
-                        string file598 = htFileNameByLaQuBH[row.LQBH].ToString();
+                        string file598 = htFileNameByLaQuBH[row.FileName598].ToString();
 
-                        Record598 record = new Record598(row.Content.Trim());
+                        IsoFileWriter record = new IsoFileWriter(row);
 
                         //生成.598文件
                         if (bUpload)
                         {
                             if (bCreate)
                             {
-                                record.SaveToFile(recordType, operator598FilePath + "\\" + file598, false);
+                                record.CreatePaperFile(recordType, operator598FilePath + "\\" + file598, false);
                                 // Maps each generated .598 name back to its source CSV; the same
                                 // name is assigned again for every record of the batch.
-                                CSVDetailHash.Instance.Details[file598] = csvFile;
-                                if (!oResult.Detail.Contains(file598))
+                                CSVDetailHash.Instance.CSVDetailsHash[file598] = csvFile;
+                                if (!oResult.Message.Contains(file598))
                                 {
-                                    oResult.Detail = oResult.Detail + "\r\n" + file598;
+                                    oResult.Message = oResult.Message + "\r\n" + file598;
                                 }
                             }
                         }
@@ -162,7 +160,7 @@ namespace Navigator.Common
                         {
                             // In backup mode every batch writes to one file named after the CSV,
                             // so batch numbers do not split the output.
-                            record.SaveToFile(recordType, operator598FilePath + "\\" + Path.GetFileNameWithoutExtension(csvFile) + ".598", false);
+                            record.CreatePaperFile(recordType, operator598FilePath + "\\" + Path.GetFileNameWithoutExtension(csvFile) + ".598", false);
                         }
                     }//end for
 
@@ -171,16 +169,16 @@ namespace Navigator.Common
                     {
                         // The source is archived only when at least one row was read, since this
                         // sits inside the row-count check.
-                        string backupPath = Configuration.Instance.FolderHistory + "\\" + DateTime.Now.ToString("yyyyMMdd") + "_success";
+                        string backupPath = Configuration.Instance.UploadHistoryFolder + "\\" + DateTime.Now.ToString("yyyyMMdd") + "_success";
                         if (!Directory.Exists(backupPath))
                         {
                             Directory.CreateDirectory(backupPath);
                         }
                         string backupFile = Path.GetFileNameWithoutExtension(csvFile) + "_" + DateTime.Now.ToString("yyyyMMdd") + "_" + DateTime.Now.ToString("HHmmss") + Path.GetExtension(csvFile);
-                        UT_File.CopyFileToFolder(backupPath, csvFile, backupFile);
-                        if (!oResult.Detail.Contains(backupPath))
+                        CreateOutputFile(backupPath, csvFile, backupFile);
+                        if (!oResult.Message.Contains(backupPath))
                         {
-                            oResult.Detail = oResult.Detail + "\r\n文件已备份: " + backupFile + " 至 " + backupPath;
+                            oResult.Message = oResult.Message + "\r\n文件已备份: " + backupFile + " 至 " + backupPath;
                         }
                     }
                 }
@@ -196,7 +194,7 @@ namespace Navigator.Common
                     sbError.Append(sbResult.ToString());
                     sbError.AppendLine();
 
-                    string errorPath = Configuration.Instance.FolderHistory + "\\" + DateTime.Now.ToString("yyyyMMdd") + "_error";
+                    string errorPath = Configuration.Instance.UploadHistoryFolder + "\\" + DateTime.Now.ToString("yyyyMMdd") + "_error";
                     if (!Directory.Exists(errorPath))
                     {
                         Directory.CreateDirectory(errorPath);
@@ -204,13 +202,13 @@ namespace Navigator.Common
                     string errorFile = Path.GetFileNameWithoutExtension(csvFile.ToString()) + "_" + DateTime.Now.ToString("yyyyMMdd") + "_" + DateTime.Now.ToString("HHmmss") + Path.GetExtension(csvFile.ToString());
                     File.WriteAllText(errorPath + "\\" + errorFile, sbError.ToString());
                     sbResult = null;
-                    oResult.Detail = oResult.Detail + "\r\n错误记录已保存: " + errorPath + "\\" + errorFile;
+                    oResult.Message = oResult.Message + "\r\n错误记录已保存: " + errorPath + "\\" + errorFile;
                 }
             }
             catch (Exception ex)
             {
-                oResult.IsSuccess = false;
-                oResult.Detail = ex.ToString();
+                oResult.Success = false;
+                oResult.Message = ex.ToString();
             }
         }
     }

@@ -55,13 +55,13 @@ namespace Navigator.Common
 
                 if (bUpload == true)
                 {
-                    strOutputFolder = Configuration.Instance.CurrentDataOutputFolder;
+                    strOutputFolder = Configuration.Instance.OutputFolderPath;
                 }
                 else
                 {
                     // Validation output goes to a dated subfolder of the report folder, while live
                     // output goes to the current data folder.
-                    strOutputFolder = Configuration.Instance.ReportOutputFolder + @"\" +
+                    strOutputFolder = Configuration.Instance.OutputFolderPath + @"\" +
                         DateTime.Now.ToString("yyyyMMdd") + @"\";
                 }
                 if (Directory.Exists(strOutputFolder) == false)
@@ -70,7 +70,7 @@ namespace Navigator.Common
                 }
 
                 sbRejected = new StringBuilder();
-                oDataSet = LoadCsvIsoData(arrLines, ref oResult, ref sbRejected, false, null);
+                oDataSet = ObCsvArrayToCsvIsoBuffer(Array.ConvertAll(arrLines, line => line.Split(',')), ref oResult, ref sbRejected, false, null);
 
                 // When loading fails, no output files are written. A live input is kept under its
                 // original name in the dated archive folder, and any rejects are still written.
@@ -79,16 +79,16 @@ namespace Navigator.Common
                     if (bUpload == true)
                     {
                         // keep a copy of the file that could not be processed
-                        string strFailedFolder = Configuration.Instance.ArchiveFolder + @"\" +
+                        string strFailedFolder = Configuration.Instance.UploadHistoryFolder + @"\" +
                             DateTime.Now.ToString("yyyyMMdd") + @"\";
                         if (Directory.Exists(strFailedFolder) == false)
                         {
                             Directory.CreateDirectory(strFailedFolder);
                         }
-                        CopyFileToFolder(strFailedFolder, csvFile, Path.GetFileName(csvFile));
-                        if (oResult.Data.Contains(strFailedFolder) == false)
+                        CreateOutputFile(strFailedFolder, csvFile, Path.GetFileName(csvFile));
+                        if (oResult.Message.Contains(strFailedFolder) == false)
                         {
-                            oResult.Data = oResult.Data + " File " + csvFile + " was copied to " + strFailedFolder;
+                            oResult.Message = oResult.Message + " File " + csvFile + " was copied to " + strFailedFolder;
                         }
                     }
 
@@ -103,7 +103,7 @@ namespace Navigator.Common
                         sbRejectFile.Append(sbRejected.ToString());
                         sbRejectFile.AppendLine();
 
-                        string strRejectFolder = Configuration.Instance.ReportOutputFolder + @"\" +
+                        string strRejectFolder = Configuration.Instance.OutputFolderPath + @"\" +
                             DateTime.Now.ToString("yyyyMMdd") + @"\";
                         if (Directory.Exists(strRejectFolder) == false)
                         {
@@ -115,7 +115,7 @@ namespace Navigator.Common
                             DateTime.Now.ToString("yyyyMMdd") + "_" + DateTime.Now.ToString("HHmmss") +
                             Path.GetExtension(csvFile);
                         File.WriteAllText(strRejectFolder + @"\" + strRejectFile, sbRejectFile.ToString());
-                        oResult.Data = oResult.Data + " Rejected records written to " + strRejectFolder +
+                        oResult.Message = oResult.Message + " Rejected records written to " + strRejectFolder +
                             " file " + strRejectFile;
                     }
                     // Stops here so that a failed load produces no per-key output and no archive
@@ -125,20 +125,20 @@ namespace Navigator.Common
 
                 // An input that loads but has no rows is neither split nor archived, although
                 // rejects are still written below.
-                if (oDataSet.CSVISO598.Rows.Count > 0)
+                if (oDataSet.CsvIso.Rows.Count > 0)
                 {
                     Hashtable oCountHash = new Hashtable();
                     Hashtable oFileHash = new Hashtable();
                     Hashtable oChunkHash = new Hashtable();
 
-                    for (int i = 0; i < oDataSet.CSVISO598.Rows.Count; i++)
+                    for (int i = 0; i < oDataSet.CsvIso.Rows.Count; i++)
                     {
-                        CsvIsoDS.CsvIsoRow newRow = (CsvIsoDS.CsvIsoRow)oDataSet.CSVISO598.Rows[i];
-                        bool bValid = newRow.IsValid;
-                        int iRecordType = newRow.RecordType;
+                        CsvIsoDS.CsvIsoRow newRow = (CsvIsoDS.CsvIsoRow)oDataSet.CsvIso.Rows[i];
+                        bool bValid = newRow.Create598;
+                        int iRecordType = newRow.RecordNo;
 
                         // records without a key are collected in a separate file
-                        if (newRow.RecordKey == "")
+                        if (newRow.FileName598 == "")
                         {
                             // In validation mode, rows without a key are dropped and appear in no
                             // output.
@@ -166,38 +166,38 @@ namespace Navigator.Common
                             {
                                 outFile.WriteLine(arrLines[0]);
                             }
-                            outFile.WriteLine(newRow.RawLine);
+                            outFile.WriteLine(newRow.Content);
                             outFile.Close();
                             continue;
                         }
 
-                        if (oCountHash.ContainsKey(newRow.RecordKey) == false)
+                        if (oCountHash.ContainsKey(newRow.FileName598) == false)
                         {
-                            oCountHash.Add(newRow.RecordKey, 1);
+                            oCountHash.Add(newRow.FileName598, 1);
                             // Each key starts at count 1 in chunk 1. Its file name is the key plus
                             // a timestamp to the second, for example "ACC1_yyyyMMddHHmmss.csv".
-                            oFileHash.Add(newRow.RecordKey, newRow.RecordKey + "_" +
+                            oFileHash.Add(newRow.FileName598, newRow.FileName598 + "_" +
                                 DateTime.Now.ToString("yyyyMMddHHmmss") + ".csv");
-                            oChunkHash.Add(newRow.RecordKey, 1);
+                            oChunkHash.Add(newRow.FileName598, 1);
                         }
                         else
                         {
                             // Hashtable holds boxed objects, so counts are converted back to int
                             // before they are compared or incremented.
-                            oCountHash[newRow.RecordKey] = Convert.ToInt32(oCountHash[newRow.RecordKey]) + 1;
-                            int iCount = Convert.ToInt32(oCountHash[newRow.RecordKey]);
+                            oCountHash[newRow.FileName598] = Convert.ToInt32(oCountHash[newRow.FileName598]) + 1;
+                            int iCount = Convert.ToInt32(oCountHash[newRow.FileName598]);
 
                             // start a new output file once the current chunk is full
-                            if (ExceedsChunkSize(iCount, Convert.ToInt32(oChunkHash[newRow.RecordKey])) == true)
+                            if (CreateNewFileSet(iCount, Convert.ToInt32(oChunkHash[newRow.FileName598])) == true)
                             {
-                                oFileHash[newRow.RecordKey] = newRow.RecordKey + "_" +
+                                oFileHash[newRow.FileName598] = newRow.FileName598 + "_" +
                                     DateTime.Now.ToString("yyyyMMddHHmmss") + ".csv";
-                                oChunkHash[newRow.RecordKey] = Convert.ToInt32(oChunkHash[newRow.RecordKey]) + 1;
+                                oChunkHash[newRow.FileName598] = Convert.ToInt32(oChunkHash[newRow.FileName598]) + 1;
                             }
                         }
 
-                        string strFileName = oFileHash[newRow.RecordKey].ToString();
-                        IsoRecord oRecord = ParseIsoRecord(newRow.RawLine.Trim());
+                        string strFileName = oFileHash[newRow.FileName598].ToString();
+                        IsoFileWriter oRecord = new IsoFileWriter(newRow);
 
                         // Invalid rows have already been counted toward their key's chunk and
                         // given a file name before they are skipped here.
@@ -213,25 +213,25 @@ namespace Navigator.Common
                             // failed result.
                             if (IsInsideFolder(strOutputFolder, strOutputFolder + @"\" + strFileName) == false)
                             {
-                                throw new IOException("Record key " + newRow.RecordKey +
+                                throw new IOException("Record key " + newRow.FileName598 +
                                     " does not form a valid output file name.");
                             }
                             // In live mode each key's records go to its own file in the current
                             // output folder.
-                            oRecord.WriteTo(iRecordType, strOutputFolder + @"\" + strFileName, false);
+                            oRecord.CreatePaperFile(iRecordType, strOutputFolder + @"\" + strFileName, false);
                             // Records which source file produced each output file name.
-                            CSVDetailHash.Instance.Files[strFileName] = csvFile;
+                            CSVDetailHash.Instance.CSVDetailsHash[strFileName] = csvFile;
                             // The Contains check stops one message per row for the same file.
-                            if (oResult.Data.Contains(strFileName) == false)
+                            if (oResult.Message.Contains(strFileName) == false)
                             {
-                                oResult.Data = oResult.Data + " Created file " + strFileName;
+                                oResult.Message = oResult.Message + " Created file " + strFileName;
                             }
                         }
                         else
                         {
                             // In validation mode every valid record goes to the single OutputFile,
                             // whatever its key.
-                            oRecord.WriteTo(iRecordType, OutputFile, false);
+                            oRecord.CreatePaperFile(iRecordType, OutputFile, false);
                         }
                     }
 
@@ -240,7 +240,7 @@ namespace Navigator.Common
                     if (bUpload == true)
                     {
                         // archive the processed input file
-                        string strArchiveFolder = Configuration.Instance.ArchiveFolder + @"\" +
+                        string strArchiveFolder = Configuration.Instance.UploadHistoryFolder + @"\" +
                             DateTime.Now.ToString("yyyyMMdd") + @"\";
                         if (Directory.Exists(strArchiveFolder) == false)
                         {
@@ -249,10 +249,10 @@ namespace Navigator.Common
                         string strArchiveName = Path.GetFileNameWithoutExtension(csvFile) + "_" +
                             DateTime.Now.ToString("yyyyMMdd") + "_" + DateTime.Now.ToString("HHmmss") +
                             Path.GetExtension(csvFile);
-                        CopyFileToFolder(strArchiveFolder, csvFile, strArchiveName);
-                        if (oResult.Data.Contains(strArchiveFolder) == false)
+                        CreateOutputFile(strArchiveFolder, csvFile, strArchiveName);
+                        if (oResult.Message.Contains(strArchiveFolder) == false)
                         {
-                            oResult.Data = oResult.Data + " File archived as " + strArchiveName +
+                            oResult.Message = oResult.Message + " File archived as " + strArchiveName +
                                 " in " + strArchiveFolder;
                         }
                     }
@@ -268,7 +268,7 @@ namespace Navigator.Common
                     sbRejectFile.Append(sbRejected.ToString());
                     sbRejectFile.AppendLine();
 
-                    string strRejectFolder = Configuration.Instance.ReportOutputFolder + @"\" +
+                    string strRejectFolder = Configuration.Instance.OutputFolderPath + @"\" +
                         DateTime.Now.ToString("yyyyMMdd") + @"\";
                     if (Directory.Exists(strRejectFolder) == false)
                     {
@@ -278,7 +278,7 @@ namespace Navigator.Common
                         DateTime.Now.ToString("yyyyMMdd") + "_" + DateTime.Now.ToString("HHmmss") +
                         Path.GetExtension(csvFile);
                     File.WriteAllText(strRejectFolder + @"\" + strRejectFile, sbRejectFile.ToString());
-                    oResult.Data = oResult.Data + " Rejected records written to " + strRejectFolder +
+                    oResult.Message = oResult.Message + " Rejected records written to " + strRejectFolder +
                         " file " + strRejectFile;
                 }
             }
@@ -287,7 +287,7 @@ namespace Navigator.Common
 				// Any exception marks the run as failed and replaces all status text collected so
 				// far with the exception message.
 				oResult.Success = false;
-				oResult.Data = exc.Message;
+				oResult.Message = exc.Message;
 			}
 		}
 

@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
-using Navigator.Data;
-using Navigator.Interfaces;
 
 
 namespace Navigator.Common

@@ -13,7 +13,7 @@ namespace Navigator.Common
     /// Builds one control-message text from a batch of delimited lines, grouped by client code,
     /// report and reference (fields 3, 4 and 7).
     /// </summary>
-    public class Convertor
+    public partial class Convertor
     {
         /// <summary>
         /// Both overloads repeat the same steps. The second one also returns the raw text of each
@@ -52,7 +52,7 @@ namespace Navigator.Common
 
                 try
                 {
-                    fileStream = new System.IO.FileStream(SecurityHelper.XorString(ConfigurationParameter.ClientInfo), FileMode.Open, FileAccess.Read, FileShare.Read);
+                    fileStream = new System.IO.FileStream(GetClientInfoFile(), FileMode.Open, FileAccess.Read, FileShare.Read);
                     streamReader = new StreamReader(fileStream);
                     // Each pass overwrites strMessage, so only the last line read from the mapping
                     // file is kept and used below.
@@ -86,13 +86,13 @@ namespace Navigator.Common
                 }
                 catch (FileNotFoundException ex)
                 {
-                    oResult.StatusInformation = ExceptionHelper.StripMessage(ex);
+                    oResult.Message = ex.Message;
                     oResult.Success = false;
                     return string.Empty;
                 }
                 catch (Exception ex)
                 {
-                    oResult.StatusInformation = ExceptionHelper.StripMessage(ex);
+                    oResult.Message = ex.Message;
                     oResult.Success = false;
                     return string.Empty;
                 }
@@ -254,7 +254,7 @@ namespace Navigator.Common
                         HelperFunctions.Append_Line_Feed(sbInvalidDateInfo);
                         // StatusInformation is replaced each time with the whole log gathered so
                         // far, not just the latest entry.
-                        oResult.StatusInformation = sbInvalidDateInfo.ToString();
+                        oResult.Message = sbInvalidDateInfo.ToString();
                         bIsValidDate = false;
                     }
                 }
@@ -314,7 +314,7 @@ namespace Navigator.Common
                 {
                     // Reads the mapping file the same way as the first overload: only its last
                     // line is used, for at most 10 entries.
-                    fileStream = new System.IO.FileStream(SecurityHelper.XorString(ConfigurationParameter.ClientInfo), FileMode.Open, FileAccess.Read, FileShare.Read);
+                    fileStream = new System.IO.FileStream(GetClientInfoFile(), FileMode.Open, FileAccess.Read, FileShare.Read);
                     streamReader = new StreamReader(fileStream);
                     while (!streamReader.EndOfStream)
                         strMessage = (streamReader.ReadLine().ToString());
@@ -340,13 +340,13 @@ namespace Navigator.Common
                 }
                 catch (FileNotFoundException ex)
                 {
-                    oResult.StatusInformation = ExceptionHelper.StripMessage(ex);
+                    oResult.Message = ex.Message;
                     oResult.Success = false;
                     return string.Empty;
                 }
                 catch (Exception ex)
                 {
-                    oResult.StatusInformation = ExceptionHelper.StripMessage(ex);
+                    oResult.Message = ex.Message;
                     oResult.Success = false;
                     return string.Empty;
                 }
@@ -497,7 +497,7 @@ namespace Navigator.Common
                         sbInvalidDateInfo.Append(strTemp);
                         HelperFunctions.Append_Line_Feed(sbInvalidDateInfo);
                         // Each time, this holds the full log gathered so far.
-                        oResult.StatusInformation = sbInvalidDateInfo.ToString();
+                        oResult.Message = sbInvalidDateInfo.ToString();
                         bIsValidDate = false;
                     }
                 }

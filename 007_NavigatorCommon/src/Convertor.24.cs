@@ -62,7 +62,7 @@ namespace Navigator.Common
 					fileTable = new DataTable();
 					fileTable = filesTable.Clone();
 					fileTable.Rows.Clear();
-					if (filesTable.Rows[i]["part1StatusFlag"] == DBNull.Value || (StatusFlag)filesTable.Rows[i]["part1StatusFlag"] == StatusFlag.None)
+					if (filesTable.Rows[i]["part1StatusFlag"] == DBNull.Value || (StatusFlag)filesTable.Rows[i]["part1StatusFlag"] == StatusFlag.NONE)
 					{
 						String strToProcess = filesTable.Rows[i]["filePath"].ToString();
 						extension = Path.GetExtension(strToProcess);
@@ -79,9 +79,9 @@ namespace Navigator.Common
 							Directory.CreateDirectory(outputPath);
 						}
 						fileCompressor = new XCeedCompressor();
-						fileCompressor.NameFile = strToProcess;
-						fileCompressor.CustomPath = outputPath;
-						fileCompressor.DecompressFiles();
+						fileCompressor.ZipFileName = strToProcess;
+						fileCompressor.UnZipFolderName = outputPath;
+						fileCompressor.UnZip();
 						// TableName takes the text after the last dot of the folder path, e.g.
 						// "...\a.b" gives "b"; it is also used as the name of a possible nested
 						// folder.
@@ -110,11 +110,11 @@ namespace Navigator.Common
 								}
 								else
 								{
-									opResult.Result = false;
+									opResult.Success = false;
 									bError = true;
 									opResult.Message = "The file doesn't exist";
 									filesTable.Rows[i]["rollBackMsg"] = opResult.Message;
-									filesTable.Rows[i]["part1StatusFlag"] = StatusFlag.Fail;
+									filesTable.Rows[i]["part1StatusFlag"] = StatusFlag.Failure;
 									resultTable.ImportRow(filesTable.Rows[i]);
 									resultTable.AcceptChanges();
 									bProceed = false;
@@ -122,11 +122,11 @@ namespace Navigator.Common
 							}
 							else
 							{
-								opResult.Result = false;
+								opResult.Success = false;
 								bError = true;
 								opResult.Message = "The file doesn't exist";
 								filesTable.Rows[i]["rollBackMsg"] = opResult.Message;
-								filesTable.Rows[i]["part1StatusFlag"] = StatusFlag.Fail;
+								filesTable.Rows[i]["part1StatusFlag"] = StatusFlag.Failure;
 								resultTable.ImportRow(filesTable.Rows[i]);
 								resultTable.AcceptChanges();
 								bProceed = false;
@@ -174,17 +174,17 @@ namespace Navigator.Common
 										}
 										else if (mystr.Contains("Actual") || mystr.Contains("actual"))
 										{
-											opResult.Result = true;
+											opResult.Success = true;
 										}
 										else
 										{
-											opResult.Result = false;
+											opResult.Success = false;
 											opResult.Message = "The file is not for this centre" + filesTable.Rows[i]["filePath"].ToString();
 											bError = true;
 											filesTable.Rows[i]["rollBackMsg"] = opResult.Message;
-											filesTable.Rows[i]["part1StatusFlag"] = StatusFlag.Fail;
+											filesTable.Rows[i]["part1StatusFlag"] = StatusFlag.Failure;
 											fileTable.Rows[j]["rollBackMsg"] = opResult.Message;
-											fileTable.Rows[j]["part2StatusFlag"] = StatusFlag.Fail;
+											fileTable.Rows[j]["part2StatusFlag"] = StatusFlag.Failure;
 											resultTable.ImportRow(fileTable.Rows[j]);
 											resultTable.AcceptChanges();
 											// A file with neither marker fails the whole archive:
@@ -196,7 +196,7 @@ namespace Navigator.Common
 											fileTable.Rows.Clear();
 										}
 									}
-									if (opResult.Result)
+									if (opResult.Success)
 									{
 										if (!File.Exists(actOutputPath))
 										{
@@ -221,7 +221,7 @@ namespace Navigator.Common
 										{
 											opResult = ExtractFile(fileTable.Rows[k][0].ToString(), actOutputPath, isEmpty, isFirstTime);
 											isEmpty = false;
-											if (opResult.Result)
+											if (opResult.Success)
 											{
 												fileTable.Rows[k]["rollBackMsg"] = "extracted";
 												fileTable.Rows[k]["part2StatusFlag"] = StatusFlag.Success;
@@ -233,7 +233,7 @@ namespace Navigator.Common
 												// A failed ExtractFile is still recorded as Success
 												// with its message, and Result is reset so the
 												// archive row counts as handled.
-												opResult.Result = true;
+												opResult.Success = true;
 												fileTable.Rows[k]["rollBackMsg"] = opResult.Message;
 												fileTable.Rows[k]["part2StatusFlag"] = StatusFlag.Success;
 												resultTable.ImportRow(fileTable.Rows[k]);
@@ -246,17 +246,17 @@ namespace Navigator.Common
 								{
 									opResult.Message = "the file is no for this centre" + filesTable.Rows[i]["filePath"].ToString();
 									bError = true;
-									opResult.Result = false;
+									opResult.Success = false;
 									filesTable.Rows[i]["rollBackMsg"] = opResult.Message;
 								}
 							}
 							else
 							{
-								opResult.Result = false;
+								opResult.Success = false;
 								opResult.Message = "the operation failure";
 								bError = true;
 								filesTable.Rows[i]["rollBackMsg"] = opResult.Message;
-								filesTable.Rows[i]["part1StatusFlag"] = StatusFlag.Fail;
+								filesTable.Rows[i]["part1StatusFlag"] = StatusFlag.Failure;
 								resultTable.ImportRow(filesTable.Rows[i]);
 								resultTable.AcceptChanges();
 								foreach (String file in Directory.GetFiles(outputPath))
@@ -265,11 +265,11 @@ namespace Navigator.Common
 								fileTable.Rows.Clear();
 							}
 						}
-						if (opResult.Result)
+						if (opResult.Success)
 						{
-							// RowsAffected comes from the last ExtractFile result and only picks
+							// ErrorCode comes from the last ExtractFile result and only picks
 							// the message text.
-							if (opResult.RowsAffected == 1)
+							if (opResult.ErrorCode == 1)
 							{
 								filesTable.Rows[i]["rollBackMsg"] = "the records are inserted";
 							}
@@ -284,7 +284,7 @@ namespace Navigator.Common
 						else
 						{
 							filesTable.Rows[i]["rollBackMsg"] = opResult.Message;
-							filesTable.Rows[i]["part1StatusFlag"] = StatusFlag.Fail;
+							filesTable.Rows[i]["part1StatusFlag"] = StatusFlag.Failure;
 							// bProceed is false when a "doesn't exist" branch has already imported
 							// this row, so the row is not imported twice; it is reset for the next
 							// row.
@@ -306,7 +306,7 @@ namespace Navigator.Common
 						}
 						if (bError)
 						{
-							opResult.Result = false;
+							opResult.Success = false;
 							opResult.Message = "the records are already inserted";
 							// The folder may already be gone from an earlier branch, hence the
 							// existence checks before deleting.
@@ -325,7 +325,7 @@ namespace Navigator.Common
 						}
 						else
 						{
-							opResult.Result = true;
+							opResult.Success = true;
 						}
 					}
 				}
@@ -334,7 +334,7 @@ namespace Navigator.Common
             {
                 // Any exception ends the loop; rows after the failing one are neither handled nor
                 // added to resultTable.
-                opResult.Result = false;
+                opResult.Success = false;
                 opResult.Message = "already extracted";
                 bError = true;
             }
@@ -345,7 +345,7 @@ namespace Navigator.Common
             }
             // resultTable is attached even on failure, so callers get the rows handled up to that
             // point.
-            opResult.ResultTable = resultTable;
+            opResult.Obj = resultTable;
             return opResult;
 		}
 		

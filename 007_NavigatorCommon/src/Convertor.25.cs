@@ -22,7 +22,7 @@ namespace Navigator.Common
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static IOperationResult DealXLStoCSVFileConverter(string dataPath, string outputfilename, bool IsFirstTime, int iCount)
         {
-            string excelFileConnectionOLEDB = _Manager.GetExcelConnection(dataPath);
+            string excelFileConnectionOLEDB = Configuration.Instance.DealFormat;
             OperationResult Opresult = new OperationResult(true);
             // This placeholder message stays in place only when every step succeeds.
             Opresult.Message = "***************";
@@ -66,7 +66,7 @@ namespace Navigator.Common
                 // come from the untouched copy because SetOrdinal shifts the indexes in myDt.
                 for (int i = 0; i < ColumnsCSV.Length; i++)
                 {
-                    int columnname = AppUtility.StringToInt(ColumnsCSV[i]) - 1;
+                    int columnname = Convert.ToInt32(ColumnsCSV[i]) - 1;
                     string strcolumnname = dsaDgvExceldata.Columns[columnname].ToString();
                     myDt.Columns[strcolumnname].SetOrdinal(startfrom);
                     startfrom = startfrom + 1;
@@ -111,7 +111,7 @@ namespace Navigator.Common
                 // indexing [1] throws into the inner catch, but only for rows that miss the first
                 // value.
                 selfaccountNumber = Configuration.Instance.SelfAccountNumber.Split('|');
-                dateFormat = Configuration.Instance.DateFormat;
+                dateFormat = Configuration.Instance.DealDateFormat;
                 string logMessage = string.Empty;
                 int cnt = 0;
                 try
@@ -137,7 +137,7 @@ namespace Navigator.Common
                         {
                             cnt = cnt + 1;
                             logMessage = "Account number not matched in row " + (i + 1).ToString() + " of file " + myConnection.DataSource;
-                            AppUtility.Debug(logMessage);
+                            WriteDealXLStoCSVLog(logMessage);
                         }
 
                         // The configured format and the current culture's short date pattern must
@@ -158,7 +158,7 @@ namespace Navigator.Common
                             {
                                 cnt = cnt + 1;
                                 logMessage = "Invalid deal date in row " + (i + 1).ToString() + " of file " + myConnection.DataSource;
-                                AppUtility.Debug(logMessage);
+                                WriteDealXLStoCSVLog(logMessage);
                             }
                             if (Regex.IsMatch(Convert.ToString(myDt.Rows[i][7]), @"^\d{2}/\d{2}/\d{4}"))
                             {
@@ -168,7 +168,7 @@ namespace Navigator.Common
                             {
                                 cnt = cnt + 1;
                                 logMessage = "Invalid effective date in row " + (i + 1).ToString() + " of file " + myConnection.DataSource;
-                                AppUtility.Debug(logMessage);
+                                WriteDealXLStoCSVLog(logMessage);
                             }
                         }
                         else if (dateFormat.ToUpper() == "MM/DD/YYYY" && shortDatePattern.ToUpper() == "MM/DD/YYYY")
@@ -181,7 +181,7 @@ namespace Navigator.Common
                             {
                                 cnt = cnt + 1;
                                 logMessage = "Invalid deal date in row " + (i + 1).ToString() + " of file " + myConnection.DataSource;
-                                AppUtility.Debug(logMessage);
+                                WriteDealXLStoCSVLog(logMessage);
                             }
                             if (Regex.IsMatch(Convert.ToString(myDt.Rows[i][7]), @"^\d{2}/\d{2}/\d{4}"))
                             {
@@ -191,30 +191,30 @@ namespace Navigator.Common
                             {
                                 cnt = cnt + 1;
                                 logMessage = "Invalid effective date in row " + (i + 1).ToString() + " of file " + myConnection.DataSource;
-                                AppUtility.Debug(logMessage);
+                                WriteDealXLStoCSVLog(logMessage);
                             }
                         }
                         else
                         {
                             cnt = cnt + 1;
                             logMessage = "Unsupported date format in row " + (i + 1).ToString() + " of file " + myConnection.DataSource;
-                            AppUtility.Debug(logMessage);
+                            WriteDealXLStoCSVLog(logMessage);
                         }
                     }
                     // All rows are scanned first, so every bad row gets logged. Any error then
                     // stops the run before the CSV is written.
                     if (cnt > 0)
                     {
-                        Opresult.HasErrors = false;
+                        Opresult.Success = false;
                         Opresult.Message = "The uploaded file contains invalid records.";
                         return Opresult;
                     }
                 }
                 catch (Exception ex)
                 {
-                    Opresult.HasErrors = false;
+                    Opresult.Success = false;
                     Opresult.Message = ex.Message;
-                    Opresult.ExceptionMessage = ex.Message;
+                    Opresult.ErrorMsg = ex.Message;
                     return Opresult;
                 }
                 // This sets the output column order. The two columns moved to positions 13 and 14
@@ -243,19 +243,19 @@ namespace Navigator.Common
                 {
                     // A write failure only sets the message. The method still falls through to the
                     // shared return below.
-                    ConvertTableTocsv(myDt, outputfilename);
+                    GenericFunctions.WriteDataTabletoCSV(myDt, outputfilename);
                 }
                 catch (Exception ex)
                 {
-                    Opresult.HasErrors = false;
+                    Opresult.Success = false;
                     Opresult.Message = ex.Message;
                 }
             }
             catch (Exception ex)
             {
-                Opresult.HasErrors = false;
+                Opresult.Success = false;
                 Opresult.Message = ex.Message;
-                Opresult.ExceptionMessage = ex.Message;
+                Opresult.ErrorMsg = ex.Message;
             }
             return Opresult;
         }

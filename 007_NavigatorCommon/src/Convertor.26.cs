@@ -24,10 +24,10 @@ namespace Navigator.Common
         {
             // The folder and file names both take the last segment of the outbox path, so logs are
             // kept per outbox and per day.
-            string outboxPath = Configuration.Instance.BSEOUTBOXPath;
+            string outboxPath = Configuration.Instance.OBVATOFileConvpath;
 
             string[] logPathEntry = new string[6];
-            logPathEntry[0] = Configuration.Instance.CSVLogPath;
+            logPathEntry[0] = Configuration.Instance.ErrorLogFolder;
             logPathEntry[1] = @"\";
             logPathEntry[2] = Path.GetFileName(outboxPath).Trim();
             logPathEntry[3] = @"\";
@@ -76,7 +76,7 @@ namespace Navigator.Common
         public static IOperationResult ConsolidateMultipleFilesIntoSingleFile(string[] dataPath, string outputPath)
         {
             OperationResult result = new OperationResult(true);
-            result.Message.Add("Consolidating the files into a single file");
+            result.Log.Add("Consolidating the files into a single file");
             string consolidatedData = string.Empty;
             try
             {
@@ -92,27 +92,27 @@ namespace Navigator.Common
                     catch (Exception ex)
                     {
                         result.Success = false;
-                        result.Message.Add(ex.Message);
+                        result.Log.Add(ex.Message);
                         result.Log.Add(ex.Message);
                     }
                 }
                 // The written text gets a leading new line, but the length passed is
                 // consolidatedData.Length. The count is therefore one new line shorter than the
                 // text handed over.
-                bool bStatus = FileHelper.WriteTextToFile(outputPath, string.Concat(Environment.NewLine, consolidatedData), 0, consolidatedData.Length);
+                bool bStatus = GenericFunctions.WriteFileData(outputPath, System.Text.Encoding.Default.GetBytes(string.Concat(Environment.NewLine, consolidatedData)), 0, consolidatedData.Length);
                 // A failed write marks the result unsuccessful without throwing. Callers must
                 // check Success.
                 if (!bStatus)
                 {
                     result.Success = false;
-                    result.Message.Add("Failed to copy data to the file: " + outputPath);
+                    result.Log.Add("Failed to copy data to the file: " + outputPath);
                     result.Log.Add("Failed to copy data to the file: " + outputPath);
                 }
             }
             catch (Exception ex)
             {
                 result.Success = false;
-                result.Message.Add(ex.Message);
+                result.Log.Add(ex.Message);
                 result.Log.Add(ex.Message);
             }
             return result;

@@ -178,11 +178,13 @@ namespace Navigator.Common
 			return ((string)e).Length;
 		}
 
+#if false // serves only members that exist nowhere here
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool CallAreEqual(object e, object o)
 		{
 			return AreEqual(e, o);
 		}
+#endif
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static int GetBuilderLength(object e)
@@ -196,11 +198,13 @@ namespace Navigator.Common
 			return ((StringBuilder)e).Replace((string)o, (string)x);
 		}
 
+#if false // serves only members that exist nowhere here
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object CallReplaceText(object e, object o, bool x)
 		{
 			return ReplaceText(e, o, x);
 		}
+#endif
 
 		/// <summary>
 		/// string.Concat treats null arguments as empty. For example, Concat("A", null, "B") gives
@@ -323,11 +327,13 @@ namespace Navigator.Common
 			return ((Configuration)e).DIPDISCounter;
 		}
 
+#if false // serves only members that exist nowhere here
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object CallConvertValue(object e)
 		{
 			return ConvertValue(e);
 		}
+#endif
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetCsvIsoTable(object e)
@@ -555,17 +561,21 @@ namespace Navigator.Common
 			return Convert.ToString(e);
 		}
 
+#if false // serves only members that exist nowhere here
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static Convertor.RecordState CallCreateRecordState(object e)
 		{
 			return CreateRecordState(e);
 		}
+#endif
 
+#if false // serves only members that exist nowhere here
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void CallSetRecordStateValue(Convertor.RecordState e, int o, object x, bool y)
 		{
 			SetRecordStateValue(e, o, x, y);
 		}
+#endif
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetCSVDetailsHash(object e)
@@ -579,11 +589,13 @@ namespace Navigator.Common
 			((global::Common.IStoreDict)e).Add(o, x);
 		}
 
+#if false // serves only members that exist nowhere here
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void CallUpdateRecordStateValue(Convertor.RecordState e, int o, object x, bool y)
 		{
 			UpdateRecordStateValue(e, o, x, y);
 		}
+#endif
 
 		/// <summary>
 		/// The extension includes the leading dot, for example ".csv". It is empty when the name
@@ -793,11 +805,13 @@ namespace Navigator.Common
 			return Directory.GetFiles((string)e, (string)o);
 		}
 
+#if false // serves only members that exist nowhere here
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object CallGetSettingValue()
 		{
 			return GetSettingValue();
 		}
+#endif
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool FileExists(object e)
@@ -827,28 +841,36 @@ namespace Navigator.Common
 			((TextWriter)e).Close();
 		}
 
+#if false // serves only members that exist nowhere here
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static Convertor.FileState CallCreateFileState(object e)
 		{
 			return CreateFileState(e);
 		}
+#endif
 
+#if false // serves only members that exist nowhere here
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void CallSetFileStateValue(Convertor.FileState e, int o, object x, bool y)
 		{
 			SetFileStateValue(e, o, x, y);
 		}
+#endif
 
+#if false // serves only members that exist nowhere here
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static Convertor.SplitState CallCreateSplitState(object e)
 		{
 			return CreateSplitState(e);
 		}
+#endif
 
+#if false // serves only members that exist nowhere here
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private static void CallSetSplitStateValue(Convertor.SplitState e, int o, object x, bool y)
 		{
 			SetSplitStateValue(e, o, x, y);
 		}
+#endif
 	}
 }

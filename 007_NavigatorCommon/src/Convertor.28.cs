@@ -15,14 +15,18 @@ namespace Navigator.Common
         /// passes the cast and reaches GetExchangeMapinCode as null.
         /// </summary>
         internal static object MapinCodeOf(object e) { return GetExchangeMapinCode((string)e); }
+#if false // serves only members that exist nowhere here
         /// <summary>
         /// Passes the argument through unchanged, with no cast or check.
         /// </summary>
         internal static object ForwardToHelper1(object e) { return BGNMyb7M5K(e); }
+#endif
+#if false // serves only members that exist nowhere here
         /// <summary>
         /// Passes the argument through unchanged, with no cast or check.
         /// </summary>
         internal static object ForwardToHelper2(object e) { return R82MsPrdcw(e); }
+#endif
         /// <summary>
         /// Replaces every occurrence of the character, not just the first. A null string throws
         /// NullReferenceException.
@@ -82,7 +86,9 @@ namespace Navigator.Common
         /// The values are matched to columns by position, so the array must follow the table's
         /// column order.
         /// </summary>
+#if false // One AddRow is built: the one in Convertor.27.cs.
         internal static object AddRow(object e, object o) { return ((System.Data.DataRowCollection)e).Add((object[])o); }
+#endif
         /// <summary>
         /// Copies the row with its values and RowState. A row already in the Deleted state is not
         /// imported.
@@ -266,6 +272,8 @@ namespace Navigator.Common
             AcceptReject = 30,
             ReasonCode = 31,
             ReasonDescription = 32,
+            /// <summary>The field separator, read as (char)Comma.</summary>
+            Comma = ',',
         }
 
         /// <summary>

@@ -62,7 +62,7 @@ namespace Navigator.Common
         {
             // The key, the format pattern and the last argument all come from the same string
             // table, so changing them means changing that table.
-            string value = (string) ACkYcFove2sixJVorXw(UMIFpNoEKfblcrj4Ux1(Configuration.Instance), SaLmOtIfvJS16XVxsb.T2RcYrqEp7nm8vTbJF.QL5Ti5tsRZ(19698), uxQKGxoZnpPG3R0NxFk().ToString(SaLmOtIfvJS16XVxsb.T2RcYrqEp7nm8vTbJF.QL5Ti5tsRZ(19704)), SaLmOtIfvJS16XVxsb.T2RcYrqEp7nm8vTbJF.QL5Ti5tsRZ(19724));
+            string value = (string) ACkYcFove2sixJVorXw(UMIFpNoEKfblcrj4Ux1(Configuration.Instance), HiddenStrings.StringTable.GetString(19698), uxQKGxoZnpPG3R0NxFk().ToString(HiddenStrings.StringTable.GetString(19704)), HiddenStrings.StringTable.GetString(19724));
             // Ovu9oRo3EkBwl0ceZrd is called only when tSUfrAonq86d1f2XCCA rejects the value. The
             // value is returned unchanged whether or not the check passes.
             if (!tSUfrAonq86d1f2XCCA(value))

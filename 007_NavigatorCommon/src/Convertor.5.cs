@@ -3,7 +3,6 @@ using Common;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
 using CAPICOM;
-using SBDC;
 using Navigator.Common;
 
 namespace Navigator.Common

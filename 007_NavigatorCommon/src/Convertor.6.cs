@@ -50,7 +50,7 @@ namespace Navigator.Common
 
         /// <summary>
         /// Returns true when the row is rejected, and the rejection text is then appended to
-        /// oprOperation.ErrorMessage. Only the first failing check in the chain reports, so each
+        /// oprOperation.ErrorMsg. Only the first failing check in the chain reports, so each
         /// row adds at most one message.
         /// </summary>
         private static bool TryAddOrder(object[] _strdata, int intRowNo, bool blnSkipBlankDIPDIS, ref OperationResult oprOperation)
@@ -92,7 +92,7 @@ namespace Navigator.Common
                 string strDIPDISNo = string.Empty;
                 bool boolIsDIPDISSuccess;
 
-                SaveDIPDIS(out strDIPDISNo, false, Configuration.Instance.DIPDISFilePath, Configuration.Instance.DIPDISFileName, out boolIsDIPDISSuccess);
+                SaveDIPDIS(out strDIPDISNo, false, Configuration.Instance.DIPDISChar, Configuration.Instance.DIPDISCounter, out boolIsDIPDISSuccess);
 
                 if (boolIsDIPDISSuccess)
                 {
@@ -130,14 +130,14 @@ namespace Navigator.Common
 
                 // Earlier messages are kept, with each new one on its own line, so one
                 // OperationResult can collect rejections across many rows.
-                if (!string.IsNullOrEmpty(oprOperation.ErrorMessage))
+                if (!string.IsNullOrEmpty(oprOperation.ErrorMsg))
                 {
-                    strRejMsg.Append(oprOperation.ErrorMessage);
+                    strRejMsg.Append(oprOperation.ErrorMsg);
                     strRejMsg.AppendLine();
                 }
 
                 strRejMsg.Append(Convert.ToString(value));
-                oprOperation.ErrorMessage = strRejMsg.ToString();
+                oprOperation.ErrorMsg = strRejMsg.ToString();
             }
 
             return blnReturn;

@@ -79,15 +79,15 @@ namespace Navigator.Common
                 result = result + "BrokerSebiNo" + rowNumber + "";
             }
 
-            // Each failing row adds a new line to the existing opResult.Result, so messages from
+            // Each failing row adds a new line to the existing opResult.Message, so messages from
             // earlier rows are kept. A row with no errors leaves the result unchanged.
             if (returnValue)
             {
                 StringBuilder sb = new StringBuilder();
-                sb.Append(opResult.Result);
+                sb.Append(opResult.Message);
                 sb.AppendLine();
                 sb.Append(result);
-                opResult.Result = sb.ToString();
+                opResult.Message = sb.ToString();
             }
             return returnValue;
         }
@@ -140,10 +140,10 @@ namespace Navigator.Common
             if (returnValue)
             {
                 StringBuilder sb = new StringBuilder();
-                sb.Append(opResult.Result);
+                sb.Append(opResult.Message);
                 sb.AppendLine();
                 sb.Append(result);
-                opResult.Result = sb.ToString();
+                opResult.Message = sb.ToString();
             }
             return returnValue;
         }

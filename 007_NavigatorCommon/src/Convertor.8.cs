@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 using System.Text;
-using Navigator.Interfaces;
-using Navigator.DataTypes;
 using Common;
 
 namespace Navigator.Common
@@ -12,7 +10,7 @@ namespace Navigator.Common
         /// <summary>
         /// Converts parsed CSV rows into a CsvIsoDS. values must be an object[] whose items are
         /// string[]; the first item is the header row. Rejected rows are appended to failParams,
-        /// and reasons go into o.OperationMessage.
+        /// and reasons go into o.Message.
         /// </summary>
         private static CsvIsoDS ConvertToCSV(object values, ref OperationResult o, ref StringBuilder failParams, bool bValidate, Object data)
         {
@@ -63,7 +61,7 @@ namespace Navigator.Common
                         if (!headerValid)
                         {
                             o.Success = false;
-                            o.OperationMessage = Core.ResourceManager.GetString("ErrorHeader");
+                            o.Message = Resources.ResourceManager.GetString("ErrorHeader");
                             for (int k = 0; k < rows.Length; k++)
                             {
                                 failParams.Append(rows[i].ToString());
@@ -85,7 +83,7 @@ namespace Navigator.Common
                     {
                         // i is the zero-based index including the header, so the first data row is
                         // reported as 1.
-                        AppendOperationMessage(ref o, string.Concat(Core.ResourceManager.GetString("ErrorEmptySenderPrefix"), i, Core.ResourceManager.GetString("ErrorEmptySenderSuffix")));
+                        AppendOperationMessage(ref o, string.Concat(Resources.ResourceManager.GetString("ErrorEmptySenderPrefix"), i, Resources.ResourceManager.GetString("ErrorEmptySenderSuffix")));
                         rejectedSenders++;
                         failParams.Append(rows[i].ToString());
                         failParams.AppendLine();
@@ -94,7 +92,7 @@ namespace Navigator.Common
 
                     if (!LicenseConstants.Instance.SenderInfo.Contains(fhSebiNo))
                     {
-                        AppendOperationMessage(ref o, string.Concat(Core.ResourceManager.GetString("ErrorUnlicensedSenderPrefix"), i, Core.ResourceManager.GetString("ErrorUnlicensedSenderSuffix")));
+                        AppendOperationMessage(ref o, string.Concat(Resources.ResourceManager.GetString("ErrorUnlicensedSenderPrefix"), i, Resources.ResourceManager.GetString("ErrorUnlicensedSenderSuffix")));
                         rejectedSenders++;
                         failParams.Append(rows[i].ToString());
                         failParams.AppendLine();
@@ -110,7 +108,7 @@ namespace Navigator.Common
                         bool canAccept;
                         // canAccept is set by the order validation and decides whether the
                         // acceptance is checked at all.
-                        if (IsInvalidRecord(records, rowIndex, bValidate, ref o, out canAccept))
+                        if (ValidateRecord(records, rowIndex, bValidate, ref o, out canAccept))
                         {
                             isOrderValid = false;
                             failParams.Append(rows[i].ToString());
@@ -123,7 +121,7 @@ namespace Navigator.Common
                         {
                             if (canAccept)
                             {
-                                if (IsInvalidAcceptance(records, rowIndex, bValidate, ref o))
+                                if (ValidateRecord598(records, rowIndex, ref o))
                                 {
                                     isAcceptValid = false;
                                     // The line is appended only when the order passed, so a row
@@ -154,7 +152,7 @@ namespace Navigator.Common
                     else if (status.Equals(Constants.STATUS_ACCEPT) || status.Equals(Constants.STATUS_ACCEPT_MODIFY))
                     {
                         isOrderValid = false;
-                        if (IsInvalidAcceptance(records, rowIndex, bValidate, ref o))
+                        if (ValidateRecord598(records, rowIndex, ref o))
                         {
                             isAcceptValid = false;
                             failParams.Append(rows[i].ToString());
@@ -165,7 +163,7 @@ namespace Navigator.Common
                     }
                     else
                     {
-                        AppendOperationMessage(ref o, string.Concat(Core.ResourceManager.GetString("ErrorInvalidStatusPrefix"), i, Core.ResourceManager.GetString("ErrorInvalidStatusSuffix")));
+                        AppendOperationMessage(ref o, string.Concat(Resources.ResourceManager.GetString("ErrorInvalidStatusPrefix"), i, Resources.ResourceManager.GetString("ErrorInvalidStatusSuffix")));
                         failParams.Append(rows[i].ToString());
                         failParams.AppendLine();
                     }
@@ -179,16 +177,16 @@ namespace Navigator.Common
                     {
                         if (bValidate)
                         {
-                            orderRemarks = Core.ResourceManager.GetString("RemarkOrderValidated") + DateTime.Now.ToString(Constants.REMARK_DATE_FORMAT);
+                            orderRemarks = Resources.ResourceManager.GetString("RemarkOrderValidated") + DateTime.Now.ToString(Constants.REMARK_DATE_FORMAT);
                         }
                         else
                         {
                             orderRemarks = string.Concat(new string[]
                             {
-                                Core.ResourceManager.GetString("RemarkOrderFH"), fhSebiNo,
-                                Core.ResourceManager.GetString("RemarkOrderBroker"), brokerSebiNo,
-                                Core.ResourceManager.GetString("RemarkOrderScheme"), scheme,
-                                Core.ResourceManager.GetString("RemarkOrderDate"), DateTime.Now.ToString(Constants.REMARK_DATE_FORMAT)
+                                Resources.ResourceManager.GetString("RemarkOrderFH"), fhSebiNo,
+                                Resources.ResourceManager.GetString("RemarkOrderBroker"), brokerSebiNo,
+                                Resources.ResourceManager.GetString("RemarkOrderScheme"), scheme,
+                                Resources.ResourceManager.GetString("RemarkOrderDate"), DateTime.Now.ToString(Constants.REMARK_DATE_FORMAT)
                             });
                         }
                         // Removes the strip token from the assembled remark, including any copy
@@ -199,17 +197,17 @@ namespace Navigator.Common
                         {
                             if (bValidate)
                             {
-                                acceptRemarks = string.Concat(Core.ResourceManager.GetString("RemarkAcceptValidated"), messageType, Core.ResourceManager.GetString("RemarkAcceptValidatedDate"), DateTime.Now.ToString(Constants.REMARK_DATE_FORMAT));
+                                acceptRemarks = string.Concat(Resources.ResourceManager.GetString("RemarkAcceptValidated"), messageType, Resources.ResourceManager.GetString("RemarkAcceptValidatedDate"), DateTime.Now.ToString(Constants.REMARK_DATE_FORMAT));
                             }
                             else
                             {
                                 acceptRemarks = string.Concat(new string[]
                                 {
-                                    Core.ResourceManager.GetString("RemarkAcceptType"), messageType,
-                                    Core.ResourceManager.GetString("RemarkAcceptFH"), fhSebiNo,
-                                    Core.ResourceManager.GetString("RemarkAcceptCustomer"), customerSebiNo,
-                                    Core.ResourceManager.GetString("RemarkAcceptScheme"), scheme,
-                                    Core.ResourceManager.GetString("RemarkAcceptDate"), DateTime.Now.ToString(Constants.REMARK_DATE_FORMAT)
+                                    Resources.ResourceManager.GetString("RemarkAcceptType"), messageType,
+                                    Resources.ResourceManager.GetString("RemarkAcceptFH"), fhSebiNo,
+                                    Resources.ResourceManager.GetString("RemarkAcceptCustomer"), customerSebiNo,
+                                    Resources.ResourceManager.GetString("RemarkAcceptScheme"), scheme,
+                                    Resources.ResourceManager.GetString("RemarkAcceptDate"), DateTime.Now.ToString(Constants.REMARK_DATE_FORMAT)
                                 });
                             }
                             acceptRemarks = acceptRemarks.Replace(Constants.REMARK_STRIP_TOKEN, "");
@@ -221,7 +219,7 @@ namespace Navigator.Common
                     }
                     else if (isAcceptValid)
                     {
-                        acceptRemarks = string.Concat(Core.ResourceManager.GetString("RemarkAcceptOnly"), messageType, Core.ResourceManager.GetString("RemarkAcceptOnlyDate"), DateTime.Now.ToString(Constants.REMARK_DATE_FORMAT));
+                        acceptRemarks = string.Concat(Resources.ResourceManager.GetString("RemarkAcceptOnly"), messageType, Resources.ResourceManager.GetString("RemarkAcceptOnlyDate"), DateTime.Now.ToString(Constants.REMARK_DATE_FORMAT));
                     }
                     else
                     {
@@ -231,27 +229,27 @@ namespace Navigator.Common
                     }
 
                     CsvIsoDS.CsvIsoRow dr = (CsvIsoDS.CsvIsoRow)dstXlsIso.CsvIso.NewRow();
-                    dr.RecordData = rows[i];
-                    dr.IsAcceptValid = isAcceptValid;
-                    dr.IsOrderValid = isOrderValid;
-                    dr.OrderRemarks = orderRemarks;
-                    dr.AcceptRemarks = acceptRemarks;
-                    dr.RowIndex = rowIndex;
+                    dr.Content = string.Join(",", records);
+                    dr.Create598 = isAcceptValid;
+                    dr.Create54X = isOrderValid;
+                    dr.FileName54X = orderRemarks;
+                    dr.FileName598 = acceptRemarks;
+                    dr.RecordNo = rowIndex;
                     dstXlsIso.CsvIso.Rows.Add(dr);
                 }
             }
             catch (Exception)
             {
                 o.Success = false;
-                o.OperationMessage = Core.ResourceManager.GetString("ErrorCSVImport");
+                o.Message = Resources.ResourceManager.GetString("ErrorCSVImport");
             }
 
             // Trim() needs OperationMessage to be non-null here. The generic error applies only
             // when nothing was stored and no other reason was recorded.
-            if (dstXlsIso.CsvIso.Rows.Count == 0 && o.OperationMessage.Trim() == "")
+            if (dstXlsIso.CsvIso.Rows.Count == 0 && o.Message.Trim() == "")
             {
                 o.Success = false;
-                o.OperationMessage = Core.ResourceManager.GetString("ErrorInvalidFileData");
+                o.Message = Resources.ResourceManager.GetString("ErrorInvalidFileData");
             }
 
             // rows.Length - 1 counts the data rows, excluding the header. For example, with 5 rows
@@ -260,7 +258,7 @@ namespace Navigator.Common
             if (dstXlsIso.CsvIso.Rows.Count == 0 && rejectedSenders == rows.Length - 1 && !bValidate)
             {
                 o.Success = false;
-                o.OperationMessage = o.OperationMessage + Core.ResourceManager.GetString("ErrorLastRow");
+                o.Message = o.Message + Resources.ResourceManager.GetString("ErrorLastRow");
             }
 
             // This overrides every earlier Success assignment: the result succeeds only if at
@@ -269,7 +267,7 @@ namespace Navigator.Common
 
             // An empty message forces success even when no rows were stored, such as when every
             // data row had the skip status.
-            if (string.IsNullOrEmpty(o.OperationMessage))
+            if (string.IsNullOrEmpty(o.Message))
                 o.Success = true;
 
             return dstXlsIso;
@@ -282,10 +280,10 @@ namespace Navigator.Common
         private static void AppendOperationMessage(ref OperationResult o, string text)
         {
             StringBuilder message = new StringBuilder();
-            message.Append(o.OperationMessage);
+            message.Append(o.Message);
             message.AppendLine();
             message.Append(text);
-            o.OperationMessage = message.ToString();
+            o.Message = message.ToString();
         }
     }
 }

@@ -113,9 +113,9 @@ namespace Navigator.Common
 
                     if (lsStatus == "STATUS_A" || lsStatus == "STATUS_B")
                     {
-                        // A true result from ValidateCSVfile rejects the row. The row's line is
+                        // A true result from ValidateRecord598 rejects the row. The row's line is
                         // kept in lsbCsvLine and it never reaches the dataset.
-                        if (ValidateCSVfile(CsvString, lnTxIdRowIndex, ref lobjResult))
+                        if (ValidateRecord598(CsvString, lnTxIdRowIndex, ref lobjResult))
                         {
                             lbValid = false;
                             Skip = true;
@@ -161,12 +161,12 @@ namespace Navigator.Common
                     lsReference = lsReference.Replace(" ", "");
 
                     CsvIsoDS.CsvIsoRow lobjRow = CsvIsoData.CsvIso.NewCsvIsoRow();
-                    lobjRow.RowData = lobjRows[i];
-                    lobjRow.IsProcessed = false;
-                    lobjRow.IsValid = lbValid.Value;
-                    lobjRow.ReferenceNo = lsReference;
+                    lobjRow.Content = string.Join(",", CsvString);
+                    lobjRow.Create54X = false;
+                    lobjRow.Create598 = lbValid.Value;
+                    lobjRow.FileName598 = lsReference;
                     // RowIndex is the row's position in CsvArray, with the header at index 0.
-                    lobjRow.RowIndex = lnTxIdRowIndex;
+                    lobjRow.RecordNo = lnTxIdRowIndex;
                     CsvIsoData.CsvIso.Rows.Add(lobjRow);
                 }
             }

@@ -25,16 +25,16 @@ namespace Navigator.Common
                 // are written, so the output starts at the tags.
                 if (isValuePresent)
                 {
-                    if (!IsValid(((object[])details)[0]))
+                    if (!GenericFunctions.IsValidSender(Convert.ToString(((object[])details)[0])))
                     {
-                        return Literals.Get(17830);
+                        return HiddenStrings.StringTable.GetString(17830);
                     }
                 }
                 else
                 {
-                    if (!IsValid(((object[])details)[0]))
+                    if (!GenericFunctions.IsValidSender(Convert.ToString(((object[])details)[0])))
                     {
-                        return Literals.Get(17746);
+                        return HiddenStrings.StringTable.GetString(17746);
                     }
 
                     // The header shape depends on the configured receiver. ESBBUS adds column 15,
@@ -42,33 +42,33 @@ namespace Navigator.Common
                     // message.
                     if (Configuration.Instance.RecieverType == RECIEVERTYPE.ESBBUS)
                     {
-                        TransmittedData.Append(Literals.Get(17628) + (string)messageType + Literals.Get(17634) + ((object[])details)[0].ToString() + Literals.Get(17642) + ((object[])details)[15].ToString() + Literals.Get(17650));
+                        TransmittedData.Append(HiddenStrings.StringTable.GetString(17628) + (string)messageType + HiddenStrings.StringTable.GetString(17634) + ((object[])details)[0].ToString() + HiddenStrings.StringTable.GetString(17642) + ((object[])details)[15].ToString() + HiddenStrings.StringTable.GetString(17650));
                     }
                     else if (Configuration.Instance.RecieverType == RECIEVERTYPE.ETOBI)
                     {
-                        TransmittedData.Append(Literals.Get(17656) + (string)messageType + Literals.Get(17662) + ((object[])details)[0].ToString() + Literals.Get(17670) + ((object[])details)[1].ToString() + Literals.Get(17678));
+                        TransmittedData.Append(HiddenStrings.StringTable.GetString(17656) + (string)messageType + HiddenStrings.StringTable.GetString(17662) + ((object[])details)[0].ToString() + HiddenStrings.StringTable.GetString(17670) + ((object[])details)[1].ToString() + HiddenStrings.StringTable.GetString(17678));
                     }
                     else
                     {
-                        return Literals.Get(17684);
+                        return HiddenStrings.StringTable.GetString(17684);
                     }
                 }
             }
             else
             {
-                if (!IsValid(((object[])details)[21]))
+                if (!GenericFunctions.IsValidSender(Convert.ToString(((object[])details)[21])))
                 {
-                    return Literals.Get(17942);
+                    return HiddenStrings.StringTable.GetString(17942);
                 }
 
-                TransmittedData.Append(Literals.Get(17914) + (string)messageType + Literals.Get(17920) + ((object[])details)[21].ToString() + Literals.Get(17928) + ((object[])details)[20].ToString() + Literals.Get(17936));
+                TransmittedData.Append(HiddenStrings.StringTable.GetString(17914) + (string)messageType + HiddenStrings.StringTable.GetString(17920) + ((object[])details)[21].ToString() + HiddenStrings.StringTable.GetString(17928) + ((object[])details)[20].ToString() + HiddenStrings.StringTable.GetString(17936));
             }
 
             // The opening line goes only on a full message, which matches the header being skipped
             // when isValuePresent is set.
             if (!isValuePresent)
             {
-                TransmittedData.Append(Literals.Get(18026) + Environment.NewLine);
+                TransmittedData.Append(HiddenStrings.StringTable.GetString(18026) + Environment.NewLine);
             }
 
             List<Tag> messageTags;
@@ -147,7 +147,7 @@ namespace Navigator.Common
 
                 if (tag.TagType == TagType.ContentOptional || tag.TagType == TagType.Content || tag.TagType == default(TagType) || tag.TagType == TagType.Static)
                 {
-                    string tagName = tag.Prefix;
+                    string tagName = tag.Qualifier;
                     bool allColumnsEmpty = true;
 
                     for (int j = 0; j < tag.CSVColumnIndex.Count; j++)
@@ -176,34 +176,34 @@ namespace Navigator.Common
                         continue;
                     }
 
-                    tagName = tagName + GetTagContent(tag, details);
+                    tagName = tagName + tag.GetValue(Array.ConvertAll((object[])details, Convert.ToString));
 
                     // When the filled line contains the 18032 text and ends in neither the 18060
                     // nor the 18096 text, the whole line is replaced by the 18132 text.
-                    if (tagName.Contains(Literals.Get(18032)) && !tagName.EndsWith(Literals.Get(18060)) && !tagName.EndsWith(Literals.Get(18096)))
+                    if (tagName.Contains(HiddenStrings.StringTable.GetString(18032)) && !tagName.EndsWith(HiddenStrings.StringTable.GetString(18060)) && !tagName.EndsWith(HiddenStrings.StringTable.GetString(18096)))
                     {
-                        tagName = Literals.Get(18132);
+                        tagName = HiddenStrings.StringTable.GetString(18132);
                     }
 
                     if (tag.TagType == TagType.Content || tag.TagType == TagType.ContentOptional)
                     {
                         // The prefix is removed before the emptiness test, so a line holding only
                         // its prefix counts as empty.
-                        string content = tagName.Replace(tag.Prefix, string.Empty).Trim();
+                        string content = tagName.Replace(tag.Qualifier, string.Empty).Trim();
 
-                        if (content != string.Empty && content != Literals.Get(18160))
+                        if (content != string.Empty && content != HiddenStrings.StringTable.GetString(18160))
                         {
                             // markerFound is set here and read later by ValueBased child tags. So
                             // a Content tag must come before the ValueBased tag whose output
                             // depends on it; reordering tags in configuration changes that output.
-                            if (tagName.Contains(Literals.Get(18168)))
+                            if (tagName.Contains(HiddenStrings.StringTable.GetString(18168)))
                             {
                                 markerFound = true;
                             }
 
                             TransmittedData.Append(tagName);
                         }
-                        else if (!tagName.EndsWith(Literals.Get(18204)) && !tagName.EndsWith(Literals.Get(18232)) && !tagName.EndsWith(Literals.Get(18260)) && !tagName.EndsWith(Literals.Get(18288)))
+                        else if (!tagName.EndsWith(HiddenStrings.StringTable.GetString(18204)) && !tagName.EndsWith(HiddenStrings.StringTable.GetString(18232)) && !tagName.EndsWith(HiddenStrings.StringTable.GetString(18260)) && !tagName.EndsWith(HiddenStrings.StringTable.GetString(18288)))
                         {
                             TransmittedData.Append(tagName);
                         }
@@ -219,11 +219,11 @@ namespace Navigator.Common
                 {
                     // Every OptionalDependingOnOther tag ends with a newline, even when no value
                     // tag matches and nothing else is written.
-                    string selectedValue = ((object[])details)[tag.ValueColumnIndex].ToString();
+                    string selectedValue = ((object[])details)[tag.ParentCSVColumn].ToString();
 
                     foreach (ValueTag valueTag in tag.ValueTag)
                     {
-                        if (valueTag.HasChildTag || valueTag.Value != selectedValue)
+                        if (valueTag.IsNested || valueTag.ParentValue != selectedValue)
                         {
                             continue;
                         }
@@ -233,14 +233,14 @@ namespace Navigator.Common
                             // A non-Static value tag reads only its first column. The line is
                             // written only when that cell is non-empty after the 18316 text is
                             // removed.
-                            if (((object[])details)[valueTag.CSVColumnIndex[0]].ToString().Replace(Literals.Get(18316), "") != string.Empty)
+                            if (((object[])details)[valueTag.CSVColumnIndex[0]].ToString().Replace(HiddenStrings.StringTable.GetString(18316), "") != string.Empty)
                             {
-                                TransmittedData.Append(valueTag.Prefix + ((object[])details)[valueTag.CSVColumnIndex[0]].ToString().Replace(Literals.Get(18322), ""));
+                                TransmittedData.Append(valueTag.Qualifier + ((object[])details)[valueTag.CSVColumnIndex[0]].ToString().Replace(HiddenStrings.StringTable.GetString(18322), ""));
                             }
                         }
                         else
                         {
-                            TransmittedData.Append(valueTag.Prefix);
+                            TransmittedData.Append(valueTag.Qualifier);
                         }
                     }
 
@@ -248,18 +248,18 @@ namespace Navigator.Common
                 }
                 else if (tag.TagType == TagType.ValueBased)
                 {
-                    string selectedValue = ((object[])details)[tag.ValueColumnIndex].ToString();
+                    string selectedValue = ((object[])details)[tag.ParentCSVColumn].ToString();
 
                     foreach (ValueTag valueTag in tag.ValueTag)
                     {
-                        if (!valueTag.HasChildTag)
+                        if (!valueTag.IsNested)
                         {
                             string comparedValue = selectedValue;
 
                             // When the DataType matches, a numeric value is normalised through
                             // int, so "007" becomes "7". Only comparedValue is normalised; the
-                            // match against valueTag.Value below still uses the raw selectedValue.
-                            if (valueTag.DataType != string.Empty && valueTag.DataType == Literals.Get(18328))
+                            // match against valueTag.ParentValue below still uses the raw selectedValue.
+                            if (valueTag.ValueType != string.Empty && valueTag.ValueType == HiddenStrings.StringTable.GetString(18328))
                             {
                                 int number = -1;
                                 if (int.TryParse(selectedValue, out number))
@@ -268,47 +268,47 @@ namespace Navigator.Common
                                 }
                             }
 
-                            if (valueTag.Value == selectedValue && valueTag.TagType != TagType.Static)
+                            if (valueTag.ParentValue == selectedValue && valueTag.TagType != TagType.Static)
                             {
-                                TransmittedData.Append(valueTag.Prefix + ((object[])details)[valueTag.CSVColumnIndex[0]].ToString().Replace(Literals.Get(18338), ""));
+                                TransmittedData.Append(valueTag.Qualifier + ((object[])details)[valueTag.CSVColumnIndex[0]].ToString().Replace(HiddenStrings.StringTable.GetString(18338), ""));
                             }
-                            else if (valueTag.Value == selectedValue && valueTag.TagType == TagType.Static)
+                            else if (valueTag.ParentValue == selectedValue && valueTag.TagType == TagType.Static)
                             {
-                                TransmittedData.Append(valueTag.Prefix);
+                                TransmittedData.Append(valueTag.Qualifier);
                             }
 
                             // For the two listed values the loop moves on to the next value tag.
                             // Any other value appends the 18368 text and stops the loop after the
                             // first value tag without children.
-                            if (comparedValue == Literals.Get(18344) || comparedValue == Literals.Get(18356))
+                            if (comparedValue == HiddenStrings.StringTable.GetString(18344) || comparedValue == HiddenStrings.StringTable.GetString(18356))
                             {
                                 continue;
                             }
 
-                            TransmittedData.Append(Literals.Get(18368));
+                            TransmittedData.Append(HiddenStrings.StringTable.GetString(18368));
                             break;
                         }
 
-                        if (valueTag.Value == selectedValue)
+                        if (valueTag.ParentValue == selectedValue)
                         {
                             // Child values are normalised like the parent when the DataType
                             // matches: "05" and "5" both become "5", so they compare equal.
-                            foreach (ValueTag childValueTag in valueTag.ChildTag.ValueTag)
+                            foreach (ValueTag childValueTag in valueTag.NestedTag.ValueTag)
                             {
-                                string childValue = childValueTag.Value;
-                                string columnValue = ((object[])details)[valueTag.ChildTag.ValueColumnIndex].ToString();
+                                string childValue = childValueTag.ParentValue;
+                                string columnValue = ((object[])details)[valueTag.NestedTag.ParentCSVColumn].ToString();
 
-                                if (childValueTag.DataType != string.Empty && childValueTag.DataType == Literals.Get(18384))
+                                if (childValueTag.ValueType != string.Empty && childValueTag.ValueType == HiddenStrings.StringTable.GetString(18384))
                                 {
                                     int parsedChildValue = -1;
                                     int parsedColumnValue = -1;
 
-                                    if (int.TryParse(childValueTag.Value, out parsedChildValue))
+                                    if (int.TryParse(childValueTag.ParentValue, out parsedChildValue))
                                     {
                                         childValue = parsedChildValue.ToString();
                                     }
 
-                                    if (int.TryParse(((object[])details)[valueTag.ChildTag.ValueColumnIndex].ToString(), out parsedColumnValue))
+                                    if (int.TryParse(((object[])details)[valueTag.NestedTag.ParentCSVColumn].ToString(), out parsedColumnValue))
                                     {
                                         columnValue = parsedColumnValue.ToString();
                                     }
@@ -319,13 +319,13 @@ namespace Navigator.Common
                                     // A matching non-Static child takes its text from the first
                                     // child's first column when that exists, otherwise from the
                                     // child's selector column.
-                                    if (valueTag.ChildTag.ValueTag.Count > 0 && valueTag.ChildTag.ValueTag[0].CSVColumnIndex.Count > 0)
+                                    if (valueTag.NestedTag.ValueTag.Count > 0 && valueTag.NestedTag.ValueTag[0].CSVColumnIndex.Count > 0)
                                     {
-                                        TransmittedData.Append(childValueTag.Prefix + ((object[])details)[valueTag.ChildTag.ValueTag[0].CSVColumnIndex[0]].ToString().Replace(Literals.Get(18394), ""));
+                                        TransmittedData.Append(childValueTag.Qualifier + ((object[])details)[valueTag.NestedTag.ValueTag[0].CSVColumnIndex[0]].ToString().Replace(HiddenStrings.StringTable.GetString(18394), ""));
                                     }
                                     else
                                     {
-                                        TransmittedData.Append(childValueTag.Prefix + ((object[])details)[valueTag.ChildTag.ValueColumnIndex].ToString().Replace(Literals.Get(18400), ""));
+                                        TransmittedData.Append(childValueTag.Qualifier + ((object[])details)[valueTag.NestedTag.ParentCSVColumn].ToString().Replace(HiddenStrings.StringTable.GetString(18400), ""));
                                     }
                                     continue;
                                 }
@@ -342,54 +342,54 @@ namespace Navigator.Common
                                     // the listed text wins and ends the child loop.
                                     if (markerFound)
                                     {
-                                        if (childValueTag.Prefix.Contains(Literals.Get(18406)))
+                                        if (childValueTag.Qualifier.Contains(HiddenStrings.StringTable.GetString(18406)))
                                         {
-                                            TransmittedData.Append(Literals.Get(18434) + ((object[])details)[0].ToString());
+                                            TransmittedData.Append(HiddenStrings.StringTable.GetString(18434) + ((object[])details)[0].ToString());
                                             break;
                                         }
-                                        if (childValueTag.Prefix.Contains(Literals.Get(18462)))
+                                        if (childValueTag.Qualifier.Contains(HiddenStrings.StringTable.GetString(18462)))
                                         {
-                                            TransmittedData.Append(Literals.Get(18490) + ((object[])details)[0].ToString());
+                                            TransmittedData.Append(HiddenStrings.StringTable.GetString(18490) + ((object[])details)[0].ToString());
                                             break;
                                         }
                                     }
                                     else
                                     {
-                                        if (childValueTag.Prefix.Contains(Literals.Get(18518)))
+                                        if (childValueTag.Qualifier.Contains(HiddenStrings.StringTable.GetString(18518)))
                                         {
-                                            TransmittedData.Append(Literals.Get(18546) + ((object[])details)[11].ToString());
+                                            TransmittedData.Append(HiddenStrings.StringTable.GetString(18546) + ((object[])details)[11].ToString());
                                             break;
                                         }
-                                        if (childValueTag.Prefix.Contains(Literals.Get(18574)))
+                                        if (childValueTag.Qualifier.Contains(HiddenStrings.StringTable.GetString(18574)))
                                         {
-                                            TransmittedData.Append(Literals.Get(18602) + ((object[])details)[11].ToString());
+                                            TransmittedData.Append(HiddenStrings.StringTable.GetString(18602) + ((object[])details)[11].ToString());
                                             break;
                                         }
                                     }
                                 }
                                 else if (markerFound)
                                 {
-                                    if (childValueTag.Prefix.Contains(Literals.Get(18630)))
+                                    if (childValueTag.Qualifier.Contains(HiddenStrings.StringTable.GetString(18630)))
                                     {
-                                        TransmittedData.Append(Literals.Get(18658) + ((object[])details)[0].ToString());
+                                        TransmittedData.Append(HiddenStrings.StringTable.GetString(18658) + ((object[])details)[0].ToString());
                                         break;
                                     }
-                                    if (childValueTag.Prefix.Contains(Literals.Get(18686)))
+                                    if (childValueTag.Qualifier.Contains(HiddenStrings.StringTable.GetString(18686)))
                                     {
-                                        TransmittedData.Append(Literals.Get(18714) + ((object[])details)[0].ToString());
+                                        TransmittedData.Append(HiddenStrings.StringTable.GetString(18714) + ((object[])details)[0].ToString());
                                         break;
                                     }
                                 }
                                 else
                                 {
-                                    if (childValueTag.Prefix.Contains(Literals.Get(18742)))
+                                    if (childValueTag.Qualifier.Contains(HiddenStrings.StringTable.GetString(18742)))
                                     {
-                                        TransmittedData.Append(Literals.Get(18770) + ((object[])details)[11].ToString());
+                                        TransmittedData.Append(HiddenStrings.StringTable.GetString(18770) + ((object[])details)[11].ToString());
                                         break;
                                     }
-                                    if (childValueTag.Prefix.Contains(Literals.Get(18798)))
+                                    if (childValueTag.Qualifier.Contains(HiddenStrings.StringTable.GetString(18798)))
                                     {
-                                        TransmittedData.Append(Literals.Get(18826) + ((object[])details)[11].ToString());
+                                        TransmittedData.Append(HiddenStrings.StringTable.GetString(18826) + ((object[])details)[11].ToString());
                                         break;
                                     }
                                 }
@@ -400,9 +400,9 @@ namespace Navigator.Common
                         // This is reached only for a value tag with children whose value does not
                         // match. Unless the selected value is one of the two listed, it appends
                         // the 18878 text and stops the loop.
-                        if (selectedValue != Literals.Get(18854) && selectedValue != Literals.Get(18866))
+                        if (selectedValue != HiddenStrings.StringTable.GetString(18854) && selectedValue != HiddenStrings.StringTable.GetString(18866))
                         {
-                            TransmittedData.Append(Literals.Get(18878));
+                            TransmittedData.Append(HiddenStrings.StringTable.GetString(18878));
                             break;
                         }
                     }
@@ -412,7 +412,7 @@ namespace Navigator.Common
             }
 
             // The closing line is always written, whatever tags were emitted.
-            TransmittedData.Append(Literals.Get(18894) + Environment.NewLine);
+            TransmittedData.Append(HiddenStrings.StringTable.GetString(18894) + Environment.NewLine);
 
             return TransmittedData.ToString();
 

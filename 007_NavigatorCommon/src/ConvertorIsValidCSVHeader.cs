@@ -191,7 +191,7 @@ namespace Navigator.Common
                     strInvalidCSVContent.Append(strLines[j].ToString()); // Invalid CSV content
                     errorSb.Append(errorMessage);
                     errorSb.AppendLine();
-                    oResult.ErrorMessages.Add(errorSb.ToString());
+                    oResult.Log.Add(errorSb.ToString());
                     // The flag is cleared per line, so one bad row doesn't mark the rows after it.
                     isInvalidLine = false;
                 }

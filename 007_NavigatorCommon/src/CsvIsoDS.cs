@@ -11,15 +11,12 @@ public partial class CsvIsoDS
     [MethodImpl(MethodImplOptions.NoInlining)]
     public CsvIsoDS()
     {
-        // Shared setup runs first so that the call after it sees an initialized runtime.
         InitializeRuntime();
-        LSBj2FqYcfN411w0JxF(this);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static void InitializeRuntime()
     {
-        LIvOYxsCsXOanbQeGj.fdYZQhL2uuvlTJNf9O.FyMjn1fzsEP8Y();
     }
 
 }

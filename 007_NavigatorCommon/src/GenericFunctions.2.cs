@@ -27,17 +27,17 @@ namespace Navigator.Common
             string sISOFileContent;
             try
             {
-                if (FileExists(strISOFilePath))
+                if (File.Exists(strISOFilePath))
                 {
-                    sISOFileContent = FetchFileContent(strISOFilePath);
+                    sISOFileContent = ReadFileData(strISOFilePath);
 
                     // The content is read and written as text, so this is meant for text files. An
                     // existing file of the same name in the destination is overwritten.
-                    File.WriteAllText(strDestinationFolder + "\\" + FetchFileName(strISOFilePath), sISOFileContent);
+                    File.WriteAllText(strDestinationFolder + "\\" + GetFileName(strISOFilePath), sISOFileContent);
 
                     // The source is deleted only after the write has succeeded, so a failed write
                     // leaves the original in place.
-                    if (FileExists(strISOFilePath))
+                    if (File.Exists(strISOFilePath))
                         File.Delete(strISOFilePath);
                 }
             }
@@ -59,15 +59,15 @@ namespace Navigator.Common
             string sISOFileContent;
             try
             {
-                if (FileExists(SourceFile))
+                if (File.Exists(SourceFile))
                 {
-                    sISOFileContent = FetchFileContent(SourceFile);
+                    sISOFileContent = ReadFileData(SourceFile);
 
                     // Files always go into the Processed subfolder of the destination, which must
                     // already exist.
                     File.WriteAllText(DestinationFolder + @"\Processed\" + NewFileName, sISOFileContent);
 
-                    if (FileExists(SourceFile))
+                    if (File.Exists(SourceFile))
                         File.Delete(SourceFile);
                 }
             }
@@ -87,7 +87,7 @@ namespace Navigator.Common
         {
             try
             {
-                if (FileExists(SourceFile))
+                if (File.Exists(SourceFile))
                 {
                     // File.Move keeps the spreadsheet bytes intact but fails if the OLDFILES
                     // subfolder is missing or a file of that name is already there.
@@ -102,9 +102,9 @@ namespace Navigator.Common
 
         public static void ReadNavConfig(string FileName)
         {
-            NAVConfiguration = new DataSet();
+            NavigatorConfiguration = new DataSet();
             EncryptedXMLReader xmlRdr = new EncryptedXMLReader(FileName);
-            FetchFileContent(FileName);
+            ReadFileData(FileName);
 
             // Only the first item returned by the reader is used as the XML payload.
             byte[] xmlBytes = (xmlRdr.Read()[0] as byte[]);
@@ -113,7 +113,7 @@ namespace Navigator.Common
             string xmlAsString = Encoding.Unicode.GetString(xmlBytes);
             xmlRdr.Close();
             StringReader stringRdr = new StringReader(xmlAsString);
-            NAVConfiguration.ReadXml(stringRdr);
+            NavigatorConfiguration.ReadXml(stringRdr);
             // Values are filled only after the whole DataSet has loaded, so a parse failure leaves
             // the old fields untouched.
             FillValues();
@@ -123,7 +123,7 @@ namespace Navigator.Common
         {
             ServiceConfiguration = new DataSet();
             EncryptedXMLReader xmlRdr = new EncryptedXMLReader(FileName);
-            FetchFileContent(FileName);
+            ReadFileData(FileName);
 
             byte[] xmlBytes = (xmlRdr.Read()[0] as byte[]);
             string xmlAsString = Encoding.Unicode.GetString(xmlBytes);
@@ -150,7 +150,7 @@ namespace Navigator.Common
             // The role value is parsed as a 16-bit integer and cast to ENTITYTYPE, so a
             // non-numeric or out-of-range role throws here and the rest of the licence is not
             // read.
-            LicenseConstants.Instance.Entity = (ENTITYTYPE)Convert.ToInt16(GetElementValueByNode("/NAVLicense/header/role", xmlDoc));
+            LicenseConstants.Instance.EntityType = (DataTypes.ENTITYTYPE)Convert.ToInt16(GetElementValueByNode("/NAVLicense/header/role", xmlDoc));
             LicenseConstants.Instance.LicenseExpiryDate = Convert.ToDateTime(GetElementValueByNode("/NAVLicense/header/expiryDate", xmlDoc));
             LicenseConstants.Instance.LicenseSenderTag = GetElementValueByNode("/NAVLicense/header/senderTag", xmlDoc);
             LicenseConstants.Instance.CutOfTime = GetElementValueByNode("/NAVLicense/header/cutOffTime", xmlDoc);
@@ -166,7 +166,7 @@ namespace Navigator.Common
             LicenseConstants.Instance.ResultInformation = GetElementValueByNode("/NAVLicense/header/fundHouseInformation/resultInformation", xmlDoc);
             LicenseConstants.Instance.SettlementInformation = GetElementValueByNode("/NAVLicense/header/settlementInformation", xmlDoc);
             LicenseConstants.Instance.MaximumAmount = Convert.ToDouble(GetElementValueByNode("/NAVLicense/header/maximumAmount", xmlDoc));
-            LicenseConstants.Instance.NavigatorFunctionality = (NavigatorFunctionality)Convert.ToInt32(GetElementValueByNode("/NAVLicense/header/navigatorFunctionality", xmlDoc));
+            LicenseConstants.Instance.SubscribedFunctionality = (NavigatorFunctionality)Convert.ToInt32(GetElementValueByNode("/NAVLicense/header/navigatorFunctionality", xmlDoc));
             // Only the exact text "1" counts as true; "true", "yes" or an empty value give false.
             LicenseConstants.Instance.IsTransactionConfirmation = ((GetElementValueByNode("/NAVLicense/header/showTransactionConfirmation", xmlDoc) == "1") ? true : false);
 
@@ -213,31 +213,31 @@ namespace Navigator.Common
             // Exactly one functionality set is taken from the licence for the role and the other
             // two are forced to zero, so feature checks for another role always fail. An unmatched
             // role leaves all three as they were.
-            if (LicenseConstants.Instance.Entity == ENTITYTYPE.Broker)
+            if (LicenseConstants.Instance.EntityType == DataTypes.ENTITYTYPE.Broker)
             {
-                LicenseConstants.Instance.BrokerFunctionality = (BrokerFunctionality)Convert.ToInt32(GetElementValueByNode("/NAVLicense/header/brokerFunctionality", xmlDoc));
-                LicenseConstants.Instance.FundHouseFunctionality = (FundHouseFunctionality)0;
-                LicenseConstants.Instance.CustodianFunctionality = (CustodianFunctionality)0;
+                LicenseConstants.Instance.BrokerSubscribedFunctionality = (BrokerFunctionality)Convert.ToInt32(GetElementValueByNode("/NAVLicense/header/brokerFunctionality", xmlDoc));
+                LicenseConstants.Instance.FundHouseSubscribedFunctionality = (FundHouseFunctionality)0;
+                LicenseConstants.Instance.CustodianSubscribedFunctionality = (CustodianFunctionality)0;
             }
-            else if (LicenseConstants.Instance.Entity == ENTITYTYPE.FundHouseAndTransferAgent)
+            else if (LicenseConstants.Instance.EntityType == DataTypes.ENTITYTYPE.FundHouse)
             {
-                LicenseConstants.Instance.FundHouseFunctionality = (FundHouseFunctionality)Convert.ToInt32(GetElementValueByNode("/NAVLicense/header/fundHouseFunctionality", xmlDoc));
-                LicenseConstants.Instance.BrokerFunctionality = (BrokerFunctionality)0;
-                LicenseConstants.Instance.CustodianFunctionality = (CustodianFunctionality)0;
+                LicenseConstants.Instance.FundHouseSubscribedFunctionality = (FundHouseFunctionality)Convert.ToInt32(GetElementValueByNode("/NAVLicense/header/fundHouseFunctionality", xmlDoc));
+                LicenseConstants.Instance.BrokerSubscribedFunctionality = (BrokerFunctionality)0;
+                LicenseConstants.Instance.CustodianSubscribedFunctionality = (CustodianFunctionality)0;
             }
-            else if (LicenseConstants.Instance.Entity == ENTITYTYPE.Custodian)
+            else if (LicenseConstants.Instance.EntityType == DataTypes.ENTITYTYPE.Custodian)
             {
-                LicenseConstants.Instance.CustodianFunctionality = (CustodianFunctionality)Convert.ToInt32(GetElementValueByNode("/NAVLicense/header/custodianFunctionality", xmlDoc));
-                LicenseConstants.Instance.BrokerFunctionality = (BrokerFunctionality)0;
-                LicenseConstants.Instance.FundHouseFunctionality = (FundHouseFunctionality)0;
+                LicenseConstants.Instance.CustodianSubscribedFunctionality = (CustodianFunctionality)Convert.ToInt32(GetElementValueByNode("/NAVLicense/header/custodianFunctionality", xmlDoc));
+                LicenseConstants.Instance.BrokerSubscribedFunctionality = (BrokerFunctionality)0;
+                LicenseConstants.Instance.FundHouseSubscribedFunctionality = (FundHouseFunctionality)0;
             }
 
             LicenseConstants.Instance.IsNAVPublication = false;
-            if (LicenseConstants.Instance.Entity == ENTITYTYPE.FundHouseAndTransferAgent)
+            if (LicenseConstants.Instance.EntityType == DataTypes.ENTITYTYPE.FundHouse)
             {
                 // NAVPublication is a flag bit; for example, if the fund house value is 5 and the
                 // flag is 4, then 5 & 4 = 4 and publication is turned on.
-                if ((short)((int)LicenseConstants.Instance.FundHouseFunctionality & (int)DataTypes.FundHouseFunctionality.NAVPublication) == (int)DataTypes.FundHouseFunctionality.NAVPublication)
+                if ((short)((int)LicenseConstants.Instance.FundHouseSubscribedFunctionality & (int)DataTypes.FundHouseFunctionality.NAVPublication) == (int)DataTypes.FundHouseFunctionality.NAVPublication)
                     LicenseConstants.Instance.IsNAVPublication = true;
             }
 

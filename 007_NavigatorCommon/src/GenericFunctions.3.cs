@@ -103,6 +103,9 @@ namespace Navigator.Common
         /// <summary>
         /// The Configuration dataset describing the navigator configuration
         /// </summary>
+        private static DataSet euHKpfAmp;
+        private static DataSet r9siBMKjV;
+
         public static DataSet NavigatorConfiguration
         {
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -123,6 +126,7 @@ namespace Navigator.Common
             set { r9siBMKjV = value; }
         }
 
+#if false // One GetMACAddress is built: the one in GenericFunctions.8.cs.
         /// <summary>
         /// Get the MAC address for the current system
         /// </summary>
@@ -163,5 +167,6 @@ namespace Navigator.Common
                 throw new Exception(ex.Message);
             }
         }
+#endif
     }
 }

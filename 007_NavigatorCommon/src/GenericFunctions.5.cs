@@ -10,7 +10,6 @@ using System.Diagnostics;
 using System.ServiceProcess;
 using System.Security.Cryptography;
 using System.Linq;
-using Navigator.DataTypes;
 
 namespace Navigator.Common
 {
@@ -36,7 +35,7 @@ namespace Navigator.Common
                     currentProperty = "FolderPath"; Configuration.Instance.FolderPath = dr[DataDictionaryConstants.FolderPath].ToString();
                     currentProperty = "FileExtention"; Configuration.Instance.FileExtention = dr[DataDictionaryConstants.FileExtention].ToString();
                     currentProperty = "FileConfigPath"; Configuration.Instance.FileConfigPath = dr[DataDictionaryConstants.FileConfigPath].ToString();
-                    currentProperty = "LogFolderPath"; Configuration.Instance.LogFolderPath = dr[DataDictionaryConstants.LogFilePath].ToString();
+                    currentProperty = "LogFolderPath"; Configuration.Instance.ErrorLogFolder = dr[DataDictionaryConstants.LogFilePath].ToString();
                     currentProperty = "EmailTriggerEnable"; Configuration.Instance.EmailTriggerEnable = dr[DataDictionaryConstants.EmailTriggerEnable].ToString();
                     currentProperty = "FilesNotTobeMove"; Configuration.Instance.FilesNotTobeMove = dr[DataDictionaryConstants.FilesNotTobeMove].ToString();
                 }

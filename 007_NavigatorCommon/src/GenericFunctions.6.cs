@@ -112,7 +112,7 @@ namespace Navigator.Common
                 // stops producing that sequence.
                 while (strSource.Contains("||"))
                 {
-                    strSource = strSource.Replace(BLLFactory.StringReplacementFactory().BlankEntryReplacementCharacter(), BLLFactory.StringReplacementFactory().ReplacementCharacter());
+                    strSource = strSource.Replace("||", "|");
                 }
             }
             return strSource;
@@ -152,7 +152,7 @@ namespace Navigator.Common
                             string extension = Path.GetExtension(strFilepath);
                             // The part name is the base name plus "part" and the running count,
                             // keeping the original extension.
-                            streamWriter = File.CreateText(Path.GetDirectoryName(strFilepath) + OSAssist.IstrasactionLogpath + Path.GetFileNameWithoutExtension(strFilepath) + "part" + num + extension);
+                            streamWriter = File.CreateText(Path.GetDirectoryName(strFilepath) + "\\" + Path.GetFileNameWithoutExtension(strFilepath) + "part" + num + extension);
                             if (!string.IsNullOrEmpty(csvFileName))
                             {
                                 // Each part file is registered under its own file name, mapped to
@@ -180,7 +180,7 @@ namespace Navigator.Common
                 // Repeats until no "|" is left, then trims the result.
                 while (strSource.Contains("|"))
                 {
-                    strSource = strSource.Replace(BLLFactory.StringReplacementFactory().EmptySequenceReplacementCharacter(), BLLFactory.StringReplacementFactory().ReplacementCharacter());
+                    strSource = strSource.Replace("|", "");
                 }
             }
             strSource = strSource.Trim();

@@ -10,7 +10,6 @@ using System.Text;
 using System.Security.Cryptography;
 using System.IO;
 using System.Xml;
-using Navigator.Common.CommonFunctions;
 using DataTypes;
 using System.Windows.Forms;
 namespace Navigator.Common
@@ -117,7 +116,7 @@ namespace Navigator.Common
             try
             {
                 System.Xml.XmlDocument xmlDoc = null;
-                EncryptedXMLReader xmlDocReader = new EncryptedXMLReader(ApplicationPath + StringConstants.NAVCONFIG_FILE);
+                EncryptedXMLReader xmlDocReader = new EncryptedXMLReader(ApplicationPath + Constants.NAVCONFIG_FILE);
                 // The reader returns raw bytes that are decoded as ASCII. Any non-ASCII character
                 // in the decrypted XML is replaced, and the replacement is then written back.
                 sDecryptedData = Encoding.ASCII.GetString((byte[])xmlDocReader.Read()[0]);
@@ -127,11 +126,11 @@ namespace Navigator.Common
                 // Only the first element with each tag name is updated, so the file must already
                 // contain both tags. If one is missing, indexing [0] fails and the exception
                 // propagates to the caller.
-                xmlDoc.GetElementsByTagName(XMLConstants.CONFIG_FILE_MONITOR)[0].InnerText = Configuration.Instance.ConsolidationTime;
-                xmlDoc.GetElementsByTagName(XMLConstants.LAST_CONSOLIDATION_TIME)[0].InnerText = Configuration.Instance.LastConsolidationTime;
+                xmlDoc.GetElementsByTagName(Constants.CONFIG_FILE_MONITOR)[0].InnerText = Configuration.Instance.LastConsolidationDate;
+                xmlDoc.GetElementsByTagName(Constants.LAST_CONSOLIDATION_TIME)[0].InnerText = Configuration.Instance.LastConsolidationTime;
                 // The whole document is re-encrypted and overwrites the file that was just read,
                 // so settings other than the two time values keep their current contents.
-                EncryptedXMLWriter configFileWriter = new EncryptedXMLWriter(ApplicationPath + StringConstants.NAVCONFIG_FILE);
+                EncryptedXMLWriter configFileWriter = new EncryptedXMLWriter(ApplicationPath + Constants.NAVCONFIG_FILE);
                 configFileWriter.Write(xmlDoc);
                 configFileWriter.Close();
             }

@@ -16,10 +16,10 @@ using System.Management;
 using System.Xml.Serialization;
 using DataTypes;
 using CAPICOM;
+using LogLevel = NLog.LogLevel;
 
 
 
-using SystemFunctions;
 namespace Navigator.Common
 {
     public partial class GenericFunctions
@@ -49,165 +49,165 @@ namespace Navigator.Common
                     if (Convert.ToString(configItem["PropName"]) == "MACAddress")
                     {
                         
-                        Configuration.MACAddress = Convert.ToString(configItem["PropValue"]);
+                        Configuration.Instance.MACAddress = Convert.ToString(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "OBVATOGateCode")
                     {
                         
-                        Configuration.OBVATOGateCode = Convert.ToString(configItem["PropValue"]);
+                        Configuration.Instance.OBVATOGateCode = Convert.ToString(configItem["PropValue"]);
                     }
                     
                     else if (Convert.ToString(configItem["PropName"]) == "RecieverType")
                     {
                         // Enum.Parse is case-sensitive by default and throws on a name that
                         // RECIEVERTYPE does not define.
-                        Configuration.RecieverType = (RECIEVERTYPE)Enum.Parse(typeof(RECIEVERTYPE),configItem["PropValue"].ToString());
+                        Configuration.Instance.RecieverType = (RECIEVERTYPE)Enum.Parse(typeof(RECIEVERTYPE),configItem["PropValue"].ToString());
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "IsLoginDetailsSaved")
                     {
                         // bool.Parse accepts only "True" or "False" (any case, surrounding
                         // whitespace allowed) and throws on an empty value.
-                        Configuration.IsLoginDetailsSaved= bool.Parse(configItem["PropValue"].ToString());
+                        Configuration.Instance.IsLoginDetailsSaved= bool.Parse(configItem["PropValue"].ToString());
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "IsReadWithRemarks")
                     {
-                        Configuration.IsReadWithRemarks= bool.Parse(configItem["PropValue"].ToString());
+                        Configuration.Instance.IsReadWithRemarks= bool.Parse(configItem["PropValue"].ToString());
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "UploadFolder")
                     {
-                        Configuration.UploadFolder = Convert.ToString(configItem["PropValue"]);
+                        Configuration.Instance.UploadFolder = Convert.ToString(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "DownloadFolder")
                     {
-                        Configuration.DownloadFolder = Convert.ToString(configItem["PropValue"]);
+                        Configuration.Instance.DownloadFolder = Convert.ToString(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "ErrorLogFolder")
                     {
-                        Configuration.ErrorLogFolder = Convert.ToString(configItem["PropValue"]);
+                        Configuration.Instance.ErrorLogFolder = Convert.ToString(configItem["PropValue"]);
                     }
                     
                     else if (Convert.ToString(configItem["PropName"]) == "UploadHistoryFolder")
                     {
-                        Configuration.UploadHistoryFolder = Convert.ToString(configItem["PropValue"]);
+                        Configuration.Instance.UploadHistoryFolder = Convert.ToString(configItem["PropValue"]);
                         
                     }
                    
                     else if (Convert.ToString(configItem["PropName"]) == "InvalidFileFolder")
                     {
-                        Configuration.InvalidFileFolder = Convert.ToString(configItem["PropValue"]);
+                        Configuration.Instance.InvalidFileFolder = Convert.ToString(configItem["PropValue"]);
                         
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "ReplaceRecieverCSVPath")
                     {
-                        Configuration.ReplaceRecieverCSVPath = Convert.ToString(configItem["PropValue"]);
+                        Configuration.Instance.ReplaceRecieverCSVPath = Convert.ToString(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "SplitFolder")
                     {
-                        Configuration.SplitFolder = Convert.ToString(configItem["PropValue"]);
+                        Configuration.Instance.SplitFolder = Convert.ToString(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "OutputFolderPath")
                     {
-                        Configuration.OutputFolderPath = Convert.ToString(configItem["PropValue"]);
+                        Configuration.Instance.OutputFolderPath = Convert.ToString(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "DownloadInbox")
                     {
-                        Configuration.DownloadInbox = Convert.ToBoolean(configItem["PropValue"]);
+                        Configuration.Instance.DownloadInbox = Convert.ToBoolean(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "Download515")
                     {
-                        Configuration.Download515 = Convert.ToBoolean(configItem["PropValue"]);
+                        Configuration.Instance.Download515 = Convert.ToBoolean(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "Download598")
                     {
-                        Configuration.Download598 = Convert.ToBoolean(configItem["PropValue"]);
+                        Configuration.Instance.Download598 = Convert.ToBoolean(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "Download540")
                     {
-                        Configuration.Download540 = Convert.ToBoolean(configItem["PropValue"]);
+                        Configuration.Instance.Download540 = Convert.ToBoolean(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "Download541")
                     {
-                        Configuration.Download541 = Convert.ToBoolean(configItem["PropValue"]);
+                        Configuration.Instance.Download541 = Convert.ToBoolean(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "Download542")
                     {
-                        Configuration.Download542 = Convert.ToBoolean(configItem["PropValue"]);
+                        Configuration.Instance.Download542 = Convert.ToBoolean(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "Download543")
                     {
-                        Configuration.Download543 = Convert.ToBoolean(configItem["PropValue"]);
+                        Configuration.Instance.Download543 = Convert.ToBoolean(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "Download544")
                     {
-                        Configuration.Download544 = Convert.ToBoolean(configItem["PropValue"]);
+                        Configuration.Instance.Download544 = Convert.ToBoolean(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "Download545")
                     {
-                        Configuration.Download545 = Convert.ToBoolean(configItem["PropValue"]);
+                        Configuration.Instance.Download545 = Convert.ToBoolean(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "Download546")
                     {
-                        Configuration.Download546 = Convert.ToBoolean(configItem["PropValue"]);
+                        Configuration.Instance.Download546 = Convert.ToBoolean(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "Download547")
                     {
-                        Configuration.Download547 = Convert.ToBoolean(configItem["PropValue"]);
+                        Configuration.Instance.Download547 = Convert.ToBoolean(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "Download548")
                     {
-                        Configuration.Download548 = Convert.ToBoolean(configItem["PropValue"]);
+                        Configuration.Instance.Download548 = Convert.ToBoolean(configItem["PropValue"]);
                     }
 
                     else if (Convert.ToString(configItem["PropName"]) == "DownloadCSV")
                     {
-                        Configuration.DownloadCSV = Convert.ToBoolean(configItem["PropValue"]);
+                        Configuration.Instance.DownloadCSV = Convert.ToBoolean(configItem["PropValue"]);
                     }
 
 
                     else if (Convert.ToString(configItem["PropName"]) == "ZipUpload")
                     {
-                        Configuration.ZipUpload = Convert.ToBoolean(configItem["PropValue"]);
+                        Configuration.Instance.ZipUpload = Convert.ToBoolean(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "ZipDownload")
                     {
-                        Configuration.ZipDownload = Convert.ToBoolean(configItem["PropValue"]);
+                        Configuration.Instance.ZipDownload = Convert.ToBoolean(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "AutoMsgType")
                     {
-                        Configuration.AutoMsgType = Convert.ToBoolean(configItem["PropValue"]);
+                        Configuration.Instance.AutoMsgType = Convert.ToBoolean(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "BUYMsgType")
                     {
-                        Configuration.BUYMsgType = Convert.ToString(configItem["PropValue"]);
+                        Configuration.Instance.BUYMsgType = Convert.ToString(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "SELLMsgType")
                     {
-                        Configuration.SELLMsgType = Convert.ToString(configItem["PropValue"]);
+                        Configuration.Instance.SELLMsgType = Convert.ToString(configItem["PropValue"]);
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "AutoDIPDIS")
                     {
-                        Configuration.AutoDIPDIS = Convert.ToBoolean(configItem["PropValue"]);
+                        Configuration.Instance.AutoDIPDIS = Convert.ToBoolean(configItem["PropValue"]);
                         
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "DIPDISUpdateDate")
                     {
-                        Configuration.DIPDISUpdateDate = Convert.ToString(configItem["PropValue"]);
+                        Configuration.Instance.DIPDISUpdateDate = Convert.ToString(configItem["PropValue"]);
                         
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "DIPDISChar")
                     {
-                        Configuration.DIPDISChar = Convert.ToString(configItem["PropValue"]);
+                        Configuration.Instance.DIPDISChar = Convert.ToString(configItem["PropValue"]);
                         
                     }
                     else if (Convert.ToString(configItem["PropName"]) == "DIPDISCounter")
                     {
                         // Convert.ToInt32 throws on non-numeric text, which ends the load as
                         // described above.
-                        Configuration.DIPDISCounter = Convert.ToInt32(configItem["PropValue"]);
+                        Configuration.Instance.DIPDISCounter = Convert.ToInt32(configItem["PropValue"]);
                         
                     }
                     else
-                        Configuration.Version = Assembly.GetEntryAssembly().GetName().Version;
+                        Configuration.Instance.Version = Assembly.GetEntryAssembly().GetName().Version;
 
 
 
@@ -230,7 +230,7 @@ namespace Navigator.Common
     /// Holds licence values as statics, so every load overwrites them for the whole process.
     /// </summary>
     [XmlType("Navigator")]
-    public class LicenseConstants
+    public class NavigatorLicenseValues
     {
             public static string EntityCode { get; set; }
             public static double DownloadTimer { get; set; }
@@ -270,11 +270,11 @@ namespace Navigator.Common
                         case FundHouseFunctionality.Transfer:
                         case FundHouseFunctionality.Transfer_Mfss:
                         case FundHouseFunctionality.Transfer_MFssRta:
-                            entityType = ENTITYTYPE.FUNDHOUSE;
+                            entityType = DataTypes.ENTITYTYPE.FUNDHOUSE;
                             break;
                         case FundHouseFunctionality.None:
                         default:
-                            entityType = ENTITYTYPE.NONE;
+                            entityType = DataTypes.ENTITYTYPE.NONE;
                             break;
                     }
                     switch (BrokerSubscribedFunctionality)
@@ -284,9 +284,9 @@ namespace Navigator.Common
                             // Plain assignment is used when there is no fund-house role, so the
                             // NONE value from the first switch is replaced instead of combined.
                             if (FundHouseSubscribedFunctionality != FundHouseFunctionality.None)
-                                entityType |= ENTITYTYPE.BROKER;
+                                entityType |= DataTypes.ENTITYTYPE.BROKER;
                             else
-                                entityType = ENTITYTYPE.BROKER;
+                                entityType = DataTypes.ENTITYTYPE.BROKER;
                             break;
                         case BrokerFunctionality.None:
                         default:
@@ -301,9 +301,9 @@ namespace Navigator.Common
                             // Custodian is OR-ed in only when another role was subscribed;
                             // otherwise it replaces NONE.
                             if (FundHouseSubscribedFunctionality != FundHouseFunctionality.None || BrokerSubscribedFunctionality != BrokerFunctionality.None)
-                                entityType |= ENTITYTYPE.CUSTODIAN;
+                                entityType |= DataTypes.ENTITYTYPE.CUSTODIAN;
                             else
-                                entityType =  ENTITYTYPE.CUSTODIAN;
+                                entityType =  DataTypes.ENTITYTYPE.CUSTODIAN;
                             break;
                         case CustodianFunctionality.None:
                         default:
@@ -325,7 +325,7 @@ namespace Navigator.Common
         /// </summary>
         public static void LoadLicenseConfiguration(string licenseFilePath)
         {
-            XMLHelpers helper = new XMLHelpers();
+            object helper = null;
             try
             {
                 XmlDocument xmlDoc = new XmlDocument();
@@ -334,7 +334,7 @@ namespace Navigator.Common
                 xmlDoc.XmlResolver = null;
                 // Decryption or XML errors fall to the catch, leaving every licence value
                 // unchanged.
-                xmlDoc.LoadXml(helper.Decrypt(File.ReadAllText(licenseFilePath)));
+                xmlDoc.LoadXml(global::Common.Cryption.Cryptic(File.ReadAllText(licenseFilePath), false));
 
                 // If several "Navigator" elements exist, they are processed in document order and
                 // later values overwrite earlier ones.
@@ -352,100 +352,100 @@ namespace Navigator.Common
                             case "ENTITYCODE":
                                 // FirstChild is null for an empty element. The resulting exception
                                 // aborts the remaining elements, but values already assigned stay.
-                                LicenseConstants.EntityCode = navigatorNodes.Item(k).FirstChild.Value;
+                                LicenseConstants.Instance.EntityCode = navigatorNodes.Item(k).FirstChild.Value;
                                 break;
                             case "STPGATECODE":
                                 // This overwrites the OBVATOGateCode read by LoadConfiguration, so
                                 // the licence value wins only if this method runs afterwards.
-                                Configuration.OBVATOGateCode = navigatorNodes.Item(k).FirstChild.Value;
+                                Configuration.Instance.OBVATOGateCode = navigatorNodes.Item(k).FirstChild.Value;
                                 break;
                             case "LOGSTPGATECODE":
-                                Configuration.LogOBVATOGateCode = navigatorNodes.Item(k).FirstChild.Value;
+                                Configuration.Instance.LogOBVATOGateCode = navigatorNodes.Item(k).FirstChild.Value;
                                 break;
                             
                             case "COM_PR_DOWNLOAD_TIMER":
-                                LicenseConstants.DownloadTimer = double.Parse(navigatorNodes.Item(k).FirstChild.Value);
+                                LicenseConstants.Instance.DownloadTimer = double.Parse(navigatorNodes.Item(k).FirstChild.Value);
                                 break;
                             case "COM_PR_UPLOAD_TIMER":
-                                LicenseConstants.UploadTimer = double.Parse(navigatorNodes.Item(k).FirstChild.Value);
+                                LicenseConstants.Instance.UploadTimer = double.Parse(navigatorNodes.Item(k).FirstChild.Value);
                                 break;
                             
                             case "DISPLAYTITLE":
-                                LicenseConstants.DisplayTitle = navigatorNodes.Item(k).FirstChild.Value;
+                                LicenseConstants.Instance.DisplayTitle = navigatorNodes.Item(k).FirstChild.Value;
                                 break;
                             case "ISSUEDATE":
-                                LicenseConstants.IssueDate = navigatorNodes.Item(k).FirstChild.Value;
+                                LicenseConstants.Instance.IssueDate = navigatorNodes.Item(k).FirstChild.Value;
                                 break;
                             case "EXPIRYDATE":
-                                LicenseConstants.ExpiryDate = navigatorNodes.Item(k).FirstChild.Value;
+                                LicenseConstants.Instance.ExpiryDate = navigatorNodes.Item(k).FirstChild.Value;
                                 break;
                             case "MAXFILESIZE":
-                                LicenseConstants.MaxFileSize = Convert.ToInt64(navigatorNodes.Item(k).FirstChild.Value);
+                                LicenseConstants.Instance.MaxFileSize = Convert.ToInt64(navigatorNodes.Item(k).FirstChild.Value);
                                 break;
                             case "FUNCTIONALITIES":
                                 // The text is parsed as a 16-bit number and then cast. A value
                                 // outside the short range throws, and a number with no named
                                 // member is still stored.
-                                LicenseConstants.SubscribedFunctionality = (NavigatorFunctionality)short.Parse(navigatorNodes.Item(k).FirstChild.Value);
+                                LicenseConstants.Instance.SubscribedFunctionality = (NavigatorFunctionality)short.Parse(navigatorNodes.Item(k).FirstChild.Value);
                                 break;
                             case "ISOBRETRO":
-                                LicenseConstants.IsObreTro = bool.Parse(navigatorNodes.Item(k).FirstChild.Value);
+                                LicenseConstants.Instance.IsObreTro = bool.Parse(navigatorNodes.Item(k).FirstChild.Value);
                                 break;
                             case "ISHDFCCUST":
-                                LicenseConstants.IsTORRELIACust = bool.Parse(navigatorNodes.Item(k).FirstChild.Value);
+                                LicenseConstants.Instance.IsTORRELIACust = bool.Parse(navigatorNodes.Item(k).FirstChild.Value);
                                 break;
                             case "ISNUMERICPROXY":
-                                LicenseConstants.IsNumericProxy = bool.Parse(navigatorNodes.Item(k).FirstChild.Value);
+                                LicenseConstants.Instance.IsNumericProxy = bool.Parse(navigatorNodes.Item(k).FirstChild.Value);
                                 break;
                             case "TULIP_ISPROXYENABLED":
-                                LicenseConstants.IsProxyEnabled = Convert.ToBoolean(navigatorNodes.Item(k).FirstChild.Value);
+                                LicenseConstants.Instance.IsProxyEnabled = Convert.ToBoolean(navigatorNodes.Item(k).FirstChild.Value);
                                 break;
                             
                             case "PROXYCREDENTIALS":
-                                LicenseConstants.ProxyCredentials = Convert.ToBoolean(navigatorNodes.Item(k).FirstChild.Value);
+                                LicenseConstants.Instance.ProxyCredentials = Convert.ToBoolean(navigatorNodes.Item(k).FirstChild.Value);
                                 break;
                             case "TULIP_PROXYTYPE":
-                                LicenseConstants.ProxyType = navigatorNodes.Item(k).FirstChild.Value;
+                                LicenseConstants.Instance.ProxyType = navigatorNodes.Item(k).FirstChild.Value;
                                 break;
                             case "TULIP_PROXYNAME":
-                                LicenseConstants.ProxyName =navigatorNodes.Item(k).FirstChild.Value;
+                                LicenseConstants.Instance.ProxyName =navigatorNodes.Item(k).FirstChild.Value;
                                 break;
                             case "TULIP_PROXYPORT":
-                                LicenseConstants.Port = Convert.ToInt32(navigatorNodes.Item(k).FirstChild.Value);
+                                LicenseConstants.Instance.Port = Convert.ToInt32(navigatorNodes.Item(k).FirstChild.Value);
                                 break;
                             case "TULIP_PROXYUSERID":
                                 // Depends on element order: PROXYCREDENTIALS must appear earlier
                                 // in the file, or the user name is skipped. If it is skipped, the
                                 // previous value remains.
-                                if (LicenseConstants.ProxyCredentials)
+                                if (LicenseConstants.Instance.ProxyCredentials)
                                 {
-                                    LicenseConstants.ProxyUserName =(navigatorNodes.Item(k).FirstChild.Value);
+                                    LicenseConstants.Instance.ProxyUserName =(navigatorNodes.Item(k).FirstChild.Value);
                                 }
                                 break;
                             case "TULIP_PROXYPWD":
                                 // Same ordering rule as the user id above.
-                                if (LicenseConstants.ProxyCredentials)
+                                if (LicenseConstants.Instance.ProxyCredentials)
                                 {
-                                    LicenseConstants.ProxyPassword =(navigatorNodes.Item(k).FirstChild.Value);
+                                    LicenseConstants.Instance.ProxyPassword =(navigatorNodes.Item(k).FirstChild.Value);
                                 }
                                 break;
                             case "STPPWD":
-                                LicenseConstants.OBVATOPassword = navigatorNodes.Item(k).FirstChild.Value;
+                                LicenseConstants.Instance.OBVATOPassword = navigatorNodes.Item(k).FirstChild.Value;
                                 break;
                             case "SIConversion":
-                                LicenseConstants.SIConversion = Convert.ToBoolean(navigatorNodes.Item(k).FirstChild.Value);
+                                LicenseConstants.Instance.SIConversion = Convert.ToBoolean(navigatorNodes.Item(k).FirstChild.Value);
                                 break;
                             case "BROKERFUNCTIONALITIES":
                                 // Names must match the enum members exactly (case-sensitive), and
                                 // numeric strings are also accepted. EntityType reads these three
                                 // role values.
-                                LicenseConstants.BrokerSubscribedFunctionality = (BrokerFunctionality)Enum.Parse(typeof(BrokerFunctionality), navigatorNodes.Item(k).FirstChild.Value);
+                                LicenseConstants.Instance.BrokerSubscribedFunctionality = (BrokerFunctionality)Enum.Parse(typeof(BrokerFunctionality), navigatorNodes.Item(k).FirstChild.Value);
                                 break;
                             case "FUNDHOUSEFUNCTIONALITIES":
-                                LicenseConstants.FundHouseSubscribedFunctionality = (FundHouseFunctionality)Enum.Parse(typeof(FundHouseFunctionality), navigatorNodes.Item(k).FirstChild.Value);
+                                LicenseConstants.Instance.FundHouseSubscribedFunctionality = (FundHouseFunctionality)Enum.Parse(typeof(FundHouseFunctionality), navigatorNodes.Item(k).FirstChild.Value);
                                 break;
                             case "CUSTODIANFUNCTIONALITIES":
-                                LicenseConstants.CustodianSubscribedFunctionality = (CustodianFunctionality)Enum.Parse(typeof(CustodianFunctionality), navigatorNodes.Item(k).FirstChild.Value);
+                                LicenseConstants.Instance.CustodianSubscribedFunctionality = (CustodianFunctionality)Enum.Parse(typeof(CustodianFunctionality), navigatorNodes.Item(k).FirstChild.Value);
                                 break;
                             default:
                                 break;

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using CAPICOM;
 using Microsoft.Win32;
 using DataTypes;
-using Navigator.CommonUtilities;
 using global::Common;
 
 namespace Navigator.Common

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Globalization;
 using System.Data;
-using Navigator.Common.FastZip;
 using System.Configuration;
 
 namespace Navigator.Common
@@ -437,7 +436,7 @@ namespace Navigator.Common
                 if (File.Exists(strFilePath))
                 {
                     // write the Login information.
-                    GenericFunctions.WriteFileAppend(strFilePath, strWriteData);
+                    GenericFunctions.WriteFileAppend(strFilePath, strWriteData, false);
                 }
                 else
                 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using Interfaces;
-using DataTypes.Database;
 
 namespace Navigator.Common
 {
@@ -24,6 +23,9 @@ namespace Navigator.Common
         }
 
         public Dictionary<string,List<Tag>> MessageTypes {get; set;}
+
+        /// <summary>The licence document ReadNavLicense loaded last.</summary>
+        public XmlDocument LicenseData {get; set;}
 
         /// <summary>
         /// ctor

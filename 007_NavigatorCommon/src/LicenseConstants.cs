@@ -8,7 +8,7 @@ namespace Navigator.Common
     /// Holds license and session settings shared by the whole client through the single Instance.
     /// The constructor is private, so Instance is the only object of this type.
     /// </summary>
-    public class LicenseConstants
+    public partial class LicenseConstants
     {
         /// <summary>
         /// Built eagerly when the type is first touched. The field is public and not readonly, so
@@ -907,6 +907,8 @@ namespace Navigator.Common
                 _IsSIConversion = value;
             }
         }
+
+        public bool IsObreTro { get; set; }
 
         public bool IsNumericProxy
         {

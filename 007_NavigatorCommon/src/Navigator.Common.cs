@@ -15,7 +15,7 @@ namespace Navigator.Common
         public static IOperationResult ConsolidateDataAndSignature(string dataPath, string outputPath, bool IsFirstTime,bool zipFile)
         {
             OperationResult opr = new OperationResult(true);
-            opr.ErrorMessage = "File successfully consolidated to output location.";
+            opr.ErrorMsg = "File successfully consolidated to output location.";
             int index = 0;
             bool isCreated = false;
             string content = string.Empty;
@@ -37,7 +37,7 @@ namespace Navigator.Common
                     {
                         content = "\r\n" + content;
                     }
-                    isCreated = CreateAndFillDataInFile(outputPath, csmBuilder.Client.Utilities.BasicOperations.GetCurrentDirectory() + content, 0, content.Length, IsFirstTime);
+                    isCreated = GenericFunctions.CopyFileContent(outputPath, System.Text.Encoding.Default.GetBytes(content), 0, content.Length, IsFirstTime);
                 }
                 else
                 {
@@ -46,29 +46,29 @@ namespace Navigator.Common
                     isCreated = true;
                     if (zipFile)
                     {
-                        opr.IsSuccess = false;
+                        opr.Success = false;
                         opr.ErrorCode = 1;
-                        opr.ErrorMessage = "File creation failed for ZIP or GZip.";
+                        opr.ErrorMsg = "File creation failed for ZIP or GZip.";
                     }
                     else
                     {
-                        opr.IsSuccess = false;
-                        opr.ErrorMessage = "File does not contain the expected data.";
+                        opr.Success = false;
+                        opr.ErrorMsg = "File does not contain the expected data.";
                     }
                 }
                 // Reached only when the marker was found and the write reported failure.
                 if (!isCreated)
                 {
-                    opr.IsSuccess = false;
-                    opr.ErrorMessage = "Conversion failed for file " + outputPath;
-                    opr.AddDescription("Unable to create file in " + outputPath);
+                    opr.Success = false;
+                    opr.ErrorMsg = "Conversion failed for file " + outputPath;
+                    opr.Log.Add("Unable to create file in " + outputPath);
                 }
             }
             catch (Exception exp)
             {
-                opr.IsSuccess = false;
-                opr.ErrorMessage = exp.Message;
-                opr.AddDescription(exp.Message);
+                opr.Success = false;
+                opr.ErrorMsg = exp.Message;
+                opr.Log.Add(exp.Message);
             }
             return opr;
         }
@@ -80,7 +80,7 @@ namespace Navigator.Common
         public static IOperationResult OBVATOFileConverter(string dataPath, string outputPath, bool IsFirstTime, int iCount)
         {
             OperationResult opr = new OperationResult(true);
-            opr.ErrorMessage = "OBVATO file successfully converted.";
+            opr.ErrorMsg = "OBVATO file successfully converted.";
             string date1 = string.Empty;
             string strJournalLine = string.Empty;
             string strDateTime = DateTime.Now.ToString("yyyyMMddHH");
@@ -98,8 +98,8 @@ namespace Navigator.Common
                 }
                 catch (Exception)
                 {
-                    opr.IsSuccess = false;
-                    opr.ErrorMessage = "File may has some junk characters or Invalid CSMFile Schema or invalid file type. So parsing is NOT came in success.";
+                    opr.Success = false;
+                    opr.ErrorMsg = "File may has some junk characters or Invalid CSMFile Schema or invalid file type. So parsing is NOT came in success.";
                 }
                 if (fileLstDictionary.Count > 0)
                 {
@@ -107,7 +107,7 @@ namespace Navigator.Common
                     {
                         // Stops at the first failure, whether in parsing or in a write. Later keys
                         // are skipped, but earlier files stay written.
-                        if (!opr.IsSuccess)
+                        if (!opr.Success)
                             break;
                         List<MessageBase> msgLst = fileLstDictionary[oKey];
                         int j = 1;
@@ -121,7 +121,7 @@ namespace Navigator.Common
                             // own file.
                             for (; j <= msgLst.Count; j++)
                             {
-                                st = string.Concat(st, msgLst[j - 1].Getstp_string() ,csmBuilder.Client.Utilities.BasicOperations.LineSeparator());
+                                st = string.Concat(st, msgLst[j - 1].FileContent, Environment.NewLine);
                                 int remainder = -1;
                                 // The remainder is zero only when j is a multiple of fifty, which
                                 // marks the end of a batch.
@@ -159,29 +159,29 @@ namespace Navigator.Common
                             rowCount = rowCount + 1;
                             try
                             {
-                                WriteDataIntoFile(strJournalLine, st, oKey);
+                                GenericFunctions.OBVATOFileWrite(strJournalLine, st, oKey);
                             }
                             catch (System.Exception exp)
                             {
                                 // A failed write does not stop the loop over the remaining batches
                                 // of the current key. Only the next key checks IsSuccess.
-                                opr.IsSuccess = false;
-                                opr.ErrorMessage = exp.Message;
+                                opr.Success = false;
+                                opr.ErrorMsg = exp.Message;
                             }
                         }
                     }
                 }
                 else
                 {
-                    opr.IsSuccess = false;
-                    opr.ErrorMessage = "File has some junk characters or request was NOT came or NOT has any OBVATO messages.";
+                    opr.Success = false;
+                    opr.ErrorMsg = "File has some junk characters or request was NOT came or NOT has any OBVATO messages.";
                 }
             }
             catch (Exception exp)
             {
-                opr.IsSuccess = false;
-                opr.ErrorMessage = exp.Message;
-                opr.AddDescription(exp.Message);
+                opr.Success = false;
+                opr.ErrorMsg = exp.Message;
+                opr.Log.Add(exp.Message);
             }
             return opr;
         }
@@ -241,22 +241,22 @@ namespace Navigator.Common
                 {
                     // A false return marks failure but leaves the default success message in
                     // place.
-                    if (!FileUtilities.CreateCSVFileFromDataTable(dt, strCSVFileName))
+                    if (!GenericFunctions.WriteDataTabletoCSV(dt, strCSVFileName))
                     {
-                        result.IsSuccess = false;
+                        result.Success = false;
                     }
                 }
                 catch (System.Exception exp)
                 {
-                    result.IsSuccess = false;
-                    result.ErrorMessage = exp.Message;
+                    result.Success = false;
+                    result.ErrorMsg = exp.Message;
                 }
             }
             catch (System.Exception exp)
             {
-                result.IsSuccess = false;
-                result.ErrorMessage = exp.Message;
-                result.AddDescription(exp.Message);
+                result.Success = false;
+                result.ErrorMsg = exp.Message;
+                result.Log.Add(exp.Message);
             }
             return result;
         }

@@ -6,7 +6,7 @@ namespace Navigator.Common
     /// Constant Variables defined in this class
     /// </summary>
 
-    public class OBVATOConstants
+    public partial class OBVATOConstants
     {
         #region Constants
         public const string STR_DERIVATIVES_SEGMENT_TYPE = "2";

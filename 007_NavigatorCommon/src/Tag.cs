@@ -98,6 +98,12 @@ namespace Navigator.Common
 
         }
 
+        /// <summary>The name other tags list the tag by (ChildQ): its qualifier.</summary>
+        public string Name
+        {
+            get { return Qualifier; }
+        }
+
         /// <summary>
         /// Gets or sets the type of the tag.
         /// </summary>

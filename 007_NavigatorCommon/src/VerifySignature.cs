@@ -31,7 +31,7 @@ namespace Navigator.Common
                     signedData.Content = strISOContent;
                     errorCount = 3;
                     signedData.Verify(strISOSignature, bDetached, CAPICOM.CAPICOM_SIGNED_DATA_VERIFY_FLAG.CAPICOM_VERIFY_SIGNATURE_ONLY);
-                    strResult = CommonFunctions.GetCaptions(0);
+                    strResult = HiddenStrings.StringTable.GetString(0);
                 }
                 strCheck = strResult;
             }
@@ -39,19 +39,19 @@ namespace Navigator.Common
             {
                 if (errorCount == 3)
                 {
-                    strResult = CommonFunctions.GetCaptions(296);
+                    strResult = HiddenStrings.StringTable.GetString(296);
                 }
                 else if (errorCount == 2)
                 {
-                    strResult = CommonFunctions.GetCaptions(130);
+                    strResult = HiddenStrings.StringTable.GetString(130);
                 }
                 else if (errorCount == 1)
                 {
-                    strResult = CommonFunctions.GetCaptions(18);
+                    strResult = HiddenStrings.StringTable.GetString(18);
                 }
                 else
                 {
-                    strResult = CommonFunctions.GetCaptions(392) + ex.ToString();
+                    strResult = HiddenStrings.StringTable.GetString(392) + ex.ToString();
                 }
                 strCheck = strResult;
             }
@@ -107,7 +107,7 @@ namespace Navigator.Common
             string strMsg = "";
             try
             {
-                objStore.Open(CAPICOM.CAPICOM_STORE_LOCATION.CAPICOM_CURRENT_USER_STORE, CommonFunctions.GetCaptions(420), CAPICOM.CAPICOM_STORE_OPEN_MODE.CAPICOM_STORE_OPEN_READ_ONLY);
+                objStore.Open(CAPICOM.CAPICOM_STORE_LOCATION.CAPICOM_CURRENT_USER_STORE, HiddenStrings.StringTable.GetString(420), CAPICOM.CAPICOM_STORE_OPEN_MODE.CAPICOM_STORE_OPEN_READ_ONLY);
                 objCertificates = objStore.Certificates;
                 Boolean bFlag = false;
 
@@ -125,7 +125,7 @@ namespace Navigator.Common
                 }
                 if (bFlag == false)
                 {
-                    strMsg = CommonFunctions.GetCaptions(428);
+                    strMsg = HiddenStrings.StringTable.GetString(428);
                     return strMsg;
                 }
 
@@ -136,12 +136,12 @@ namespace Navigator.Common
                 signer.Certificate = objCertificate;
                 signer.AuthenticatedAttributes.Add(attribute);
                 strSignature = signedData.Sign(signer, true, CAPICOM.CAPICOM_ENCODING_TYPE.CAPICOM_ENCODE_ANY);
-                strMsg = CommonFunctions.GetCaptions(564);
+                strMsg = HiddenStrings.StringTable.GetString(564);
             }
 
             catch (System.Exception)
             {
-                strMsg = CommonFunctions.GetCaptions(582);
+                strMsg = HiddenStrings.StringTable.GetString(582);
             }
             return strMsg;
         }
@@ -188,7 +188,7 @@ namespace Navigator.Common
 
             for (Idx = 0; Idx < arrDisplayNames.Length; Idx++)
             {
-                if (arrDisplayNames[Idx].Trim().StartsWith(CommonFunctions.GetCaptions(724)))
+                if (arrDisplayNames[Idx].Trim().StartsWith(HiddenStrings.StringTable.GetString(724)))
                 {
                     strDisplayName += arrDisplayNames[Idx].Remove(0, arrDisplayNames[Idx].IndexOf("OID.") + 1);
                 }

@@ -7,7 +7,7 @@ namespace Common
     /// stored in Obj must also be serializable to serialize the whole result.
     /// </summary>
     [Serializable]
-    public class OperationResult : IOperationResult, ICloneable
+    public partial class OperationResult : IOperationResult, ICloneable
     {
         private bool m_Success;
         private string m_Message;

@@ -23,7 +23,7 @@ namespace Common {
 /// <summary>
 /// Factory class to create different underlying stores
 /// </summary>
-public class StoreFactory {
+public partial class StoreFactory {
 
     // Create a new Dictionary Store
     /// <summary>
@@ -262,7 +262,7 @@ public class StoreFactory {
     /// <returns>An Array dictionary store</returns>
     [MethodImpl(MethodImplOptions.NoInlining)]public static IStoreDict CreateArrayDictStore(string name, bool synchronized, int capacity) {
         if (synchronized) {
-            return null;
+            throw new NotSupportedException("No synchronized array store");
         }
         // This builds an ArrayItemStore with the given capacity. The capacity is required by every
         // overload in this family.
@@ -280,7 +280,7 @@ public class StoreFactory {
     /// <returns>An Array dictionary store</returns>
     [MethodImpl(MethodImplOptions.NoInlining)]public static IStoreDict CreateArrayDictStore(string name, bool synchronized, int capacity, Type type) {
         if (synchronized) {
-            return null;
+            throw new NotSupportedException("No synchronized array store");
         }
         return new ArrayItemStore(name, capacity, type);
     }
@@ -295,7 +295,7 @@ public class StoreFactory {
     /// <returns>An Array dictionary store</returns>
     [MethodImpl(MethodImplOptions.NoInlining)]public static IStoreDict CreateFixedArrayDictStore(string name, bool synchronized, int capacity) {
         if (synchronized) {
-            return null;
+            throw new NotSupportedException("No synchronized array store");
         }
         // The fixed array family builds ObjectArrayStore, a different class from the
         // ArrayItemStore used by the plain array family.
@@ -313,7 +313,7 @@ public class StoreFactory {
     /// <returns>An Array dictionary store</returns>
     [MethodImpl(MethodImplOptions.NoInlining)]public static IStoreDict CreateFixedArrayDictStore(string name, bool synchronized, int capacity, Type type) {
         if (synchronized) {
-            return null;
+            throw new NotSupportedException("No synchronized array store");
         }
         return new ObjectArrayStore(name, capacity, type);
     }
