@@ -113,9 +113,9 @@ namespace Navigator.Common
                 string[] FileNameArray = Path.GetExtension(FilePath).Split('.');
                 if (FileNameArray.Length > 1)
                 {
-                    // Because the first element is empty, the result holds only the signature
-                    // extension plus the original extension, not the file name or folder.
-                    strSignatureFilePath = FileNameArray[0] + Constants.SignatureFileExtension + FileNameArray[1];
+                    // The folder and name stay; the extension becomes the signature extension
+                    // plus the original extension, so "out.xml" gives "out.sig.xml".
+                    strSignatureFilePath = Path.ChangeExtension(FilePath, FileNameArray[0] + Constants.SignatureFileExtension + FileNameArray[1]);
                 }
                 else
                 {
@@ -140,9 +140,9 @@ namespace Navigator.Common
             try
             {
                 string[] FileNameArray = Path.GetExtension(FilePath).Split('.');
-                // Replace removes every occurrence of the extension text in the path, not only the
-                // trailing one, so a folder or name containing the same text is also altered.
-                string strFileNameWithoutExtension = FilePath.Replace(Path.GetExtension(FilePath), "");
+                // Only the trailing extension is removed; a folder or name containing the same
+                // text stays as it is.
+                string strFileNameWithoutExtension = Path.ChangeExtension(FilePath, null);
                 if (FileNameArray.Length > 1)
                 {
                     // Builds name, separator, signature extension and original extension in that

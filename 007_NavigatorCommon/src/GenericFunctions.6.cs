@@ -65,9 +65,8 @@ namespace Navigator.Common
                 text = text.Remove(text.LastIndexOf("8z"), num);
             }
             strWriteBytes = Encoding.ASCII.GetBytes(text);
-            // The stripped bytes are written from iStartCounter, with the count taken from the
-            // shortened buffer.
-            fs.Write(strWriteBytes, iStartCounter, strWriteBytes.Length);
+            // The stripped bytes are written from iStartCounter to the end of the shortened buffer.
+            fs.Write(strWriteBytes, iStartCounter, strWriteBytes.Length - iStartCounter);
             return fs;
         }
 
