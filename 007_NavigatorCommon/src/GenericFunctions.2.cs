@@ -108,9 +108,7 @@ namespace Navigator.Common
 
             // Only the first item returned by the reader is used as the XML payload.
             byte[] xmlBytes = (xmlRdr.Read()[0] as byte[]);
-            // The decrypted bytes are read as UTF-16, so the file must have been encrypted from
-            // UTF-16 text.
-            string xmlAsString = Encoding.Unicode.GetString(xmlBytes);
+            string xmlAsString = Encoding.ASCII.GetString(xmlBytes);
             xmlRdr.Close();
             StringReader stringRdr = new StringReader(xmlAsString);
             NavigatorConfiguration.ReadXml(stringRdr);
@@ -126,7 +124,7 @@ namespace Navigator.Common
             ReadFileData(FileName);
 
             byte[] xmlBytes = (xmlRdr.Read()[0] as byte[]);
-            string xmlAsString = Encoding.Unicode.GetString(xmlBytes);
+            string xmlAsString = Encoding.ASCII.GetString(xmlBytes);
             xmlRdr.Close();
 
             StringReader stringRdr = new StringReader(xmlAsString);
@@ -138,7 +136,7 @@ namespace Navigator.Common
 
             EncryptedXMLReader xmlRdr = new EncryptedXMLReader(fileName);
             byte[] xmlBytes = (xmlRdr.Read()[0] as byte[]);
-            string xmlAsString = Encoding.Unicode.GetString(xmlBytes);
+            string xmlAsString = Encoding.ASCII.GetString(xmlBytes);
             xmlRdr.Close();
 
             XmlDocument xmlDoc = new XmlDocument();

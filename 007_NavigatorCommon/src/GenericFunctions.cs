@@ -384,7 +384,7 @@ namespace Navigator.Common
         {
             FileStream fs = null;
             StreamWriter sw = null;
-            bool blnIsSuccess = false;
+            bool blnIsSuccess = true;
 
             try
             {
@@ -480,7 +480,7 @@ namespace Navigator.Common
             string timeStamp = GetFileName(fileName);
             timeStamp = timeStamp.Replace(TargetExtension, "");
             timeStamp = timeStamp.Replace(SourceExtnsion, "_" + DateTime.Now.ToString("_dd_MM_yyyy_hh_mm_ss"));
-            return GetFileName(fileName).Replace(GetFileName(timeStamp), timeStamp);
+            return fileName.Replace(GetFileName(fileName), timeStamp);
 
         }
     
