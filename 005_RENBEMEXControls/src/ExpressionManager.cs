@@ -127,9 +127,10 @@ namespace RENBEMEX.Controls
 					switch(cType)
 					{
 						case ComparisionType.Numeric:
+							// An empty cell holds no number, so it matches no numeric rule.
 							if (colVal.ToString().Length == 0)
 							{
-								colVal = "Total";
+								continue;
 							}
 							rowLong = Convert.ToInt64(colVal);
 							// The set value is parsed as a whole number, so text with a decimal

@@ -59,13 +59,13 @@ namespace RENBEMEX.Controls
                         {
                             Column column = (Column)groupList[i];
                             MoveRowCol(_flex.Cols, column.Index, first + i);
-                            column.Visible = allowReorder;
+                            column.Visible = !allowReorder;
                             if ((GetColumnSortFlags(column) & (SortFlags.Ascending | SortFlags.Descending)) == 0)
                                 SetColumnSortFlags(column, SortFlags.Ascending);
                         }
                         SortGridRange(_flex, SortFlags.UseColSort, first, first + groupList.Count - 1);
                         // The node captions go to the first column after the hidden group columns.
-                        SetTreeColumn(_flex.Tree, Math.Min(_flex.Cols.Count - 1, first + (allowReorder ? 0 : groupList.Count)));
+                        SetTreeColumn(_flex.Tree, Math.Min(_flex.Cols.Count - 1, first + (allowReorder ? groupList.Count : 0)));
                         // Level 0 is left for the grand total; group i is level i + 1.
                         for (int i = 0; i < groupList.Count; i++)
                             ApplySubtotalToRange(_flex, AggregateEnum.None, i + 1, first, first + i, -1, "{0}");

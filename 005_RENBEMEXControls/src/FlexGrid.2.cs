@@ -86,12 +86,12 @@ namespace RENBEMEX.Controls
 
                 if (editor.DataBindings.BindableComponent.GetType().Equals(typeof(System.Windows.Forms.ComboBox)))
                 {
-                    // Grid row e.Row maps to data row e.Row - 1, because grid row 0 is the fixed
-                    // header row. The new value is built by passing the selected item's text to a
-                    // constructor of the column's data type.
-                    dt.Rows[e.Row - 1][dt.Columns.IndexOf(col.Name)]
-                        = Activator.CreateInstance(col.DataType,
-                            new object[] { ((System.Windows.Forms.ComboBox)editor.DataBindings.BindableComponent).SelectedItem.ToString() });
+                    // Grid row e.Row shows the record it is bound to, wherever sorting or grouping
+                    // put it. The new value is the selected item's text converted to the column's
+                    // data type.
+                    ((DataRowView)grid.Rows[e.Row].DataSource).Row[dt.Columns.IndexOf(col.Name)]
+                        = Convert.ChangeType(
+                            ((System.Windows.Forms.ComboBox)editor.DataBindings.BindableComponent).SelectedItem.ToString(), col.DataType);
                     return;
                 }
 
@@ -102,8 +102,8 @@ namespace RENBEMEX.Controls
 
                 txtVal = (string)editor.Text;
 
-                dt.Rows[e.Row - 1][dt.Columns.IndexOf(col.Name)] =
-                   Activator.CreateInstance(col.DataType, new object[] { txtVal });
+                ((DataRowView)grid.Rows[e.Row].DataSource).Row[dt.Columns.IndexOf(col.Name)] =
+                   Convert.ChangeType(txtVal, col.DataType);
             }
             catch (System.Exception)
             {

@@ -90,11 +90,11 @@ namespace RENBEMEX.Controls
         {
             get
             {
-                _flex._SearchOnKey = false;
                 return isFiltering;
             }
             set
             {
+                isFiltering = value;
                 _flex._SearchOnKey = false;
                 if (value)
                 {
@@ -267,11 +267,11 @@ namespace RENBEMEX.Controls
         public bool SendTo(string m_Filepath, string m_Extension)
         {
             bool m_status = true;
-            if (m_Extension.ToUpper().Trim() == ".htm")
+            if (m_Extension.ToUpper().Trim() == ".HTM")
             {
                 _flex.SaveGrid(m_Filepath, FileFormatEnum.TextTab, true);
             }
-            else if (m_Extension.ToUpper().Trim() == ".xml")
+            else if (m_Extension.ToUpper().Trim() == ".XML")
             {
                 _flex.SaveGrid(m_Filepath, FileFormatEnum.TextComma, true);
             }

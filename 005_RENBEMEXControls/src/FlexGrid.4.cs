@@ -59,7 +59,7 @@ namespace RENBEMEX.Controls
 	
 			strItems	= string.Empty;
 
-			strSeparator	= "";
+			strSeparator	= "\t";
 
 			for (rowIndex=0; rowIndex<=flexgrid.Grid.Rows.Count - 1; rowIndex++)
 			{
@@ -70,11 +70,11 @@ namespace RENBEMEX.Controls
 				{	
 					column		= flexgrid.Grid.Cols[colIndex];
 
-					// Columns named in the hidden-column list are left out of every row, so all
-					// rows keep the same set of columns.
+					// Hidden columns (the hidden-column list, or without one the hidden-name prefix)
+					// are left out of every row, so all rows keep the same set of columns.
 					if(GetHiddenColumns(flexgrid)==null)
 					{
-						if(column.Name.StartsWith(""))
+						if(flexgrid.IsHiddenColumn(column.Name))
 						{
 							continue;
 						}

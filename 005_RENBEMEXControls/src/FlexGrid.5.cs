@@ -120,10 +120,10 @@ namespace RENBEMEX.Controls
 
 			mouseDownCol = e.Y;
 
-			if (mouseUpHandler == null)
+			if (mouseDownHandler == null)
 				return;
 
-			mouseUpHandler(sender, e);
+			mouseDownHandler(sender, e);
 		}
 
 		private void RaiseKeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)

@@ -131,7 +131,8 @@ namespace RENBEMEX.Controls {
                 if (!dragActive || !columnLocked)
                 {
                     int from = column.Index;
-                    int to = dropColumnIndex;
+                    // With no drop place yet (-1) the column stays where it is.
+                    int to = dropColumnIndex < 0 ? from : dropColumnIndex;
                     // Removing the column at from shifts every later index down by one, so a
                     // target to the right is reduced by one.
                     if (to > from)
@@ -145,7 +146,7 @@ namespace RENBEMEX.Controls {
                 else
                 {
                     _flex.Sort(SortFlags.Ascending, column.Index);
-                    column.Visible = allowReorder;
+                    column.Visible = !allowReorder;
                     // Inserting first and then removing the other occurrence keeps dropColumnIndex
                     // valid. Only the first other reference is removed, so the column appears
                     // once.

@@ -116,8 +116,8 @@ namespace RENBEMEX.Controls
 
 		public bool RowHeadersVisible {
 			set {
-				if (value) {
-					// True hides column 0 by giving it zero width; false changes nothing.
+				if (!value) {
+					// False hides column 0 by giving it zero width; true changes nothing.
 					this._flex.Cols[0].Width = 0;
 				}
 			}

@@ -58,13 +58,12 @@ namespace RENBEMEX.Controls
         {
             #region Code to Handle DataTable & DataView (Start)
 
-            // For a DataView the underlying Table is read, so every row of the table is copied in
-            // table order, whatever filter or sort the view applies.
+            // For a DataView the rows it shows are copied, in its order and with its filter.
             if (this._flex.DataSource is System.Data.DataTable || this._flex.DataSource is System.Data.DataView)
             {
                 System.Data.DataTable _dtTemp = new DataTable();
                 if (this._flex.DataSource is System.Data.DataView)
-                    _dtTemp = ((System.Data.DataView)this._flex.DataSource).Table;
+                    _dtTemp = ((System.Data.DataView)this._flex.DataSource).ToTable();
                 else
                     _dtTemp = (System.Data.DataTable)this._flex.DataSource;
 
@@ -87,8 +86,9 @@ namespace RENBEMEX.Controls
                         {
                             #region Colum-wise Data-type Check (Start)
                             // Enum cells go through Convert.ToInt16, so the stored value must fit
-                            // in a short. A DBNull cell throws here. A number with no named member
-                            // gives a null name, so only the tab is written for that cell.
+                            // in a short. A DBNull cell gives an empty field. A number with no named
+                            // member gives a null name, so only the tab is written for that cell.
+                            if (dr[Col] is DBNull) clipboardText.Append('\t'); else
                             if (Col.DataType.BaseType == typeof(Enum))
                             {
                                 string s = Enum.GetName(Col.DataType, Convert.ToInt16(dr[Col]));
@@ -96,7 +96,7 @@ namespace RENBEMEX.Controls
                             }
                             else if (Col.DataType == typeof(DateTime))
                             {
-                                // A DateTime cell is cast directly, so a DBNull value throws. The
+                                // A DateTime cell is cast directly (DBNull was taken above). The
                                 // output format depends on whether the column's extended
                                 // properties hold the looked-up key and value.
                                 if (!Col.ExtendedProperties.ContainsKey(HiddenStrings.StringTable.GetString(620)))
@@ -136,6 +136,7 @@ namespace RENBEMEX.Controls
                                 continue;
                             #endregion
                             #region Colum-wise Data-type Check (Start)
+                            if (dr[Col] is DBNull) clipboardText.Append('\t'); else
                             if (Col.DataType.BaseType == typeof(Enum))
                             {
                                 string s = Enum.GetName(Col.DataType, Convert.ToInt16(dr[Col]));

@@ -243,6 +243,8 @@ namespace RENBEMEX.Controls
 			{
 				// With no fixed columns, the bound data columns start at index 0.
 				_flex.Cols.Fixed = 0;
+				// A layout saved for other columns is dropped, so the new columns start shown.
+				foreach (Column c in _flex.Cols) if (c.Name != string.Empty && _comProfile.GetColumn(c.Name) == null) { columns = null; _comProfile.NoOfColumnsSelected = -1; _comProfile.ClearColumns(); break; }
 				UpdateGridView();
 				DefaultTableStyle.Initialize();
 			}

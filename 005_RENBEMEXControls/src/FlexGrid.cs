@@ -542,8 +542,9 @@ namespace RENBEMEX.Controls
         {
             // The Hashtable indexer adds the entry if the name is missing and replaces it if
             // present, so this never fails on an unknown name. A null name throws
-            // ArgumentNullException.
-            expressionManager.htExpressions[ExpressionName] = expression;
+            // ArgumentNullException. The manager keeps a list of rules per name; this rule
+            // replaces the list held under that name.
+            expressionManager.htExpressions[ExpressionName] = new ArrayList { expression };
         }
 
         /// <summary>

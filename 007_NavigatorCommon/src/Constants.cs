@@ -20,10 +20,10 @@ namespace Navigator.Common
         public const string ACCEPT = "A";
         public const string REJECT = "R";
 
-        public const string REMARK_DATE_FORMAT = "dd/MM/yyyy HH:mm:ss";
+        public const string REMARK_DATE_FORMAT = "yyyyMMddHHmmss";
 
-        /// <summary>Removed from a remark, so the remark stays one CSV field.</summary>
-        public const string REMARK_STRIP_TOKEN = ",";
+        /// <summary>Removed from a remark: the remarks are the keys Create59854xFileISO names its files after.</summary>
+        public const string REMARK_STRIP_TOKEN = " ";
 
         public const string STR_NEW_LINE = "\r\n";
 

@@ -80,14 +80,14 @@ namespace Navigator.Common
             string consolidatedData = string.Empty;
             try
             {
-                // The entries of dataPath are concatenated as text, each followed by a new line.
-                // The method does not read the files they name.
+                // The contents of the files in dataPath are concatenated, each followed by a new
+                // line.
                 for (int itr = 0; itr < dataPath.Length; itr++)
                 {
                     string dataFile = dataPath[itr];
                     try
                     {
-                        consolidatedData = consolidatedData + dataFile + Environment.NewLine;
+                        consolidatedData = consolidatedData + File.ReadAllText(dataFile) + Environment.NewLine;
                     }
                     catch (Exception ex)
                     {

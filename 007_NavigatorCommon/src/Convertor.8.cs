@@ -64,7 +64,7 @@ namespace Navigator.Common
                             o.Message = Resources.ResourceManager.GetString("ErrorHeader");
                             for (int k = 0; k < rows.Length; k++)
                             {
-                                failParams.Append(rows[i].ToString());
+                                failParams.Append(string.Join(",", (string[])rows[k]));
                                 failParams.AppendLine();
                             }
                             break;
@@ -85,7 +85,7 @@ namespace Navigator.Common
                         // reported as 1.
                         AppendOperationMessage(ref o, string.Concat(Resources.ResourceManager.GetString("ErrorEmptySenderPrefix"), i, Resources.ResourceManager.GetString("ErrorEmptySenderSuffix")));
                         rejectedSenders++;
-                        failParams.Append(rows[i].ToString());
+                        failParams.Append(string.Join(",", records));
                         failParams.AppendLine();
                         continue;
                     }
@@ -94,7 +94,7 @@ namespace Navigator.Common
                     {
                         AppendOperationMessage(ref o, string.Concat(Resources.ResourceManager.GetString("ErrorUnlicensedSenderPrefix"), i, Resources.ResourceManager.GetString("ErrorUnlicensedSenderSuffix")));
                         rejectedSenders++;
-                        failParams.Append(rows[i].ToString());
+                        failParams.Append(string.Join(",", records));
                         failParams.AppendLine();
                         continue;
                     }
@@ -111,7 +111,7 @@ namespace Navigator.Common
                         if (ValidateRecord(records, rowIndex, bValidate, ref o, out canAccept))
                         {
                             isOrderValid = false;
-                            failParams.Append(rows[i].ToString());
+                            failParams.Append(string.Join(",", records));
                             failParams.AppendLine();
                         }
                         else
@@ -129,7 +129,7 @@ namespace Navigator.Common
                                     // once.
                                     if (isOrderValid)
                                     {
-                                        failParams.Append(rows[i].ToString());
+                                        failParams.Append(string.Join(",", records));
                                         failParams.AppendLine();
                                     }
                                 }
@@ -155,7 +155,7 @@ namespace Navigator.Common
                         if (ValidateRecord598(records, rowIndex, ref o))
                         {
                             isAcceptValid = false;
-                            failParams.Append(rows[i].ToString());
+                            failParams.Append(string.Join(",", records));
                             failParams.AppendLine();
                         }
                         else
@@ -164,7 +164,7 @@ namespace Navigator.Common
                     else
                     {
                         AppendOperationMessage(ref o, string.Concat(Resources.ResourceManager.GetString("ErrorInvalidStatusPrefix"), i, Resources.ResourceManager.GetString("ErrorInvalidStatusSuffix")));
-                        failParams.Append(rows[i].ToString());
+                        failParams.Append(string.Join(",", records));
                         failParams.AppendLine();
                     }
 

@@ -79,14 +79,14 @@ namespace Navigator.Common
 
                         for (int lnArrayRow = 0; lnArrayRow < lobjRows.Length; lnArrayRow++)
                         {
-                            lsbCsvLine.Append(lobjRows[lnArrayRow].ToString());// Append each row of the rejected file
+                            lsbCsvLine.Append(string.Join(",", (string[])lobjRows[lnArrayRow]));// Append each row of the rejected file
                             lsbCsvLine.AppendLine();
                         }
                         break;
                     }
 			        #endregion
 
-                    if (lsStatus == "Mandate-Upload")
+                    if (lsStatus == "MANDATE-UPLOAD")
                         continue;
 
                     lnTxIdRowIndex = i;
@@ -106,7 +106,7 @@ namespace Navigator.Common
                         lobjResult.Message = lsbMessage.ToString();
 
                         lnInvalidRows++;
-                        lsbCsvLine.Append(lobjRows[i].ToString());
+                        lsbCsvLine.Append(string.Join(",", CsvString));
                         lsbCsvLine.AppendLine();
                         continue;
                     }
@@ -119,7 +119,7 @@ namespace Navigator.Common
                         {
                             lbValid = false;
                             Skip = true;
-                            lsbCsvLine.Append(lobjRows[i].ToString());
+                            lsbCsvLine.Append(string.Join(",", CsvString));
                             lsbCsvLine.AppendLine();
                         }
                         else
@@ -128,7 +128,7 @@ namespace Navigator.Common
                     else
                     {
                         lbValid = false;
-                        lsbCsvLine.Append(lobjRows[i].ToString());
+                        lsbCsvLine.Append(string.Join(",", CsvString));
                         lsbCsvLine.AppendLine();
                     }
 

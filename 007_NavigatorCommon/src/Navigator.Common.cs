@@ -142,10 +142,9 @@ namespace Navigator.Common
                             // path.
                             if (oKey != "XfleV148")
                             {
-                                // Keys other than the special one must hold at least three
-                                // dash-separated parts. Otherwise reading index 2 throws, and the
-                                // outer catch reports the exception message.
-                                string[] Test1 = oKey.Split(System.Convert.ToChar("-"));
+                                // Keys other than the special one hold the type, sender and
+                                // party joined by '_' (OBVATOFileSpilting); part 2 is the party.
+                                string[] Test1 = oKey.Split(System.Convert.ToChar("_"));
                                 date1 = Test1[2].ToString();
                                 strJournalLine = outputPath + "\\" + strDateTime + "i" + date1 + oKey.ToString() + "_" + iCount + fileExt;
                             }

@@ -176,20 +176,19 @@ namespace Navigator.Common
         public const int g_intVELVONIXFile_End_length = 44;
 
         /// <summary>
-        /// Not const: these file-name fields start as null and stay null until some other code
-        /// assigns them at runtime.
+        /// The message type names (DataTypes.MessageType) that CreateFile and SpilFiles compare with.
         /// </summary>
-        public static string STR_IFN515;
-        public static string STR_IFN598;
-        public static string STR_IFN540;
-        public static string STR_IFN541;
-        public static string STR_IFN542;
-        public static string STR_IFN543;
-        public static string STR_IFN544;
-        public static string STR_IFN545;
-        public static string STR_IFN546;
-        public static string STR_IFN547;
-        public static string STR_IFN548;
+        public static string STR_IFN515 = "IFN515";
+        public static string STR_IFN598 = "IFN598";
+        public static string STR_IFN540 = "IFN540";
+        public static string STR_IFN541 = "IFN541";
+        public static string STR_IFN542 = "IFN542";
+        public static string STR_IFN543 = "IFN543";
+        public static string STR_IFN544 = "IFN544";
+        public static string STR_IFN545 = "IFN545";
+        public static string STR_IFN546 = "IFN546";
+        public static string STR_IFN547 = "IFN547";
+        public static string STR_IFN548 = "IFN548";
 
         public static string STR_OTHRPRTY;
 

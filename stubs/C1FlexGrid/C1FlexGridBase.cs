@@ -161,9 +161,9 @@ namespace C1.Win.C1FlexGrid
         private void BindRows()
         {
             rows.List.RemoveRange(rows.Fixed, rows.Count - rows.Fixed);
-            if (list != null)
-                foreach (object item in list)
-                    rows.List.Add(new Row(this, item));
+            // by index, as a paged list shows only its Count items
+            for (int i = 0; list != null && i < list.Count; i++)
+                rows.List.Add(new Row(this, list[i]));
             if (AutoResize && list != null) AutoSizeCols();
             if (row >= rows.Count || row < rows.Fixed) row = rowSel = rows.Count > rows.Fixed ? rows.Fixed : -1;
             if (col >= cols.Count || col < 0) col = colSel = cols.Count > cols.Fixed ? cols.Fixed : -1;

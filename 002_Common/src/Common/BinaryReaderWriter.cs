@@ -22,8 +22,7 @@ namespace Common
         private object syncRoot;
         private System.Type recordType;
         /// <summary>
-        /// recordType and recordSize are never assigned in this class, so the read methods see null
-        /// and 0 unless something else sets them.
+        /// recordType and recordSize are set by the constructor that takes the record type.
         /// </summary>
         private int recordSize;
 
@@ -58,6 +57,13 @@ namespace Common
             // The reader wraps the same stream as the writer, so reading moves the position that
             // writing relies on. This is why Write(byte[]) reseeks to writePosition each time.
             reader = new System.IO.BinaryReader(stream);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public BinaryReaderWriter(string fileName, System.Type type) : this(fileName)
+        {
+            recordType = type;
+            recordSize = SizeOfType(type);
         }
 
         /// <summary>

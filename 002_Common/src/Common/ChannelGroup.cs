@@ -80,8 +80,8 @@ namespace Common
                     // When the key is already present the stored channel is kept and the newly
                     // built one is still returned, but it is not tracked by the group and Free
                     // never reaches it.
-                    if (this._channels.Contains(channel.Key) == false)
-                        this._channels.Add(channel.Key, channel);
+                    if (this._channels.Contains(queueFriendlyName) == false)
+                        this._channels.Add(queueFriendlyName, channel);
                 }
                 return channel;
             }

@@ -35,8 +35,8 @@ namespace Common
             BinRdr = new BinaryReader(FleStrm);
         }
         /// <summary>
-        /// Measures the protected length of a default instance of the type; the result is stored
-        /// but Read uses its own fixed record size.
+        /// Measures the protected length of a default instance of the type; Read uses it as the
+        /// record size.
         /// </summary>
         private int GetSizeOfEncryptedObject(Type e)
         {
@@ -57,11 +57,11 @@ namespace Common
                 ArrayList values = new ArrayList();
                 // Rewinds so each call reads the whole file from the first record.
                 BinRdr.BaseStream.Position = 0;
-                byte[] vs = new byte[594];
+                byte[] vs = new byte[EncryptedSize];
                 int r=0;
-                // Each pass reads up to one 594-byte record; a short final read still goes to
+                // Each pass reads up to one EncryptedSize-byte record; a short final read still goes to
                 // Unprotect with its unfilled tail left as zeros.
-                while ((r = BinRdr.Read(vs, 0, 594)) > 0)
+                while ((r = BinRdr.Read(vs, 0, EncryptedSize)) > 0)
                 {
                     vs = (byte[])ProtectedData.Unprotect(vs, Key, DataProtectionScope.LocalMachine);
                     object u = GenericMethods.BytesToObject(vs, ObjType);
@@ -69,7 +69,7 @@ namespace Common
                     values.Add(u);
                     // A fresh buffer is needed because vs was replaced by the unprotected bytes on
                     // the previous pass.
-                    vs = new byte[594];
+                    vs = new byte[EncryptedSize];
                 }
 
                 // Builds an array of the record type itself, so callers can cast it to that

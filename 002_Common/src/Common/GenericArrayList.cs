@@ -5,7 +5,7 @@ namespace Common
 {
     public class GenericArrayList<T> where T : class
     {
-        List<T> m_ActualCollection;
+        List<T> m_ActualCollection = new List<T>();
 
         public int Capacity
         {

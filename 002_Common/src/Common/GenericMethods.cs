@@ -56,14 +56,11 @@ namespace Common
             CharArray[20] = '|';
             CharArray[21] = '[';
             CharArray[22] = ']';
-            // Indexes 23 and 27 call ToCharArray()[0] on a string literal; an empty literal throws
-            // IndexOutOfRangeException here, so the constructor and the static Instance depend on
-            // these literals holding at least one character.
-            CharArray[23] = ((String)"").ToCharArray()[0];
+            CharArray[23] = ((String)"\\").ToCharArray()[0];
             CharArray[24] = ':';
             CharArray[25] = '"';
             CharArray[26] = ';';
-            CharArray[27] = ((String)"").ToCharArray()[0];
+            CharArray[27] = ((String)"'").ToCharArray()[0];
             CharArray[28] = '<';
             CharArray[29] = '>';
             CharArray[30] = '?';

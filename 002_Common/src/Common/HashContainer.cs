@@ -12,7 +12,7 @@ namespace Common
     public class HashContainer<K, V> : IContainer<K, V>
         where K : struct
     {
-        IStoreDict hash = new DictStore(string.Empty);
+        IStoreDict hash = new DictStore(string.Empty, typeof(V));
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static HashContainer<K, V> CreateHashContainer()
@@ -37,7 +37,7 @@ namespace Common
 
         public virtual V[] Get()
         {
-            // Returns null unless the dictionary hands back an array whose runtime type is V[].
+            // The store is typed to V, so its list comes back as V[].
             return (object)hash.GetItemList() as V[];
         }
 

@@ -24,9 +24,9 @@ namespace Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MultiBoolean(int count)
         {
-            // The count only presizes the list; slots exist only after SetItemName, so indexed Set
-            // or Get before that throws.
+            // One unnamed slot per count, so Set(bool) and indexed Set or Get work at once.
             list = new List<MultiBoolItem>(count);
+            for (int i = 0; i < count; i++) list.Add(new MultiBoolItem(string.Empty, false));
             dict = new Dictionary<string, int>();
         }
 
@@ -53,10 +53,12 @@ namespace Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int SetItemName(string name)
         {
-            this.list.Add(new MultiBoolItem(name, false));
+            // A slot made by the constructor is named first; past those, a new slot is appended.
+            if (sequence < this.list.Count) this.list[sequence].Name = name;
+            else this.list.Add(new MultiBoolItem(name, false));
             int seq = sequence;
-            // A duplicate name throws here after the item was already appended, leaving list one
-            // longer than dict.
+            // A duplicate name throws here after the slot was already taken, leaving list ahead of
+            // dict.
             this.dict.Add(name, seq);
             sequence++;
             return seq;

@@ -391,6 +391,8 @@ namespace Common
         public double GetPrivilegedTime()
         {
             PerformanceCounterCategory pc = new PerformanceCounterCategory("Process");
+            if (pc.InstanceExists("_Total") == false)
+                return 0;
             performanceCounter.CategoryName = "Process";
             performanceCounter.CounterName = "% Privileged Time";
             performanceCounter.InstanceName = "_Total";
@@ -402,6 +404,8 @@ namespace Common
         {
             PerformanceCounterCategory pc = new PerformanceCounterCategory("Process");
 
+            if (pc.InstanceExists("_Total") == false)
+                return 0;
             performanceCounter.CategoryName = "Process";
             performanceCounter.CounterName = "% User Time";
             performanceCounter.InstanceName = "_Total";
@@ -409,13 +413,14 @@ namespace Common
 
         }
         /// <summary>
-        /// Unlike most instance getters, this one and GetProcessorTime(string) skip the
-        /// InstanceExists check. An unknown or exited process makes NextValue throw instead of
-        /// returning 0.
+        /// Like the other instance getters, this one and GetProcessorTime(string) return 0 for an
+        /// unknown or exited process.
         /// </summary>
         public double GetUserTime(string instanceName)
         {
             PerformanceCounterCategory pc = new PerformanceCounterCategory("Process");
+            if (pc.InstanceExists(instanceName) == false)
+                return 0;
             performanceCounter.CategoryName = "Process";
             performanceCounter.CounterName = "% User Time";
             performanceCounter.InstanceName = instanceName;
@@ -425,6 +430,8 @@ namespace Common
         public double GetProcessorTime()
         {
             PerformanceCounterCategory pc = new PerformanceCounterCategory("Process");
+            if (pc.InstanceExists("_Total") == false)
+                return 0;
             performanceCounter.CategoryName = "Process";
             performanceCounter.CounterName = "% Processor Time";
             performanceCounter.InstanceName = "_Total";
@@ -434,6 +441,8 @@ namespace Common
         public double GetProcessorTime(string instanceName)
         {
             PerformanceCounterCategory pc = new PerformanceCounterCategory("Process");
+            if (pc.InstanceExists(instanceName) == false)
+                return 0;
             performanceCounter.CategoryName = "Process";
             performanceCounter.CounterName = "% Processor Time";
             performanceCounter.InstanceName = instanceName;

@@ -18,7 +18,7 @@ namespace Common
         {
             // The store is created synchronized, and FreeThread also locks on it while it removes
             // an entry.
-            dictionary = (IStoreDict)StoreFactory.CreateDictStore("dictionary", /*synchronized */true, typeof(Hashtable));
+            dictionary = (IStoreDict)StoreFactory.CreateDictStore("dictionary", /*synchronized */true, typeof(Thread));
             // There is no finalizer work, so threads are stopped only through Dispose.
             GC.SuppressFinalize(this);
         }
@@ -56,8 +56,8 @@ namespace Common
                 #region synchronised
                 lock (dictionary)
                 {
-                    if (dictionary.Contains(thread))
-                        dictionary.Remove(thread);
+                    if (dictionary.Contains(thread.Name))
+                        dictionary.Remove(thread.Name);
                 }
                 #endregion synchronised
 

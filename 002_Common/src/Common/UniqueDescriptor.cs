@@ -57,6 +57,11 @@ namespace Common
             return key.GetHashCode();
         }
 
+        public override bool Equals(object obj)
+        {
+            return obj is UniqueDescriptor<T> && Equals(key, ((UniqueDescriptor<T>)obj).key);
+        }
+
         /// <summary>
         /// Reteruns a unique object
         /// </summary>

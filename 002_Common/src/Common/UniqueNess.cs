@@ -17,7 +17,7 @@ namespace Common
     /// Static, so every UniqueNess object draws from one sequence.
     /// </summary>
     private static int uniqueNumber;
-    private static char[] UniqueStringValue;
+    private static char[] UniqueStringValue = "00000".ToCharArray();
     private object serialSyc = new object();
     private char[] AlphaNum = new char[36] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', ((char) 65), ((char) 66), ((char) 67), ((char) 68), ((char) 69), ((char) 70), ((char) 71), ((char) 72), ((char) 73), ((char) 74), ((char) 75), ((char) 76), ((char) 77), ((char) 78), ((char) 79), ((char) 80), ((char) 81), ((char) 82), ((char) 83), ((char) 84), ((char) 85), ((char) 86), ((char) 87), ((char) 88), ((char) 89), ((char) 90) };
 

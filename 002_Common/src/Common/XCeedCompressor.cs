@@ -75,6 +75,16 @@ namespace Common
 
         #endregion
 
+        /// <summary>
+        /// Starts the native library and creates the one handle every member uses. The licence key
+        /// XCEEDZIP_Compress is not in the repository and none is made, so the library refuses.
+        /// </summary>
+        public XCeedCompressor()
+        {
+            XceedZipInitDLL();
+            handle = XcCreateXceedCompressionA(XCEEDZIP_Compress);
+        }
+
         #region Public method and properties
 
         public string ZipFileName

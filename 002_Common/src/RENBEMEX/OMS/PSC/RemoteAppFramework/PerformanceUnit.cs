@@ -65,6 +65,11 @@ namespace RENBEMEX.OMS.PSC.RemoteAppFramework
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		public PerformanceUnit()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public PerformanceUnit(string name, string value, string attribute)
 		{
 			this.Name = name;
