@@ -55,6 +55,18 @@ namespace Example
                 for (int r = 1; r < grid.VisibleRowCount; r++)
                     Console.WriteLine("  " + grid.Grid[r, "Symbol"] + " " + grid.Grid[r, "Quantity"]);
             }
+
+            // ControlLibrary and BaseForms: a grid control with paging on an interactive base form.
+            using (BaseForms.BaseFormInteractive form = new BaseForms.BaseFormInteractive())
+            {
+                ControlLibrary.GridControl orders = new ControlLibrary.GridControl { Dock = DockStyle.Fill };
+                form.Controls.Add(orders);
+                form.ShowMessageBoxOnCLosing = false;
+                form.Show();
+                orders.DataSource = table;
+                Application.DoEvents();
+                Console.WriteLine("GridControl records: " + orders.RecordCount);
+            }
             return 0;
         }
     }

@@ -27,6 +27,12 @@ namespace BaseForms
         public StatusStrip statusStrip;
         public ToolStripStatusLabel tlStripMessageLabel;
 
+        public BaseFormInteractive()
+        {
+            InitializeComponent();
+            this.m_ErrorProvider = new ErrorProvider(this.components);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

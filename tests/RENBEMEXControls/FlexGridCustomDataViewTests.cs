@@ -1,5 +1,3 @@
-// Needs ControlLibrary: compiled once tests/Tests.csproj references it and defines CONTROLLIBRARY.
-#if CONTROLLIBRARY
 using ControlLibrary;
 using Xunit;
 
@@ -24,4 +22,3 @@ namespace Tests
         }
     }
 }
-#endif

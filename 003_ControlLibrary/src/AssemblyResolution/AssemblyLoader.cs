@@ -8,7 +8,6 @@ namespace AssemblyResolution
         /// EnsureInitialized is the path that keeps it to one.
         /// </summary>
         public AssemblyLoader() {
-            JCIIcEFsl9mViPm53AN(this);
             System.AppDomain domain = (System.AppDomain)GetCurrentDomain();
             AddAssemblyResolveHandler(domain, new System.ResolveEventHandler(ResolveAssembly));
         }
@@ -65,8 +64,8 @@ namespace AssemblyResolution
                     SetUseMachineKeyStore(true);
                     System.Security.Cryptography.MD5 hasher = new System.Security.Cryptography.MD5CryptoServiceProvider();
                     byte[] nameBytes = (byte[])GetBytes2(GetUnicodeEncoding(), GetShortName((string)TrimString(GetResolveName(args))));
-                    string resourceName = (string)ConcatStrings(ResourceLookup.StringTable.pa96ZKkAZm(6152), ToBase64String(ComputeHash2(hasher, nameBytes)));
-                    System.IO.Stream stream = (System.IO.Stream)GetManifestResource(GetTypeFromRuntimeHandle(GetResourceTypeHandle(33554515)).Assembly, resourceName);
+                    string resourceName = (string)ConcatStrings(HiddenStrings.StringTable.GetString(6152), ToBase64String(ComputeHash2(hasher, nameBytes)));
+                    System.IO.Stream stream = (System.IO.Stream)GetManifestResource(typeof(AssemblyLoader).Assembly, resourceName);
                     // If the assembly has no matching resource, nothing is cached and the method
                     // falls through to return null.
                     if (stream != null)

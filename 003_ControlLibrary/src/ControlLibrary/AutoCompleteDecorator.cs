@@ -89,8 +89,8 @@ namespace ControlLibrary
 
 		public void AddComboBox(ComboBox comboBox, TextUpdateMode mode)
 		{
-			//if mode is autodropdown,  
-			if (mode == TextUpdateMode.AutoDropdown)
+			//If mode is AllowOnlyExisting, install the allow-only-existing handlers
+			if (mode == TextUpdateMode.AllowOnlyExisting)
 			{
 				autoDropDown = true;
 				comboBox.AutoCompleteMode = AutoCompleteMode.Append;
@@ -406,9 +406,9 @@ namespace ControlLibrary
 			// Each press checks the pending callback first, so the caller can veto the key through
 			// ValidInteraction before any matching runs. A key press only reaches the callback if
 			// OnKeyDown set callbackPending just before it.
-			if (e.KeyChar == ((string)ResourceLookup.StringTable.pa96ZKkAZm(126)).ToCharArray()[0])
+			if (e.KeyChar == ((string)HiddenStrings.StringTable.GetString(126)).ToCharArray()[0])
 				return;
-			if (e.KeyChar == ((string)ResourceLookup.StringTable.pa96ZKkAZm(132)).ToCharArray()[0])
+			if (e.KeyChar == ((string)HiddenStrings.StringTable.GetString(132)).ToCharArray()[0])
 				return;
 			if (char.IsControl(e.KeyChar))
 			{
@@ -524,9 +524,9 @@ namespace ControlLibrary
 			if (e.KeyChar == '\r')
 				e.Handled = false;
 
-			if (e.KeyChar == ((string)ResourceLookup.StringTable.pa96ZKkAZm(138)).ToCharArray()[0])
+			if (e.KeyChar == ((string)HiddenStrings.StringTable.GetString(138)).ToCharArray()[0])
 				return;
-			if (e.KeyChar == ((string)ResourceLookup.StringTable.pa96ZKkAZm(144)).ToCharArray()[0])
+			if (e.KeyChar == ((string)HiddenStrings.StringTable.GetString(144)).ToCharArray()[0])
 				return;
 			if (char.IsControl(e.KeyChar))
 			{

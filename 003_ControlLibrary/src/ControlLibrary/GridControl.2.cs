@@ -9,7 +9,6 @@ using C1.Win.C1FlexGrid;
 using Common;
 
 using DataTypes;
-using DataTypes.EventArguments;
 
 using RENBEMEX.Controls;
 
@@ -33,14 +32,14 @@ namespace ControlLibrary
             // This subscription is added on every call, so each extra call adds another ReloadPage
             // per list change.
             dataView.ListChanged += new ListChangedEventHandler(OnDataListChanged);
-            flexDataGrid.Redraw = false;
+            flexDataGrid._Redraw = false;
             // AutoResize is saved and turned off while binding and restored at the end, so columns
             // are not resized on each step.
-            bool autoResize = flexDataGrid.AutoResize;
-            flexDataGrid.AutoResize = false;
+            bool autoResize = flexDataGrid.Grid.AutoResize;
+            flexDataGrid.Grid.AutoResize = false;
             flexDataGrid.DataSource = dataView;
 
-            ColumnCollection columnCollection = flexDataGrid.Cols;
+            ColumnCollection columnCollection = flexDataGrid.Grid.Cols;
             for (int x = 0; x < columnCollection.Count; x++)
             {
                 Type colDataType = columnCollection[x].DataType;
@@ -50,39 +49,39 @@ namespace ControlLibrary
                 {
                     // Both the column and its style carry the alignment, so the value is set on
                     // each.
-                    flexDataGrid.Cols[x].TextAlign = OMSTimeStampTextAlign;
-                    flexDataGrid.Cols[x].Style.TextAlign = OMSTimeStampTextAlign;
+                    flexDataGrid.Grid.Cols[x].TextAlign = OMSTimeStampTextAlign;
+                    flexDataGrid.Grid.Cols[x].Style.TextAlign = OMSTimeStampTextAlign;
                 }
                 else
                 {
-                    flexDataGrid.Cols[x].TextAlign = TextAlignEnum.LeftCenter;
-                    flexDataGrid.Cols[x].Style.TextAlign = TextAlignEnum.LeftCenter;
+                    flexDataGrid.Grid.Cols[x].TextAlign = TextAlignEnum.LeftCenter;
+                    flexDataGrid.Grid.Cols[x].Style.TextAlign = TextAlignEnum.LeftCenter;
                 }
             }
 
             dataView.Grid = flexDataGrid;
-            pageNavigator.DataSource = dataView;
+            pageNavigator.NavigatorSource = dataView;
             // The navigator takes the view before the first page is shown, and Redraw comes back
             // on only after paging.
-            pageNavigator.NavigateToPage(1);
-            flexDataGrid.Redraw = true;
+            pageNavigator.GoToPage(1);
+            flexDataGrid._Redraw = true;
 
             // Select the first row that is bound to data
-            if (flexDataGrid.Rows.Count > 1)
+            if (flexDataGrid.Grid.Rows.Count > 1)
             {
                 // Row 0 is usually the fixed header and has no DataSource, so the scan stops at
                 // the first row backed by a record.
-                for (int row = 0; row < flexDataGrid.Rows.Count; row++)
+                for (int row = 0; row < flexDataGrid.Grid.Rows.Count; row++)
                 {
-                    if (flexDataGrid.Rows[row].DataSource != null)
+                    if (flexDataGrid.Grid.Rows[row].DataSource != null)
                     {
-                        flexDataGrid.Select(row, 0);
+                        flexDataGrid.Grid.Select(row, 0);
                         break;
                     }
                 }
             }
 
-            flexDataGrid.AutoResize = autoResize;
+            flexDataGrid.Grid.AutoResize = autoResize;
         }
 
         /// <summary>
@@ -96,7 +95,7 @@ namespace ControlLibrary
                 Invoke(new System.ComponentModel.ListChangedEventHandler(OnDataListChanged), sender, e);
             }
             else
-                pageNavigator.ReloadPage();
+                pageNavigator.Refresh();
         }
 
         /// <summary>
@@ -114,8 +113,8 @@ namespace ControlLibrary
 
         private void ApplyTextFilter(object sender, EventArgs e)
         {
-            caption = ResourceLookup.StringTable.GetString(184);
-            Filter(ResourceLookup.StringTable.GetString(242));
+            caption = HiddenStrings.StringTable.GetString(184);
+            Filter(HiddenStrings.StringTable.GetString(242));
         }
 
         private void SuspendAndRefresh(object sender, EventArgs e)
@@ -126,7 +125,7 @@ namespace ControlLibrary
                 try
                 {
                     Cursor = Cursors.WaitCursor;
-                    flexDataGrid.CopyToClipboard();
+                    flexDataGrid.CopyContentsToClipBoard();
                 }
                 catch
                 {
@@ -140,8 +139,8 @@ namespace ControlLibrary
 
         private void ApplyNumberFilter(object sender, EventArgs e)
         {
-            caption = ResourceLookup.StringTable.GetString(252);
-            Filter(ResourceLookup.StringTable.GetString(324));
+            caption = HiddenStrings.StringTable.GetString(252);
+            Filter(HiddenStrings.StringTable.GetString(324));
         }
 
         public void RemoveFilter()
@@ -159,15 +158,15 @@ namespace ControlLibrary
             string currentValue;
             Column column;
             object value;
-            if (flexDataGrid.Selection.r1 >= 0)
+            if (flexDataGrid.Grid.Selection.r1 >= 0)
             {
-                if (dataView.View.Filter != string.Empty)
+                if (dataView.DataView.Filter != string.Empty)
                 {
-                    filterString = ResourceLookup.StringTable.GetString(336);
+                    filterString = HiddenStrings.StringTable.GetString(336);
                 }
 
-                column = flexDataGrid.Cols[flexDataGrid.Selection.c1];
-                CellRange Selection = flexDataGrid.Selection;
+                column = flexDataGrid.Grid.Cols[flexDataGrid.Grid.Selection.c1];
+                CellRange Selection = flexDataGrid.Grid.Selection;
                 // A null cell becomes an empty string in the filter text.
                 value = Selection.Data;
                 currentValue = string.Empty;
@@ -184,13 +183,13 @@ namespace ControlLibrary
                 ResetPage();
                 OnGridListChanged(null, null);
                 // Column -1 clears the cell selection after the view is filtered.
-                flexDataGrid.Select(0, -1);
+                flexDataGrid.Grid.Select(0, -1);
             }
         }
 
         private void OnSortRequested(object sender, EventArgs e)
         {
-            Sort(flexDataGrid.Col);
+            Sort(flexDataGrid.Grid.Col);
         }
 
         private void OnFilterStateChanged(object sender, EventArgs e)
@@ -206,7 +205,7 @@ namespace ControlLibrary
             // drops every occurrence, so two identical steps are both removed by one pop.
             if (filterStack.Count > 0)
             {
-                dataView.ApplyRowFilter(dataView.View.Filter.Replace(filterStack.Pop().FilterText, string.Empty));
+                dataView.RowFilter(dataView.DataView.Filter.Replace(filterStack.Pop().FilterText, string.Empty));
                 OnGridListChanged(null, null);
             }
 
@@ -214,9 +213,9 @@ namespace ControlLibrary
             if (flexDataGrid.DataSource is CustomDataView)
             {
                 CustomDataView gridView = flexDataGrid.DataSource as CustomDataView;
-                if (gridView.View != null && gridView.View.SortProperty != null)
+                if (gridView.DataView != null && gridView.DataView.SortProperty != null)
                 {
-                    currentSortFilter = gridView.View.SortProperty.DisplayName;
+                    currentSortFilter = gridView.DataView.SortProperty.DisplayName;
                 }
             }
 
@@ -231,8 +230,8 @@ namespace ControlLibrary
                 Sort(defaultSortColumnName, defaultSortFlag);
             }
 
-            flexDataGrid.EnableDragDropColumn();
-            flexDataGrid.RefreshGroups();
+            flexDataGrid.SetDragDropColumn();
+            RefreshGroups(flexDataGrid);
         }
 
         private void InitializeMenu(object sender, EventArgs e)
@@ -241,11 +240,11 @@ namespace ControlLibrary
             panelBottom.Visible = false;
             flexDataGrid.SizeMode = PictureBoxSizeMode.AutoSize;
             flexDataGrid.FontChanged += new EventHandler(ForwardEvent);
-            pageNavigator.NextClick += new EventHandler(OnLayoutChanged);
-            pageNavigator.PreviousClick += new EventHandler(OnLayoutChanged);
-            pageNavigator.FirstClick += new EventHandler(OnLayoutChanged);
-            pageNavigator.LastClick += new EventHandler(OnLayoutChanged);
-            pageNavigator.GotoPage += new EventHandler(OnLayoutChanged);
+            pageNavigator.OnNextClick += new EventHandler(OnLayoutChanged);
+            pageNavigator.OnPreviousClick += new EventHandler(OnLayoutChanged);
+            pageNavigator.OnFirstClick += new EventHandler(OnLayoutChanged);
+            pageNavigator.OnLastClick += new EventHandler(OnLayoutChanged);
+            pageNavigator.OnGotoPage += new EventHandler(OnLayoutChanged);
             flexDataGrid.MouseDown += new MouseEventHandler(OnGridMouseClick);
             // Grid lines are forced on only at run time, not in the designer.
             if (LicenseManager.UsageMode == LicenseUsageMode.Runtime)
@@ -253,7 +252,7 @@ namespace ControlLibrary
                 flexDataGrid.DefaultTableStyle.HideGridLine = false;
             }
             tsmiToggleGrids.ShortcutKeys = Keys.Control | Keys.G;
-            gridIcon = (Bitmap)ResourceProvider.Instance.IconStore[ResourceLookup.StringTable.GetString(348)];
+            gridIcon = (Bitmap)ResourceProvider.Instance.IconStore[HiddenStrings.StringTable.GetString(348)];
         }
 
         private void ForwardEvent(object sender, EventArgs e)

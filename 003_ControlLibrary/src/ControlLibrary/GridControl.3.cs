@@ -28,13 +28,13 @@ namespace ControlLibrary
                 InvokeOnUiThread(this, new ListChangedEventHandler(OnGridListChanged), new object[] { sender, e });
                 return;
             }
-            ApplyFormatSetting(ConvertHandleToType(ResolveTypeHandle(16777347)), (string)ConcatStrings(this.GridControlConfiguration.ValueProfile.ToString(), this.GridControlConfiguration.ValueFormat.ToString()));
+            ApplyFormatSetting(typeof(ValueFormat), (string)ConcatStrings(this.GridControlConfiguration.ValueProfile.ToString(), this.GridControlConfiguration.ValueFormat.ToString()));
             // The value format is the profile text followed by the format text, the same string
             // passed just above, stored on OMSValue as well.
             DataTypes.OMSValue.Format = (string)ConcatStrings(this.GridControlConfiguration.ValueProfile.ToString(), this.GridControlConfiguration.ValueFormat.ToString());
-            ApplyFormatSetting(ConvertHandleToType(ResolveTypeHandle(16777359)), this.GridControlConfiguration.TimeFormat.ToString());
+            ApplyFormatSetting(typeof(DateFormat), this.GridControlConfiguration.TimeFormat.ToString());
             SetTimeStampFormat(this.GridControlConfiguration.TimeFormat.ToString());
-            ApplyFormatSetting(ConvertHandleToType(ResolveTypeHandle(16777348)), this.GridControlConfiguration.TimeFormat.ToString());
+            ApplyFormatSetting(typeof(DateFormat), this.GridControlConfiguration.TimeFormat.ToString());
             // Runs after every format is applied, so the rebuilt view uses the new display
             // formats.
             UpdateGridView();
@@ -217,7 +217,7 @@ namespace ControlLibrary
             try
             {
                 SaveFileDialog S = new SaveFileDialog();
-                SetDialogFilter(S, ResourceLookup.StringTable.GetString(370));
+                SetDialogFilter(S, HiddenStrings.StringTable.GetString(370));
                 // The filter index is 1-based, so 2 preselects the second entry of the filter
                 // string.
                 SetDialogFilterIndex(S, 2);

@@ -7,9 +7,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
-using ControlLibrary.ControlUtilities;
-using DataTypes.Constants;
-using DataTypes.ExceptionHandling;
 using RENBEMEX.Controls;
 
 namespace ControlLibrary
@@ -22,22 +19,22 @@ namespace ControlLibrary
 
             textwriter = new System.IO.StreamWriter(filepath);
             string strDataLine = string.Empty;
-            string strSep = ResourceLookup.StringTable.GetString(466);
+            string strSep = HiddenStrings.StringTable.GetString(466);
 
             IBindingList dataSource = (IBindingList)((CustomDataView)flexDataGrid.DataSource).DataView;
             PropertyDescriptorCollection propCol = (PropertyDescriptorCollection)(dataSource as ITypedList).GetItemProperties(null);
 
             // Header line with the captions of the exported columns
-            for (int iColCnt = 0; iColCnt < flexDataGrid.GridControl.Cols.Count; iColCnt++)
+            for (int iColCnt = 0; iColCnt < flexDataGrid.Grid.Cols.Count; iColCnt++)
             {
-                C1.Win.C1FlexGrid.Column column = flexDataGrid.GridControl.Cols[iColCnt];
+                C1.Win.C1FlexGrid.Column column = flexDataGrid.Grid.Cols[iColCnt];
 
                 if (flexDataGrid.HiddenColumns != null)
                 {
                     if (flexDataGrid.HiddenColumns.Contains(column.Name))
                         continue;
                 }
-                else if (column.Name.StartsWith(ResourceLookup.StringTable.GetString(472)))
+                else if (column.Name.StartsWith(HiddenStrings.StringTable.GetString(472)))
                 {
                     continue;
                 }
@@ -51,16 +48,16 @@ namespace ControlLibrary
 
             for (int rowCount = 0; rowCount < dataSource.Count; rowCount++)
             {
-                for (int columnCount = 0; columnCount < flexDataGrid.GridControl.Cols.Count; columnCount++)
+                for (int columnCount = 0; columnCount < flexDataGrid.Grid.Cols.Count; columnCount++)
                 {
-                    C1.Win.C1FlexGrid.Column column = flexDataGrid.GridControl.Cols[columnCount];
+                    C1.Win.C1FlexGrid.Column column = flexDataGrid.Grid.Cols[columnCount];
 
                     if (flexDataGrid.HiddenColumns != null)
                     {
                         if (flexDataGrid.HiddenColumns.Contains(column.Name))
                             continue;
                     }
-                    else if (column.Name.StartsWith(ResourceLookup.StringTable.GetString(480)))
+                    else if (column.Name.StartsWith(HiddenStrings.StringTable.GetString(480)))
                     {
                         continue;
                     }
@@ -104,35 +101,35 @@ namespace ControlLibrary
 
             TextWriter textwriter = new System.IO.StreamWriter(filepath);
             string strDataLine = string.Empty;
-            string strSep = ResourceLookup.StringTable.GetString(488);
+            string strSep = HiddenStrings.StringTable.GetString(488);
 
             // Row 0 holds the captions, the data starts at row 1
-            for (int rows = 0; rows < tempFlexDataGrid.GridControl.Rows.Count; rows++)
+            for (int rows = 0; rows < tempFlexDataGrid.Grid.Rows.Count; rows++)
             {
-                for (int cols = 0; cols < flexDataGrid.GridControl.Cols.Count; cols++)
+                for (int cols = 0; cols < flexDataGrid.Grid.Cols.Count; cols++)
                 {
-                    C1.Win.C1FlexGrid.Column column = flexDataGrid.GridControl.Cols[cols];
+                    C1.Win.C1FlexGrid.Column column = flexDataGrid.Grid.Cols[cols];
 
                     if (flexDataGrid.HiddenColumns != null)
                     {
                         if (flexDataGrid.HiddenColumns.Contains(column.Name))
                             continue;
                     }
-                    else if (column.Name.StartsWith(ResourceLookup.StringTable.GetString(494)))
+                    else if (column.Name.StartsWith(HiddenStrings.StringTable.GetString(494)))
                     {
                         continue;
                     }
 
                     if (rows != 0 && column.DataType != null && column.DataType.BaseType == typeof(Enum))
                     {
-                        strDataLine = strDataLine + Enum.GetName(column.DataType, Convert.ToInt16(tempFlexDataGrid.GridControl[rows, cols])) + strSep;
+                        strDataLine = strDataLine + Enum.GetName(column.DataType, Convert.ToInt16(tempFlexDataGrid.Grid[rows, cols])) + strSep;
                     }
                     else
                     {
-                        if (tempFlexDataGrid.GridControl[rows, cols] == null)
+                        if (tempFlexDataGrid.Grid[rows, cols] == null)
                             strDataLine = strDataLine + string.Empty + strSep;
                         else
-                            strDataLine = strDataLine + tempFlexDataGrid.GridControl[rows, cols].ToString() + strSep;
+                            strDataLine = strDataLine + tempFlexDataGrid.Grid[rows, cols].ToString() + strSep;
                     }
                 }
 
@@ -153,7 +150,7 @@ namespace ControlLibrary
 
         private void HandleGridEvent(object sender, System.EventArgs e)
         {
-            flexDataGrid.FitToSize();
+            flexDataGrid.Fit2Size();
         }
 
         protected override void Dispose(bool disposing)

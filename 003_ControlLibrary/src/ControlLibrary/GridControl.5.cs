@@ -4,8 +4,6 @@ using System.Data;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using BusinessEntities;
-using Utilities;
 using RENBEMEX.Controls;
 using DataTypes;
 
@@ -54,7 +52,7 @@ namespace ControlLibrary
             this.panelTop.Controls.Add(this.panelBottom);
             this.panelTop.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panelTop.Location = new System.Drawing.Point(0, 0);
-            this.panelTop.Name = ResourceLookup.StringTable.GetString(502);
+            this.panelTop.Name = HiddenStrings.StringTable.GetString(502);
             this.panelTop.Size = new System.Drawing.Size(436, 312);
             this.panelTop.TabIndex = 0;
             // 
@@ -63,14 +61,14 @@ namespace ControlLibrary
             this.gridPanel.Controls.Add(this.flexDataGrid);
             this.gridPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gridPanel.Location = new System.Drawing.Point(0, 0);
-            this.gridPanel.Name = ResourceLookup.StringTable.GetString(524);
+            this.gridPanel.Name = HiddenStrings.StringTable.GetString(524);
             this.gridPanel.Size = new System.Drawing.Size(436, 259);
             this.gridPanel.TabIndex = 3;
             // 
             // flexDataGrid
             // 
-            this.flexDataGrid.AllowAutoSort = false;
-            this.flexDataGrid.Redraw = true;
+            this.flexDataGrid._AllowAutoSort = false;
+            this.flexDataGrid._Redraw = true;
             this.flexDataGrid.AllowDragDrop = true;
             this.flexDataGrid.AllowSearch = true;
             this.flexDataGrid.AllTimeHiddenColumns = null;
@@ -87,7 +85,7 @@ namespace ControlLibrary
             this.flexDataGrid.Grid.AutoSearch = C1.Win.C1FlexGrid.AutoSearchEnum.FromTop;
             this.flexDataGrid.Grid.BackColor = System.Drawing.Color.White;
             this.flexDataGrid.Grid.BorderStyle = C1.Win.C1FlexGrid.Util.BaseControls.BorderStyleEnum.None;
-            this.flexDataGrid.Grid.ColumnInfo = ResourceLookup.StringTable.GetString(554);
+            this.flexDataGrid.Grid.ColumnInfo = HiddenStrings.StringTable.GetString(554);
             this.flexDataGrid.Grid.Cursor = System.Windows.Forms.Cursors.Default;
             this.flexDataGrid.Grid.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.flexDataGrid.Grid.DrawMode = C1.Win.C1FlexGrid.DrawModeEnum.OwnerDraw;
@@ -101,17 +99,17 @@ namespace ControlLibrary
             this.flexDataGrid.Grid.SelectionMode = C1.Win.C1FlexGrid.SelectionModeEnum.Cell;
             this.flexDataGrid.Grid.ShowCursor = true;
             this.flexDataGrid.Grid.Size = new System.Drawing.Size(432, 221);
-            this.flexDataGrid.Grid.StyleInfo = resources.GetString(ResourceLookup.StringTable.GetString(628));
+            this.flexDataGrid.Grid.StyleInfo = resources.GetString(HiddenStrings.StringTable.GetString(628));
             this.flexDataGrid.Grid.TabIndex = 1;
             this.flexDataGrid.Grid.Tree.Style = C1.Win.C1FlexGrid.TreeStyleFlags.Symbols;
-            this.flexDataGrid.Groups = ((System.Collections.ArrayList)(resources.GetObject(ResourceLookup.StringTable.GetString(686))));
-            this.flexDataGrid.HiddenColumnPrefix = ResourceLookup.StringTable.GetString(728);
+            this.flexDataGrid.Groups = ((System.Collections.ArrayList)(resources.GetObject(HiddenStrings.StringTable.GetString(686))));
+            this.flexDataGrid.hiddenColumnPrefix = HiddenStrings.StringTable.GetString(728);
             this.flexDataGrid.HiddenColumns = null;
             this.flexDataGrid.HideGroupColumn = false;
             this.flexDataGrid.HookUpWithDoubleClick = true;
             this.flexDataGrid.Image = null;
             this.flexDataGrid.Location = new System.Drawing.Point(0, 0);
-            this.flexDataGrid.Name = ResourceLookup.StringTable.GetString(736);
+            this.flexDataGrid.Name = HiddenStrings.StringTable.GetString(736);
             this.flexDataGrid.SelectedColumnsInfo = null;
             this.flexDataGrid.SelectOnEnter = false;
             this.flexDataGrid.ShowGroups = true;
@@ -119,14 +117,14 @@ namespace ControlLibrary
             this.flexDataGrid.TabIndex = 0;
             this.flexDataGrid.TabStop = false;
             this.flexDataGrid.ValidateEdit = true;
-            this.flexDataGrid.MouseClickHeader += new System.Windows.Forms.MouseEventHandler(this.OnGridMouseDown);
+            this.flexDataGrid.MouseClickHeaderEvent += new System.Windows.Forms.MouseEventHandler(this.OnGridMouseDown);
             // 
             // panelBottom
             // 
             this.panelBottom.Controls.Add(this.pageNavigator);
             this.panelBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.panelBottom.Location = new System.Drawing.Point(0, 259);
-            this.panelBottom.Name = ResourceLookup.StringTable.GetString(764);
+            this.panelBottom.Name = HiddenStrings.StringTable.GetString(764);
             this.panelBottom.Size = new System.Drawing.Size(436, 53);
             this.panelBottom.TabIndex = 0;
             // 
@@ -136,7 +134,7 @@ namespace ControlLibrary
             this.pageNavigator.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.pageNavigator.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.pageNavigator.Location = new System.Drawing.Point(85, 0);
-            this.pageNavigator.Name = ResourceLookup.StringTable.GetString(790);
+            this.pageNavigator.Name = HiddenStrings.StringTable.GetString(790);
             this.pageNavigator.Size = new System.Drawing.Size(321, 53);
             this.pageNavigator.TabIndex = 7;
             // 
@@ -151,67 +149,67 @@ namespace ControlLibrary
             this.clearFilterMenuItem,
             this.tsmiToggleGrids,
             this.showAllMenuItem});
-            this.gridContextMenu.Name = ResourceLookup.StringTable.GetString(816);
+            this.gridContextMenu.Name = HiddenStrings.StringTable.GetString(816);
             this.gridContextMenu.Size = new System.Drawing.Size(204, 164);
             // 
             // firstSeparator
             // 
-            this.firstSeparator.Name = ResourceLookup.StringTable.GetString(854);
+            this.firstSeparator.Name = HiddenStrings.StringTable.GetString(854);
             this.firstSeparator.Size = new System.Drawing.Size(200, 6);
             // 
             // sortDescendingMenuItem
             // 
-            this.sortDescendingMenuItem.Name = ResourceLookup.StringTable.GetString(886);
+            this.sortDescendingMenuItem.Name = HiddenStrings.StringTable.GetString(886);
             this.sortDescendingMenuItem.Size = new System.Drawing.Size(203, 22);
-            this.sortDescendingMenuItem.Text = ResourceLookup.StringTable.GetString(928);
+            this.sortDescendingMenuItem.Text = HiddenStrings.StringTable.GetString(928);
             this.sortDescendingMenuItem.Click += new System.EventHandler(this.SuspendAndRefresh);
             // 
             // sortAscendingMenuItem
             // 
-            this.sortAscendingMenuItem.Name = ResourceLookup.StringTable.GetString(968);
+            this.sortAscendingMenuItem.Name = HiddenStrings.StringTable.GetString(968);
             this.sortAscendingMenuItem.Size = new System.Drawing.Size(203, 22);
-            this.sortAscendingMenuItem.Text = ResourceLookup.StringTable.GetString(1002);
+            this.sortAscendingMenuItem.Text = HiddenStrings.StringTable.GetString(1002);
             this.sortAscendingMenuItem.Click += new System.EventHandler(this.ApplyTextFilter);
             // 
             // clearSortMenuItem
             // 
-            this.clearSortMenuItem.Name = ResourceLookup.StringTable.GetString(1046);
+            this.clearSortMenuItem.Name = HiddenStrings.StringTable.GetString(1046);
             this.clearSortMenuItem.Size = new System.Drawing.Size(203, 22);
-            this.clearSortMenuItem.Text = ResourceLookup.StringTable.GetString(1094);
+            this.clearSortMenuItem.Text = HiddenStrings.StringTable.GetString(1094);
             this.clearSortMenuItem.Click += new System.EventHandler(this.ApplyNumberFilter);
             // 
             // filterMenuItem
             // 
-            this.filterMenuItem.Name = ResourceLookup.StringTable.GetString(1152);
+            this.filterMenuItem.Name = HiddenStrings.StringTable.GetString(1152);
             this.filterMenuItem.Size = new System.Drawing.Size(203, 22);
-            this.filterMenuItem.Text = ResourceLookup.StringTable.GetString(1194);
+            this.filterMenuItem.Text = HiddenStrings.StringTable.GetString(1194);
             this.filterMenuItem.Click += new System.EventHandler(this.OnSortRequested);
             // 
             // clearFilterMenuItem
             // 
-            this.clearFilterMenuItem.Name = ResourceLookup.StringTable.GetString(1234);
+            this.clearFilterMenuItem.Name = HiddenStrings.StringTable.GetString(1234);
             this.clearFilterMenuItem.Size = new System.Drawing.Size(203, 22);
-            this.clearFilterMenuItem.Text = ResourceLookup.StringTable.GetString(1258);
+            this.clearFilterMenuItem.Text = HiddenStrings.StringTable.GetString(1258);
             this.clearFilterMenuItem.Click += new System.EventHandler(this.OnFilterStateChanged);
             // 
             // tsmiToggleGrids
             // 
-            this.tsmiToggleGrids.Name = ResourceLookup.StringTable.GetString(1300);
+            this.tsmiToggleGrids.Name = HiddenStrings.StringTable.GetString(1300);
             this.tsmiToggleGrids.Size = new System.Drawing.Size(203, 22);
-            this.tsmiToggleGrids.Text = ResourceLookup.StringTable.GetString(1334);
+            this.tsmiToggleGrids.Text = HiddenStrings.StringTable.GetString(1334);
             this.tsmiToggleGrids.Click += new System.EventHandler(this.OnToggleGridsClick);
             // 
             // showAllMenuItem
             // 
-            this.showAllMenuItem.Name = ResourceLookup.StringTable.GetString(1358);
+            this.showAllMenuItem.Name = HiddenStrings.StringTable.GetString(1358);
             this.showAllMenuItem.ShortcutKeys = System.Windows.Forms.Keys.F12;
             this.showAllMenuItem.Size = new System.Drawing.Size(203, 22);
-            this.showAllMenuItem.Text = ResourceLookup.StringTable.GetString(1414);
+            this.showAllMenuItem.Text = HiddenStrings.StringTable.GetString(1414);
             this.showAllMenuItem.Click += new System.EventHandler(this.HandleGridEvent);
             // 
             // secondSeparator
             // 
-            this.secondSeparator.Name = ResourceLookup.StringTable.GetString(1442);
+            this.secondSeparator.Name = HiddenStrings.StringTable.GetString(1442);
             this.secondSeparator.Size = new System.Drawing.Size(6, 6);
             // 
             // GridControl
@@ -219,7 +217,7 @@ namespace ControlLibrary
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.panelTop);
-            this.Name = ResourceLookup.StringTable.GetString(1470);
+            this.Name = HiddenStrings.StringTable.GetString(1470);
             this.Size = new System.Drawing.Size(436, 312);
             this.Load += new System.EventHandler(this.InitializeMenu);
             this.panelTop.ResumeLayout(false);

@@ -181,7 +181,7 @@ namespace ControlLibrary
       {
          // While columns are being dragged the menu is suppressed entirely, so no item state is
          // recalculated.
-         if (this.flexDataGrid.ColumnDragger.Visible)
+         if (this.flexDataGrid.Dragger.Visible)
          {
             e.Cancel = true;
             return;
@@ -237,12 +237,12 @@ namespace ControlLibrary
          CustomDataView customDataView = this.flexDataGrid.Grid.DataSource as CustomDataView;
 
          if (customDataView != null &&
-            customDataView.View != null &&
-            customDataView.View.SortProperty != null)
+            customDataView.DataView != null &&
+            customDataView.DataView.SortProperty != null)
          {
-            sortColumn = customDataView.View.SortProperty.DisplayName;
+            sortColumn = customDataView.DataView.SortProperty.DisplayName;
 
-            if (customDataView.View.SortDirection == ListSortDirection.Ascending)
+            if (customDataView.DataView.SortDirection == ListSortDirection.Ascending)
             {
                sortFlags = SortFlags.Ascending;
             }
@@ -401,9 +401,9 @@ namespace ControlLibrary
             // Layout is applied before Create so columns exist when the view's data is built.
             ApplyGridLayout(this.dataView, null);
 
-            if (!this.dataView.IsCreated)
+            if (!this.dataView.Created)
             {
-               this.dataView.Create();
+               this.dataView.CreateControl();
             }
 
             // Default sort runs only when enabled and a column name is set; a null name passes

@@ -1,6 +1,5 @@
 namespace ControlLibrary
 {
-    using Main.Framework;
     using System;
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
@@ -25,6 +24,33 @@ namespace ControlLibrary
         private bool m_IsKeyFirstPress;
         private bool m_isTextBoxLeave;
         private int planNoleng;
+        private string m_Mask;
+
+        /// <summary>
+        /// A masked edit checks its input by its own mask, so no key handlers are attached.
+        /// </summary>
+        public NumericalInputDecorator()
+        {
+        }
+
+        public NumericalInputDecorator(Infragistics.Win.UltraWinMaskedEdit.MaskedEdit edit, bool allowNegatives, bool allowZero)
+        {
+        }
+
+        /// <summary>
+        /// The input mask in the masked edit's notation ('n' a digit).
+        /// </summary>
+        public string Mask
+        {
+            get
+            {
+                return this.m_Mask;
+            }
+            set
+            {
+                this.m_Mask = value;
+            }
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public NumericalInputDecorator(System.Windows.Forms.TextBox textbox, ControlLibrary.AllowedInputTypes inputType, int absPrecision, int absSig, int perPrecision, int perSig, bool allowBlankValue)

@@ -11,6 +11,14 @@ namespace ControlLibrary
             base.Mask = "nnnnnn.nn";
         }
 
+        /// <summary>
+        /// Decimal input on a TextBox with the given number of decimals and at most maxLength
+        /// integer digits.
+        /// </summary>
+        public PriceDecorator(System.Windows.Forms.TextBox textbox, int precision, short maxLength) : base(textbox, AllowedInputTypes.DECIMAL, precision, false, maxLength)
+        {
+        }
+
         public PriceDecorator(MaskedEdit edit, bool allowNegatives = false, bool allowZero = true) : base(edit, allowNegatives, allowZero)
         {
             edit.Mask = "nnnnnn.nn";

@@ -190,7 +190,7 @@ namespace ControlLibrary
                 }
                 else
                 {
-                    Array.Sort(_DisplayItems, new ObjectComparer());
+                    Array.Sort(_DisplayItems, new Common.SortedListComparer());
                 }
                 this.Items.Clear();
                 // Sorted is switched off after the Clear so that the comparer's order is kept and

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Resources;
-using C1.Win.C1FlexGrid;
 
 namespace ControlLibrary
 {

@@ -13,7 +13,6 @@ namespace MetadataHandles
         internal static System.ModuleHandle ModuleHandle;
 
         public MetadataResolver() {
-            TZadmselW3QgVRU6iXC(this);
         }
 
         /// <summary>
