@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 using System.Collections;
+using System.Linq;
 using System.Text;
 using System.Xml.XPath;
 using System.Xml;
@@ -92,15 +93,12 @@ namespace ControlLibrary
 			_fileName = "ShortcutKeys.xml";
         }
 
-        /// <summary>
-        /// The stored file name is fixed here. The fileName argument is not used.
-        /// </summary>
         public ConfigureKeysControl(string fileName,
             MenuStrip strip)
         {
 			this.InitializeComponent();
 			
-			_fileName = "MenuStripShortCut.xml";
+			_fileName = fileName;
 			
 			_strip = strip;
         }
@@ -168,12 +166,11 @@ namespace ControlLibrary
 
         /// <summary>
         /// Searches by the item's Name, not its Text, because the "name" attribute stores Name.
-        /// Every item on the strip and in its drop-downs must be a ToolStripMenuItem, or the cast
-        /// throws.
+        /// Separators and other non-menu items are skipped.
         /// </summary>
         private ToolStripMenuItem GetMenuItemNode(string item)
         {
-			foreach (ToolStripItem i in _strip.Items)
+			foreach (ToolStripItem i in _strip.Items.OfType<ToolStripMenuItem>())
 			{
 				ToolStripMenuItem t = (ToolStripMenuItem)i;
 
@@ -204,7 +201,7 @@ namespace ControlLibrary
         /// </summary>
         private ToolStripMenuItem Recurse(ToolStripMenuItem root, string text)
         {
-            foreach (ToolStripMenuItem item in root.DropDownItems)
+            foreach (ToolStripMenuItem item in root.DropDownItems.OfType<ToolStripMenuItem>())
 			{
                 if (item.Name == text)
 				{
@@ -311,7 +308,7 @@ namespace ControlLibrary
             // control depends on.
             this._stripWriter.WriteStartElement("shortcut");
 			
-			IEnumerator en = this._strip.Items.GetEnumerator();
+			IEnumerator en = this._strip.Items.OfType<ToolStripMenuItem>().GetEnumerator();
 			
 			while (en.MoveNext())
 			{
@@ -323,7 +320,7 @@ namespace ControlLibrary
 				
 				if (item.HasDropDownItems)
 				{
-					IEnumerator itemEnumerator = item.DropDownItems.GetEnumerator();
+					IEnumerator itemEnumerator = item.DropDownItems.OfType<ToolStripMenuItem>().GetEnumerator();
 
 					while (itemEnumerator.MoveNext())
 					{
@@ -364,7 +361,7 @@ namespace ControlLibrary
             
             this._WriteItemProperties(this._stripWriter, item);
             
-            IEnumerator en = item.DropDownItems.GetEnumerator();
+            IEnumerator en = item.DropDownItems.OfType<ToolStripMenuItem>().GetEnumerator();
             
             while (en.MoveNext())
             {

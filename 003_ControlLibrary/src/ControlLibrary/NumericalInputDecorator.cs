@@ -158,13 +158,14 @@ namespace ControlLibrary
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void NITextBox_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key value 0x2d is Keys.Insert. Shift+Insert (paste) and Ctrl+Insert (copy) are
-            // blocked here because they produce no KeyPress character to catch.
-            if (e.Shift && (e.KeyValue == 0x2d))
+            // Without AllowCopyPaste, Shift+Insert (paste) and Ctrl+Insert (copy) are blocked here
+            // because they produce no KeyPress character to catch. The key code is compared, as
+            // Mono's KeyValue carries the modifiers.
+            if (!this.m_AllowCopyPaste && e.Shift && (e.KeyCode == Keys.Insert))
             {
                 e.Handled = true;
             }
-            if (e.Control && (e.KeyValue == 0x2d))
+            if (!this.m_AllowCopyPaste && e.Control && (e.KeyCode == Keys.Insert))
             {
                 e.Handled = true;
             }

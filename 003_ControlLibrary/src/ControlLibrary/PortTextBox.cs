@@ -27,9 +27,7 @@ namespace ControlLibrary
                 // gets the range message rather than the required message.
                 if (int.TryParse(Text.ToString(), out value))
                 {
-                    // Zero is rejected even though the message names it, so the accepted range is
-                    // 1 to 65535.
-                    if (value <= 0 || value > 65535)
+                    if (value < 0 || value > 65535)
                     {
                         result.Success = false;
                         result.Message = "Port must be a value between 0 and 65535.";

@@ -504,7 +504,7 @@ namespace ControlLibrary
                 GetParentForm();
                 if (_fForm != null)
                 {
-                    _fForm.CloseOnEsc = false;
+                    _fForm.CloseOnEsc = true;
                 }
             }
 

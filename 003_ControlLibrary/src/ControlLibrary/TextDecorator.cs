@@ -227,23 +227,23 @@ namespace ControlLibrary
             keyDownHandled = false;
             if (copyPasteAllowed == false)
             {
-                // These are the Keys values for C (67), V (86) and Insert (45). Together with the
-                // Shift+Insert branch they block Ctrl+C, Ctrl+V, Ctrl+Insert and Shift+Insert when
+                // The key codes C, V and Insert are compared (Mono's KeyValue carries the
+                // modifiers). Together with the Shift+Insert branch they block Ctrl+C, Ctrl+V, Ctrl+Insert and Shift+Insert when
                 // copy-paste is off. Right-click menu paste is not caught here and is only
                 // filtered later in TextBox_TextChanged.
-                if ((e.Control) && (e.KeyValue == 67))
+                if ((e.Control) && (e.KeyCode == Keys.C))
                 {
                     e.Handled = true;
                 }
-                else if ((e.Control) && (e.KeyValue == 86))
+                else if ((e.Control) && (e.KeyCode == Keys.V))
                 {
                     e.Handled = true;
                 }
-                else if ((e.Control) && (e.KeyValue == 45))
+                else if ((e.Control) && (e.KeyCode == Keys.Insert))
                 {
                     e.Handled = true;
                 }
-                else if ((e.Shift) && (e.KeyValue == 45))
+                else if ((e.Shift) && (e.KeyCode == Keys.Insert))
                 {
                     e.Handled = true;
                 }
