@@ -234,6 +234,8 @@ namespace BaseForms
 			this.Name = "BaseForm";
 			this.StartPosition = FormStartPosition.CenterParent;
 			this.LocationChanged += new EventHandler (BaseForm_LocationChanged);
+			// The form sees keys first, so Esc closes it even while a child control has focus.
+			this.KeyPreview = true;
 			this.KeyDown += new KeyEventHandler (BaseForm_KeyDown);
 			// The title is set again on Load because ViewName is virtual and may depend on state
 			// set up after construction. formClosing is cleared on each load.

@@ -292,6 +292,23 @@ namespace C1.Win.C1FlexGrid
         {
             int lo = Math.Min(col1, col2), hi = Math.Max(col1, col2);
             if (lo < 0 || hi >= cols.Count) return;
+            // Bound to a sortable list without node rows, one column sorts the list itself, so the
+            // order holds when the rows are read again (a paged list sorts all its pages).
+            IBindingList sortable = list as IBindingList;
+            SortFlags own = (flags & SortFlags.UseColSort) != 0 ? cols[lo].Sort : flags;
+            if (lo == hi && sortable != null && sortable.SupportsSorting && cols[lo].Property != null && !rows.List.Exists(r => r.IsNode))
+            {
+                // the rows are read again in the new order; the column widths stay
+                bool autoResize = AutoResize;
+                AutoResize = false;
+                if ((own & (SortFlags.Ascending | SortFlags.Descending)) == 0) sortable.RemoveSort();
+                else sortable.ApplySort(cols[lo].Property, (own & SortFlags.Descending) != 0 ? ListSortDirection.Descending : ListSortDirection.Ascending);
+                AutoResize = autoResize;
+                sortCol = lo;
+                sortOrder = own;
+                Invalidate();
+                return;
+            }
             Comparer<Row> comparer = Comparer<Row>.Create(delegate (Row a, Row b)
             {
                 for (int c = lo; c <= hi; c++)

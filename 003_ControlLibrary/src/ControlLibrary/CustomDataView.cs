@@ -131,6 +131,9 @@ namespace ControlLibrary
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void m_DataView_ListChanged(Object sender, System.ComponentModel.ListChangedEventArgs e)
         {
+            // A filter or removal that leaves the page start past the last row moves to the last page.
+            if (this.m_StartIndex > 0 && this.m_StartIndex >= this.ActualCount)
+                this.LastPage();
             this.OnListChanged(sender, e);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -470,9 +473,9 @@ namespace ControlLibrary
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void NextPage()
         {
-            // Moves forward while the next page's start stays within the row count; with exactly
-            // 20 rows and start 10 it still advances to start 20, an empty page.
-            if ((this.m_StartIndex + this.m_RecordsPerPage) <= this.ActualCount)
+            // Moves forward only while the next page's start is a row; with exactly 20 rows and
+            // start 10 it stays on the last page.
+            if ((this.m_StartIndex + this.m_RecordsPerPage) < this.ActualCount)
                 this.m_StartIndex += this.m_RecordsPerPage;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -490,9 +493,8 @@ namespace ControlLibrary
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void LastPage()
         {
-            // With 25 rows at 10 per page this sets start 20; with no rows TotalPages is 0 and
-            // start becomes minus the page size.
-            this.m_StartIndex = this.m_RecordsPerPage * (this.TotalPages - 1); 
+            // With 25 rows at 10 per page this sets start 20; with no rows it stays at start 0.
+            this.m_StartIndex = Math.Max(0, this.m_RecordsPerPage * (this.TotalPages - 1)); 
         }
         public int RowsPerPage
         {

@@ -328,14 +328,14 @@ namespace ControlLibrary
             if (this.Panels.Count > 0)
             {
                 // An empty text reuses the current text of the icon panel; any other text is
-                // replaced by the toolTip field, so the caller's wording is not shown.
+                // stamped with the time like the other messages.
                 if (text == string.Empty)
                 {
                     text = (string)((CustomStatusBarPanel)this.Panels[1]).Text;
                 }
                 else
                 {
-                    text = toolTip;
+                    text = Toolip(text);
                 }
                 // Only the index-1 call also writes the panel text and shows the balloon; the
                 // index-0 call just sets the message panel's tooltip.
@@ -432,9 +432,7 @@ namespace ControlLibrary
         {
             if (pnl != null)
             {
-                // This writes to StatusbarPanelText, not to pnl, and that field is never assigned
-                // in this class.
-                this.StatusbarPanelText.Image = image;
+                pnl.Image = image;
             }
         }
 

@@ -243,9 +243,9 @@ namespace ControlLibrary
                 // SetCursor marshals itself to the UI thread, so it can be called from this worker
                 // thread.
                 this.SetCursor(GetWaitCursor(), null);
-                ExportGridToFile(fileName);
-                // If the export throws, this line is skipped and the wait cursor stays set.
-                this.SetCursor(GetDefaultCursor(), null);
+                // The default cursor comes back whether or not the export succeeded.
+                try { ExportGridToFile(fileName); }
+                finally { this.SetCursor(GetDefaultCursor(), null); }
             }
             catch { }
         }
@@ -274,8 +274,8 @@ namespace ControlLibrary
 
             F = C as Form;
             // The cursor of the MDI parent of the containing form is set instead of the form
-            // itself.
-            SetControlCursor(GetMdiParent(F), TMR);
+            // itself; a form outside an MDI parent sets its own.
+            SetControlCursor(GetMdiParent(F) ?? F, TMR);
         }
     }
 }

@@ -598,9 +598,9 @@ namespace ControlLibrary
 		/// </summary>
 		private void txtPageNumber_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			// Only digit characters reach the box, so the text changed handler never sees a sign
-			// or letter typed by the user.
-			if(!Char.IsNumber(e.KeyChar))
+			// Only digit characters and Backspace reach the box, so the text changed handler never
+			// sees a sign or letter typed by the user.
+			if(!Char.IsNumber(e.KeyChar) && e.KeyChar != (char)Keys.Back)
 				e.Handled = true;
 		}
 

@@ -51,7 +51,7 @@ namespace ControlLibrary
             this.BackgroundImage = (Image)((Hashtable)ResourceProvider.Instance.IconStore)["Fenneren_Logo.jpg"];
             if (this.BackgroundImage == null)
             {
-                this.BackgroundImage = Image.FromFile(Environment.CurrentDirectory + @"\Image\Fenneren_Logo.jpg");
+                this.BackgroundImage = Image.FromFile(System.IO.Path.Combine(Environment.CurrentDirectory, "Image", "Fenneren_Logo.jpg"));
             }
             this.Opacity = 0;
             myInt = panel1.ClientRectangle.X - 3;
