@@ -15,14 +15,14 @@ namespace DataTypes
     public struct OMSAddressDetails : IDBInterface, IComparable, IConvertible
     {
         /// <summary>
-        /// Must match SizeConst on m_ByteArray and the length passed to ToByteArray, or marshalled
+        /// Must match SizeConst on m_ByteArray and the length passed to SetString, or marshalled
         /// and converted sizes disagree.
         /// </summary>
         private const int nArrayLength = 100;
 
         /// <summary>
         /// ByValArray needs the array to hold exactly SizeConst bytes when marshalled; the
-        /// constructor and StringConversion setter size it through ToByteArray.
+        /// constructor and StringConversion setter size it through SetString.
         /// </summary>
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = OMSAddressDetails.nArrayLength, ArraySubType = UnmanagedType.U1)]
         public byte[] m_ByteArray;

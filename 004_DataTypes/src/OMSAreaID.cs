@@ -35,8 +35,7 @@ namespace DataTypes
 			// together or marshalling and conversion will disagree on the buffer size.
 			get 
 			{
-				// The limit is 50 bytes, not 50 characters. ASCII names fit 50 characters, but
-				// names whose characters each take two UTF-8 bytes fit only 25.
+				// The limit is 50 bytes; names are stored as ASCII, one byte per character.
 				return s_nLength; 
 			}
 		}

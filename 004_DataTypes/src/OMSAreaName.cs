@@ -119,8 +119,8 @@ namespace DataTypes
             // A plain string is not equal through Equals; only the string overloads of == and !=
             // compare against text.
             if ( !( obj is OMSAreaName ) ) return false;
-            // Compares the full decoded buffers, so any difference in the bytes past the name also
-            // makes two values differ.
+            // Compares the decoded text, which ends at the first zero byte, so the cleared bytes
+            // past the name take no part.
             return ( ( ( OMSAreaName ) this ).StringConversion == ( ( OMSAreaName ) obj ).StringConversion );
         }
 

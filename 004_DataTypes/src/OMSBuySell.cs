@@ -70,7 +70,7 @@ namespace DataTypes
 
         public override string ToString()
         {
-            // Formats the enum with D2, so the output is its numeric value padded to two digits (1
+            // Formats the enum's number with D2, so the output is its numeric value padded to two digits (1
             // gives "01"), not the member name.
             return (String.Format("{0:D2}", (Int16)_BuySell));
         }

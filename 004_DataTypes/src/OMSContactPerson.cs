@@ -49,7 +49,7 @@ namespace DataTypes
         /// <remarks>only here: there is no default constructor allowed for ValueType(struct)</remarks>
         public OMSContactPerson(System.String sContactPerson)
         {
-            // The buffer is allocated before conversion because StringToByteArray writes into it
+            // The buffer is allocated before conversion because SetString writes into it
             // by ref.
             m_ByteArray = new byte[Length];
             ByteStringHelper.Instance.SetString(ref m_ByteArray, sContactPerson, msc_iLengthContactPerson);

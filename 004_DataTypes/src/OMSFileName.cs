@@ -61,8 +61,7 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public OMSFileName(string sRemarks)
 		{
-			// This allocation is replaced on the next line. It only matters if the conversion call
-			// throws.
+			// The helper on the next line clears this buffer and writes the text into it.
 			m_ByteArray = new byte[kstMaxLength];
 
 			ByteStringHelper.Instance.SetString(ref m_ByteArray, sRemarks, kstMaxLength);

@@ -118,8 +118,7 @@ namespace DataTypes
             {
                 return false;
             }
-            // Both sides decode their full buffers, so equal text with zero padding gives equal
-            // values.
+            // Both sides decode up to their first zero byte, so equal text gives equal values.
             return StringConversion.Equals(((OMSMessageString)obj).StringConversion);
         }
 
@@ -132,8 +131,8 @@ namespace DataTypes
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public static bool operator ==(OMSMessageString stOMSMessageString, string sRemarks)
         {
-            // The right-hand string is compared against the decoded buffer including its trailing
-            // NULs.
+            // The right-hand string is compared against the decoded text, which ends at the first
+            // zero byte.
             return stOMSMessageString.StringConversion.Equals(sRemarks);
         }
 

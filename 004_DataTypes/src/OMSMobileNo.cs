@@ -17,7 +17,7 @@ namespace DataTypes
         public byte[] m_ByteArray;
 
         /// <summary>
-        /// Must match SizeConst on m_ByteArray and the length passed to ConvertStringToByteArray;
+        /// Must match SizeConst on m_ByteArray and the length passed to SetString;
         /// changing one without the others changes the marshalled layout.
         /// </summary>
         private const int SizeConstDef = 22;

@@ -35,11 +35,11 @@ namespace DataTypes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public OMSReason(string sReason)
         {
-            // The buffer is allocated before StringToBytes fills it, so each instance gets its own
+            // The buffer is allocated before SetString fills it, so each instance gets its own
             // array.
             m_ByteArray = new byte[Length];
 
-            // StringToBytes is given m_nLength as the limit, so text is written into at most 35
+            // SetString is given m_nLength as the limit, so text is written into at most 35
             // bytes.
             ByteStringHelper.Instance.SetString(ref m_ByteArray, sReason, m_nLength);
         }

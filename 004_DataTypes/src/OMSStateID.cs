@@ -9,8 +9,7 @@ namespace DataTypes
 {
 	/// <summary>
 	/// Fixed 50-byte ASCII identifier. Equality, hashing and ordering all go through the decoded
-	/// string, so the full 50 bytes take part, including any padding bytes left by the conversion
-	/// helper.
+	/// string, which ends at the first zero byte, so the padding takes no part.
 	/// </summary>
 	[Serializable]
 	public struct OMSStateID : IUniqueKey, IDBInterface, IConvertible, IComparable
@@ -123,8 +122,7 @@ namespace DataTypes
         }
 
         /// <summary>
-        /// Compares the full decoded string, padding included, so a short literal matches only when
-        /// the stored bytes decode to exactly that text.
+        /// Compares the decoded string, padding left out, so (OMSStateID)"MH" == "MH" holds.
         /// </summary>
         public static bool operator==(OMSStateID stOMSStateID, string sStateID)
         {

@@ -44,8 +44,8 @@ namespace DataTypes
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
-				// Writes into the existing buffer; on a default struct m_ByteArray is null, and
-				// the copy into a null destination throws.
+				// Clears and writes into the existing buffer; on a default struct m_ByteArray is
+				// null, and the helper makes a new buffer of mLength bytes.
 				ByteStringHelper.Instance.SetString(ref m_ByteArray, value, mLength);
 			}
 		}

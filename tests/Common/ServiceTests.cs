@@ -20,6 +20,7 @@ namespace Tests
             perf.Update("Tasks", "q1");
             Assert.Equal(7, perf.GetAppPerformanceCounter("Tasks", "q1").DataValue);
             Assert.Equal("CommonTests", perf.Category);
+            Assert.Throws<NotImplementedException>(() => perf.GetAppCounters());
         }
 
         [Fact]
@@ -29,6 +30,7 @@ namespace Tests
             using (PerformanceMonitor monitor = new PerformanceMonitor())
             {
                 Assert.Equal(0, monitor.GetAvailablePhysicalMemoryBytes());
+                Assert.Throws<NotImplementedException>(() => monitor.GetFreeVirtualMemory());
                 Assert.Equal(0, monitor.GetProcessorTime());
                 Assert.Equal(0, monitor.GetPrivateBytes(name));
                 Assert.Equal(0, monitor.GetUserTime(name));

@@ -43,6 +43,11 @@ namespace Tests
                 Assert.Equal(new object[] { "Name", "Qty" }, new object[] { grid[0, 0], grid[0, 1] });
                 Assert.Equal(new object[] { "Alpha", 1, "Beta", 2, "Gamma", 3 },
                     new object[] { grid[1, 0], grid[1, 1], grid[2, 0], grid[2, 1], grid[3, 0], grid[3, 1] });
+
+                // A DataView is paged as it stands, with its own filter.
+                form.Grid.DataSource = new DataView(table, "Qty > 1", "Qty DESC", DataViewRowState.CurrentRows);
+                Application.DoEvents();
+                Assert.Equal(new object[] { 2, 3, "Gamma", "Beta" }, new object[] { form.Grid.RecordCount, grid.Rows.Count, grid[1, 0], grid[2, 0] });
                 form.Close();
             }
         }

@@ -40,6 +40,20 @@ namespace Tests
         }
 
         [Fact]
+        public void ProcessIdShowsAHiddenFormatAndContractCountsDoArithmetic()
+        {
+            OMSProcessID process = 4711;
+            Assert.True(process == (OMSProcessID)4711);
+            Assert.Equal("4711", process.ToDBString());
+            Assert.Equal("S81422", process.ToString());
+
+            OMSNumberOfContracts lots = (short)7;
+            Assert.Equal("3", (lots / (short)2).ToDBString());
+            Assert.Equal("21", (lots * (short)3 + (short)0).ToDBString());
+            Assert.Throws<DivideByZeroException>(() => lots / (short)0);
+        }
+
+        [Fact]
         public void CompareRejectsNullAndOtherTypes()
         {
             OMSUserID user = 1;

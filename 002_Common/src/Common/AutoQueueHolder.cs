@@ -2,7 +2,7 @@ using System;
 namespace Common
 {
     /// <summary>
-    /// Holds named AutoQueue instances keyed by StringKey; Dispose disposes every held queue and
+    /// Holds named AutoQueue instances keyed by AutoQueueKey; Dispose disposes every held queue and
     /// then drops the store, so the holder cannot be used afterwards.
     /// </summary>
     public class AutoQueueHolder : IDisposable

@@ -136,8 +136,11 @@ namespace ControlLibrary
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void EnableDragDropColumn(object flexGrid) { ((FlexGrid)flexGrid).SetDragDropColumn(); }
 
+        /// <summary>
+        /// Setting ShowGroups again runs the grid's layout update, which rebuilds the group strip.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RefreshGroups(object flexGrid) { ((FlexGrid)flexGrid).ShowGroups = ((FlexGrid)flexGrid).ShowGroups; } // TEMP until FlexGrid.RefreshGroups
+        internal static void RefreshGroups(object flexGrid) { ((FlexGrid)flexGrid).ShowGroups = ((FlexGrid)flexGrid).ShowGroups; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void FitToSize(object flexGrid) { ((FlexGrid)flexGrid).Fit2Size(); }

@@ -154,7 +154,7 @@ namespace AssemblyLoading
 					// short name, so a bundled library must be embedded under exactly that name or
 					// it is never found.
 					string name = (string)ConcatStrings(HiddenStrings.StringTable.GetString(92134), Convert.ToBase64String(mD.ComputeHash(bytes)));
-					Stream manifestResourceStream = GetTypeFromHandle(ResolveTypeHandle(33554742)).Assembly.GetManifestResourceStream(name);
+					Stream manifestResourceStream = typeof(EmbeddedAssemblyResolver).Assembly.GetManifestResourceStream(name);
 					// A null stream means nothing is bundled under that name; the handler then
 					// falls through and returns whatever the cache holds, which is null for a
 					// first request.

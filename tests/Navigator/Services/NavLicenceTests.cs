@@ -47,6 +47,13 @@ namespace Tests.NavServices
         }
 
         [Fact]
+        public void ExpiryCountsItsLastDayAndRefusesTheDayAfter()
+        {
+            Assert.True(GenericFunctions.IsLicenseValid(DateTime.Now.ToString("dd/MM/yyyy")));
+            Assert.False(GenericFunctions.IsLicenseValid(DateTime.Now.AddDays(-1).ToString("dd/MM/yyyy")));
+        }
+
+        [Fact]
         public void UnlicensedSenderIsRefused()
         {
             Assert.False(GenericFunctions.IsValidSender("IN300001"));

@@ -37,7 +37,7 @@ namespace Tests.Navigator.Signing
             Assert.Equal(certs.WithKey.Thumbprint, cms.SignerInfos[0].Certificate.Thumbprint);
             Pkcs9SigningTime time = cms.SignerInfos[0].SignedAttributes.Cast<CryptographicAttributeObject>()
                 .SelectMany(a => a.Values.Cast<AsnEncodedData>()).OfType<Pkcs9SigningTime>().Single();
-            Assert.InRange(time.SigningTime, DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(5));
+            Assert.InRange(time.SigningTime.ToUniversalTime(), DateTime.UtcNow.AddMinutes(-5), DateTime.UtcNow.AddMinutes(5));
             Assert.NotEqual("", SignatureGenerator.GetServiceProviderDG(":20:REF1", certs.WithKey.SerialNumber));
         }
 
