@@ -64,8 +64,9 @@ namespace RENBEMEX.Controls
                                 SetColumnSortFlags(column, SortFlags.Ascending);
                         }
                         SortGridRange(_flex, SortFlags.UseColSort, first, first + groupList.Count - 1);
-                        // The node captions go to the first column after the hidden group columns.
-                        SetTreeColumn(_flex.Tree, Math.Min(_flex.Cols.Count - 1, first + (allowReorder ? groupList.Count : 0)));
+                        // The node captions go to the first column after the group columns, which
+                        // stays shown when they are hidden (HideGroupColumn, ShowGrouping).
+                        SetTreeColumn(_flex.Tree, Math.Min(_flex.Cols.Count - 1, first + groupList.Count));
                         // Level 0 is left for the grand total; group i is level i + 1.
                         for (int i = 0; i < groupList.Count; i++)
                             ApplySubtotalToRange(_flex, AggregateEnum.None, i + 1, first, first + i, -1, "{0}");

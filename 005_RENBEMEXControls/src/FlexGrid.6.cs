@@ -112,7 +112,11 @@ namespace RENBEMEX.Controls {
             if (groupList == null)
                 return;
 
-            for (int i = 0; i <= groupList.Count - 1; i++)
+            // Each grouped column is dropped back in the grid area where it stands, whatever the
+            // last drag marked; every drop shortens the list, so it is walked from the end.
+            dragActive = false;
+            dropColumnIndex = -1;
+            for (int i = groupList.Count - 1; i >= 0; i--)
                 ApplyColumnSort((Column)groupList[i], true);
         }
 

@@ -53,5 +53,15 @@ namespace Tests
                 Assert.StartsWith("Symbol\tWhen\tQty\t|", Copied(f));
             }
         }
+
+        [Fact]
+        public void ASourceThatIsNoTableIsCopiedAsTheGridShowsIt()
+        {
+            using (GridForm f = new GridForm(new ControlLibrary.CustomDataView(GridForm.Orders(), 2)))
+            {
+                f.Grid.HiddenColumns = new ArrayList { "Qty" };
+                Assert.Equal("Symbol\tSide\t|ABC\tB\t|XYZ\tS\t|", Copied(f));
+            }
+        }
     }
 }

@@ -36,7 +36,7 @@ namespace Tests
                 DragHeaderToGroupStrip(f, "Side");
                 Assert.Single(f.Grid.Groups);
                 Assert.Equal("Side", ((C1.Win.C1FlexGrid.Column)f.Grid.Groups[0]).Name);
-                Assert.Equal("Side,B,B,B,S,S", f.Column("Side"));
+                Assert.Equal("Side,,B,B,,S", f.Column("Side"));
                 Assert.Equal("1:B: 1:S: ", Nodes(f));
                 Assert.True(f.Grid.Grid.Cols["Side"].Visible);
                 Assert.True(f.Grid.Grid.Top > 0);
@@ -77,6 +77,8 @@ namespace Tests
                 f.Grid.ShowGrouping("Side");
                 Assert.Single(f.Grid.Groups);
                 Assert.False(f.Grid.Grid.Cols["Side"].Visible);
+                // The node captions stay in view, in the first column after the group column.
+                Assert.Equal(f.Grid.Grid.Cols["Symbol"].Index, f.Grid.Grid.Tree.Column);
                 int qty = f.Grid.GetColumnIndex("Qty");
                 f.Grid.SetSubTotalPosition(0);
                 f.Grid.SetSubTotal(f.Grid.GetColumnIndex("Side"), qty, "Sum {0}");
@@ -86,14 +88,31 @@ namespace Tests
         }
 
         [Fact]
-        public void SetDragDropColumnPutsTheGroupedColumnBackAmongTheColumns()
+        public void SubtotalPositionOnePutsTheTotalsAboveTheirRows()
         {
             using (GridForm f = new GridForm(GridForm.Orders()))
             {
                 f.Grid.ShowGrouping("Side");
+                f.Grid.SetSubTotalPosition(1);
+                f.Grid.SetSubTotal(f.Grid.GetColumnIndex("Side"), f.Grid.GetColumnIndex("Qty"), "Sum {0}");
+                Assert.Equal("1:B: 1:Sum B:175 1:S: 1:Sum S:250 ", Nodes(f));
+                Assert.Equal("Qty,,175,100,75,,250,250", f.Column("Qty"));
+            }
+        }
+
+        [Fact]
+        public void SetDragDropColumnPutsEveryGroupedColumnBackAmongTheColumns()
+        {
+            using (GridForm f = new GridForm(GridForm.Orders()))
+            {
+                f.Grid.ShowGroups = true;
+                DragHeaderToGroupStrip(f, "Side");
+                f.Grid.ShowGrouping("Qty");
+                Assert.Equal(2, f.Grid.Groups.Count);
                 f.Grid.SetDragDropColumn();
                 Assert.Empty(f.Grid.Groups);
                 Assert.True(f.Grid.Grid.Cols["Side"].Visible);
+                Assert.True(f.Grid.Grid.Cols["Qty"].Visible);
                 Assert.Equal("", Nodes(f));
             }
         }
