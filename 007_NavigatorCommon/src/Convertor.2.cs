@@ -252,7 +252,7 @@ namespace Navigator.Common
                     {
                         sbInvalidDateInfo.Append(strTemp);
                         HelperFunctions.Append_Line_Feed(sbInvalidDateInfo);
-                        // StatusInformation is replaced each time with the whole log gathered so
+                        // Message is replaced each time with the whole log gathered so
                         // far, not just the latest entry.
                         oResult.Message = sbInvalidDateInfo.ToString();
                         bIsValidDate = false;

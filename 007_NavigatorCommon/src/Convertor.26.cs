@@ -51,7 +51,7 @@ namespace Navigator.Common
 
             if (!Directory.Exists(logPath))
             {
-                // CreateDirectory also creates any missing parent folders under CSVLogPath.
+                // CreateDirectory also creates any missing parent folders under ErrorLogFolder.
                 Directory.CreateDirectory(logPath);
             }
 
@@ -92,7 +92,7 @@ namespace Navigator.Common
                     catch (Exception ex)
                     {
                         result.Success = false;
-                        result.Log.Add(ex.Message);
+                        result.ErrorMsg = ex.Message;
                         result.Log.Add(ex.Message);
                     }
                 }
@@ -105,14 +105,14 @@ namespace Navigator.Common
                 if (!bStatus)
                 {
                     result.Success = false;
-                    result.Log.Add("Failed to copy data to the file: " + outputPath);
+                    result.ErrorMsg = "Failed to copy data to the file: " + outputPath;
                     result.Log.Add("Failed to copy data to the file: " + outputPath);
                 }
             }
             catch (Exception ex)
             {
                 result.Success = false;
-                result.Log.Add(ex.Message);
+                result.ErrorMsg = ex.Message;
                 result.Log.Add(ex.Message);
             }
             return result;

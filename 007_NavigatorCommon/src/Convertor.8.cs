@@ -244,7 +244,7 @@ namespace Navigator.Common
                 o.Message = Resources.ResourceManager.GetString("ErrorCSVImport");
             }
 
-            // Trim() needs OperationMessage to be non-null here. The generic error applies only
+            // Trim() needs Message to be non-null here. The generic error applies only
             // when nothing was stored and no other reason was recorded.
             if (dstXlsIso.CsvIso.Rows.Count == 0 && o.Message.Trim() == "")
             {

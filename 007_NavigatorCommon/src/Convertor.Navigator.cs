@@ -62,10 +62,15 @@ namespace Navigator.Common
             return result;
         }
 
-        /// <summary>The client code mapping ("code#mapped code" per line) CreateFile applies.</summary>
+        /// <summary>
+        /// The client code mapping file ("code#mapped code" per line) CreateFile applies. The product
+        /// keeps its path as a hidden configuration value; the calling program sets it here.
+        /// </summary>
+        public static string ClientInfoFile { get; set; }
+
         protected static string GetClientInfoFile()
         {
-            return Application.StartupPath + @"\client_info.txt";
+            return ClientInfoFile;
         }
 
         /// <summary>

@@ -163,7 +163,7 @@ namespace Navigator.Common
                             catch (System.Exception exp)
                             {
                                 // A failed write does not stop the loop over the remaining batches
-                                // of the current key. Only the next key checks IsSuccess.
+                                // of the current key. Only the next key checks Success.
                                 opr.Success = false;
                                 opr.ErrorMsg = exp.Message;
                             }

@@ -13,7 +13,12 @@ namespace Navigator.Conversion.Tests
     public class ControlMessageAndSplitTests
     {
         private static readonly string NL = Environment.NewLine;
-        private static readonly string ClientInfo = Application.StartupPath + "\\client_info.txt";
+        private static readonly string ClientInfo = Path.Combine(Path.GetTempPath(), "client_info_test.txt");
+
+        public ControlMessageAndSplitTests()
+        {
+            Convertor.ClientInfoFile = ClientInfo;
+        }
 
         [Fact]
         public void CreateFile_GroupsLinesByCodeReportAndReferenceAfterMappingTheCode()
@@ -79,7 +84,7 @@ namespace Navigator.Conversion.Tests
             var result = new OperationResult(true);
             Assert.Equal("", Convertor.CreateFile("a,b,c,5,R1,x,y,REF1", "IFN540", ref result));
             Assert.False(result.Success);
-            Assert.Contains("client_info.txt", result.Message);
+            Assert.Contains("client_info_test.txt", result.Message);
         }
 
         private static string Message(string type, string sender, string party, string body)
@@ -136,6 +141,27 @@ namespace Navigator.Conversion.Tests
                 Assert.True(result.Success);
                 Assert.Equal(NL + "AAA" + NL + "BBB", File.ReadAllText(tmp.Path + "/out/all.txt"));
             }
+        }
+
+        [Fact]
+        public void ConsolidateMultipleFilesIntoSingleFile_ReportsAFileItCannotReadAndWritesTheRest()
+        {
+            using (var tmp = new TempFolder())
+            {
+                string[] files = { tmp.Path + "\\missing.txt", tmp.File("b.txt", "BBB") };
+
+                IOperationResult result = Convertor.ConsolidateMultipleFilesIntoSingleFile(files, tmp.Path + "\\all.txt");
+
+                Assert.False(result.Success);
+                Assert.Contains("missing.txt", result.ErrorMsg);
+                Assert.Equal(NL + "BBB", File.ReadAllText(tmp.Path + "/all.txt"));
+            }
+        }
+
+        [Fact]
+        public void RemoveEmptySequence_DropsEverySeparator()
+        {
+            Assert.Equal("ab", GenericFunctions.RemoveEmptySequence(" a||b| "));
         }
 
         [Fact]
