@@ -167,6 +167,11 @@ namespace RENBEMEX.Controls {
             }
             else
             {
+                // The auto-sort switch decides first: off, a header click changes nothing.
+                SortColEventArgs args = new SortColEventArgs(column.Index, SortFlags.UseColSort);
+                OnBeforeSortColumn(_flex, args);
+                if (args.Order == SortFlags.None)
+                    return;
                 // Clicking a header toggles direction. Any state without the Ascending flag,
                 // including unsorted, becomes Ascending.
                 column.Sort = (column.Sort & SortFlags.Ascending) != 0 ? SortFlags.Descending : SortFlags.Ascending;

@@ -161,10 +161,15 @@ namespace C1.Win.C1FlexGrid
                 Rectangle v = ViewRectangle;
                 Size f = FixedSize;
                 using (SolidBrush b = new SolidBrush(styles.EmptyArea.BackColor)) g.FillRectangle(b, v);
-                PaintArea(g, new Rectangle(v.X + f.Width, v.Y + f.Height, v.Width - f.Width, v.Height - f.Height), rows.Fixed, rows.Count, cols.Fixed, cols.Count);
-                PaintArea(g, new Rectangle(v.X + f.Width, v.Y, v.Width - f.Width, f.Height), 0, rows.Fixed, cols.Fixed, cols.Count);
-                PaintArea(g, new Rectangle(v.X, v.Y + f.Height, f.Width, v.Height - f.Height), rows.Fixed, rows.Count, 0, cols.Fixed);
-                PaintArea(g, new Rectangle(v.X, v.Y, f.Width, f.Height), 0, rows.Fixed, 0, cols.Fixed);
+                painting = true;
+                try
+                {
+                    PaintArea(g, new Rectangle(v.X + f.Width, v.Y + f.Height, v.Width - f.Width, v.Height - f.Height), rows.Fixed, rows.Count, cols.Fixed, cols.Count);
+                    PaintArea(g, new Rectangle(v.X + f.Width, v.Y, v.Width - f.Width, f.Height), 0, rows.Fixed, cols.Fixed, cols.Count);
+                    PaintArea(g, new Rectangle(v.X, v.Y + f.Height, f.Width, v.Height - f.Height), rows.Fixed, rows.Count, 0, cols.Fixed);
+                    PaintArea(g, new Rectangle(v.X, v.Y, f.Width, f.Height), 0, rows.Fixed, 0, cols.Fixed);
+                }
+                finally { painting = false; }
             }
             base.OnPaint(e);
         }

@@ -25,6 +25,8 @@ namespace C1.Win.C1FlexGrid
         private IList list;
         private bool redraw = true;
         private int initCount;
+        /// <summary>True while cells are painted: a style changed by owner-draw then queues no new paint.</summary>
+        internal bool painting;
 
         public event GridChangedEventHandler GridChanged;
         public event SortColEventHandler AfterSort;

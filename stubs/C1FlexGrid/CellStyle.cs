@@ -90,7 +90,7 @@ namespace C1.Win.C1FlexGrid
 
         internal void Changed()
         {
-            if (Grid != null) Grid.Invalidate();
+            if (Grid != null && !Grid.painting) Grid.Invalidate();
         }
     }
 

@@ -19,8 +19,6 @@ namespace C1.Win.C1FlexGrid
         /// <summary>Position in its collection; -1 once removed.</summary>
         public int Index { get { return Owner.IndexOf(this); } }
 
-        public int SafeIndex { get { return Index; } }
-
         public bool Visible
         {
             get { return visible; }

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
 using RENBEMEX.Controls;
 using Xunit;
 using Action = RENBEMEX.Controls.Action;
@@ -17,16 +19,34 @@ namespace Tests
             return e;
         }
 
-        /// <summary>Paints the grid and returns the back colour each cell of the column was given (row 1 is selected).</summary>
+        /// <summary>
+        /// Repaints the shown grid with the message loop going and returns the back colour each cell
+        /// of the column was last given (row 1 is selected); the grid must then go idle. A grid that
+        /// keeps painting is stopped by turning owner-draw off.
+        /// </summary>
         private static List<string> Painted(GridForm f, string column)
         {
-            List<string> colours = new List<string>();
-            int col = f.Grid.GetColumnIndex(column);
-            C1.Win.C1FlexGrid.OwnerDrawCellEventHandler seen = (s, e) => { if (e.Col == col && e.Row > 0) colours.Add(e.Style.BackColor.Name); };
+            SortedDictionary<int, string> colours = new SortedDictionary<int, string>();
+            int col = f.Grid.GetColumnIndex(column), calls = 0, total = 0;
+            C1.Win.C1FlexGrid.OwnerDrawCellEventHandler seen = (s, e) =>
+            {
+                calls++;
+                if (++total > 1000) f.Grid.Grid.DrawMode = C1.Win.C1FlexGrid.DrawModeEnum.Normal;
+                if (e.Col == col && e.Row > 0) colours[e.Row] = e.Style.BackColor.Name;
+            };
             f.Grid.Grid.OwnerDrawCell += seen;
-            using (Bitmap b = new Bitmap(f.Grid.Grid.Width, f.Grid.Grid.Height)) f.Grid.Grid.DrawToBitmap(b, new Rectangle(Point.Empty, b.Size));
+            f.Grid.Grid.Invalidate();
+            Pump();
+            calls = 0;
+            Pump();
             f.Grid.Grid.OwnerDrawCell -= seen;
-            return colours;
+            Assert.True(total <= 1000 && calls == 0, "still painting");
+            return new List<string>(colours.Values);
+        }
+
+        private static void Pump()
+        {
+            for (int i = 0; i < 10; i++) { Thread.Sleep(20); Application.DoEvents(); }
         }
 
         [Fact]

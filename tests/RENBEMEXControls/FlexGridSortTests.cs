@@ -8,18 +8,24 @@ namespace Tests
     public class FlexGridSortTests
     {
         [Fact]
-        public void AHeaderClickSortsAscendingAndTheNextDescending()
+        public void AHeaderClickSortsOnlyWithAutoSortOnAscendingAndThenDescending()
         {
             using (GridForm f = new GridForm(GridForm.Orders()))
             {
                 MouseEventArgs click = GridForm.Left(f.At(0, 1));
+                f.Grid._AllowAutoSort = false;
+                GridForm.Raise(f.Grid.Grid, "OnMouseDown", click);
+                GridForm.Raise(f.Grid.Dragger, "OnMouseUp", click);
+                Application.DoEvents();
+                Assert.Equal("Qty,100,250,75", f.Column("Qty"));
+                f.Grid._AllowAutoSort = true;
                 GridForm.Raise(f.Grid.Grid, "OnMouseDown", click);
                 GridForm.Raise(f.Grid.Dragger, "OnMouseUp", click);
                 Assert.Equal("Qty,75,100,250", f.Column("Qty"));
-                Assert.Equal(SortFlags.Ascending, f.Grid.Grid.Cols["Qty"].Sort);
                 GridForm.Raise(f.Grid.Grid, "OnMouseDown", click);
                 GridForm.Raise(f.Grid.Dragger, "OnMouseUp", click);
                 Assert.Equal("Qty,250,100,75", f.Column("Qty"));
+                Assert.Equal(SortFlags.Descending, f.Grid.Grid.Cols["Qty"].Sort);
             }
         }
 
