@@ -91,7 +91,7 @@ namespace Navigator.Common
 
                 // Only a first child that is a text node is read; if the element starts with a
                 // child element or a comment, the result stays empty.
-                if (node.Name == "text")
+                if (node.Name == "#text")
                 {
                     res = node.InnerText;
                 }

@@ -29,7 +29,7 @@ namespace Navigator.Common
                 index = content.IndexOf("</HTML>");
                 if (index > 0)
                 {
-                    content = content.Substring(0, (index + 2));
+                    content = content.Substring(0, index + "</HTML>".Length);
                     content = content.Trim();
                     // Every call after the first starts with a line break, so consecutive calls
                     // that append to one output file stay separated.
@@ -137,16 +137,16 @@ namespace Navigator.Common
 
                             string fileExt = System.IO.Path.GetExtension(dataPath);
 
-                            // All batches of one key share the same name, because nothing in the
-                            // path changes between batches. Each batch is written to that same
-                            // path.
+                            // The batch count ends the name, so each batch of a key gets a file
+                            // of its own.
+                            rowCount = rowCount + 1;
                             if (oKey != "XfleV148")
                             {
                                 // Keys other than the special one hold the type, sender and
                                 // party joined by '_' (OBVATOFileSpilting); part 2 is the party.
                                 string[] Test1 = oKey.Split(System.Convert.ToChar("_"));
                                 date1 = Test1[2].ToString();
-                                strJournalLine = outputPath + "\\" + strDateTime + "i" + date1 + oKey.ToString() + "_" + iCount + fileExt;
+                                strJournalLine = outputPath + "\\" + strDateTime + "i" + date1 + oKey.ToString() + "_" + iCount + "_" + rowCount + fileExt;
                             }
                             else
                             {
@@ -155,7 +155,6 @@ namespace Navigator.Common
                                 // extension or count is appended.
                                 strJournalLine = outputPath + "\\" + strDateTime + "_" + date1 + "_" + oKey;
                             }
-                            rowCount = rowCount + 1;
                             try
                             {
                                 GenericFunctions.OBVATOFileWrite(strJournalLine, st, oKey);

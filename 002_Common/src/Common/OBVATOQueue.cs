@@ -65,8 +65,8 @@ namespace Common
         }
 
         /// <summary>
-        /// Reads from msgQUEUE and returns the body as text. Returns null when the queue is empty
-        /// or any step fails.
+        /// Reads from the queue it is handed and returns the body as text. Returns null when the
+        /// queue is empty or any step fails.
         /// </summary>
         public string ReadMsg(MessageQueue MessageQ)
         {
@@ -76,12 +76,12 @@ namespace Common
                 System.Messaging.Message msg;
 
                 System.Messaging.Message[] peekAllMessages;
-                peekAllMessages = this.msgQUEUE.GetAllMessages();
+                peekAllMessages = MessageQ.GetAllMessages();
 
                 if (peekAllMessages.Length > 0)
                 {
                     // Waits up to five seconds. A timeout throws, which also yields null.
-                    msg = this.msgQUEUE.Receive(new TimeSpan(0, 0, 5));
+                    msg = MessageQ.Receive(new TimeSpan(0, 0, 5));
 
                     MsgBODY = msg.Body.ToString();
                 }

@@ -110,9 +110,25 @@ namespace Navigator.Conversion.Tests
 
                 Assert.True(result.Success);
                 string hour = DateTime.Now.ToString("yyyyMMddHH");
-                Assert.Equal(new[] { "out/" + hour + "iPTY1IFN540_SND1_PTY1_OBVATO_3.txt", "out/" + hour + "iPTY2IFN541_SND1_PTY2_OBVATO_3.txt" }, tmp.Files());
+                Assert.Equal(new[] { "out/" + hour + "iPTY1IFN540_SND1_PTY1_OBVATO_3_1.txt", "out/" + hour + "iPTY2IFN541_SND1_PTY2_OBVATO_3_2.txt" }, tmp.Files());
                 Assert.Equal("IFN540}SND1}PTY1}" + NL + "{5:SCH1" + NL + ":16R:A" + NL + "-}" + NL + "IFN540}SND1}PTY1}" + NL + "{5:SCH1" + NL + ":16R:C" + NL + "-}" + NL,
                     File.ReadAllText(Path.Combine(tmp.Path, tmp.Files()[0])));
+            }
+        }
+
+        [Fact]
+        public void OBVATOFileConverter_WritesEachBatchOfFiftyToAFileOfItsOwn()
+        {
+            using (var tmp = new TempFolder())
+            {
+                string data = tmp.File("batch.txt", string.Concat(Enumerable.Range(1, 60).Select(i => Message("IFN540", "SND1", "PTY1", ":20:R" + i))));
+
+                Assert.True(Convertor.OBVATOFileConverter(data, tmp.Path + "\\out", true, 3).Success);
+
+                string[] files = tmp.Files();
+                Assert.Equal(2, files.Length);
+                string written = string.Concat(files.Select(f => File.ReadAllText(Path.Combine(tmp.Path, f))));
+                Assert.All(Enumerable.Range(1, 60), i => Assert.Contains(":20:R" + i + NL, written));
             }
         }
 
@@ -174,7 +190,7 @@ namespace Navigator.Conversion.Tests
                 IOperationResult noMarker = Convertor.ConsolidateDataAndSignature(tmp.File("b.txt", "data"), output, false, true);
 
                 Assert.True(ok.Success);
-                Assert.Equal("<HTML>data</", File.ReadAllText(tmp.Path + "/out.txt"));
+                Assert.Equal("<HTML>data</HTML>", File.ReadAllText(tmp.Path + "/out.txt"));
                 Assert.False(noMarker.Success);
                 Assert.Equal(1, noMarker.ErrorCode);
                 Assert.Equal("File creation failed for ZIP or GZip.", noMarker.ErrorMsg);

@@ -99,6 +99,9 @@ namespace Tests.NavServices
             Assert.Equal("", GenericFunctions.GetElementValueByNode("/NAVLicense/header/none", xml));
             Assert.Equal("14:00", GenericFunctions.GetElementValueByNode("/NAVLicense/header/cutOffTime", doc));
             Assert.Equal("", GenericFunctions.GetElementValueByNode("/NAVLicense/header/none", doc));
+            doc.LoadXml("<a><b>42</b><b><c/>7</b></a>");
+            Assert.Equal("42", GenericFunctions.GetElementValueByNode("/a/b", doc, 0));
+            Assert.Equal("", GenericFunctions.GetElementValueByNode("/a/b", doc, 1));
         }
 
         [Fact]
