@@ -23,7 +23,6 @@ namespace Tests
 
             Assert.Equal(RECIEVERTYPE.ETOBI, (RECIEVERTYPE)Enum.Parse(typeof(RECIEVERTYPE), "ETOBI"));
             Assert.Equal(2, (int)OUTPUTFILETYPE.ISO);
-            Assert.Equal((byte)3, (byte)LogType.Import);
             Assert.Equal("Success", StatusFlag.Success.ToString());
         }
 

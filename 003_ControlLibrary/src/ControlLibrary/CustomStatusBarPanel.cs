@@ -11,7 +11,6 @@ namespace ControlLibrary
         public CustomStatusBarPanel()
         {
             m_tip = new ToolTip();
-            InitializePanel(this);
         }
 
         bool _IsImageSet = false;

@@ -848,9 +848,6 @@ namespace DataTypes
 		/// </summary>
 		NONE = 0,
 		CORPORATE = 5,
-		ECCN,
-		VAULTER,
-		VIEWER,
 		/// <summary>
 		/// Subscribed roles, one bit each, combined with |= (FUNDHOUSE | BROKER = 48); clear of the values above.
 		/// </summary>
@@ -1040,8 +1037,7 @@ namespace DataTypes
 		/// spelling.
 		/// </summary>
 		OUGOING,
-		DIAGNOSTIC,
-		Import
+		DIAGNOSTIC
     }
 
 	/// <summary>
