@@ -27,20 +27,19 @@ namespace Tests
         private static List<string> Painted(GridForm f, string column)
         {
             SortedDictionary<int, string> colours = new SortedDictionary<int, string>();
-            int col = f.Grid.GetColumnIndex(column), calls = 0, total = 0;
+            int col = f.Grid.GetColumnIndex(column), total = 0;
             C1.Win.C1FlexGrid.OwnerDrawCellEventHandler seen = (s, e) =>
             {
-                calls++;
                 if (++total > 1000) f.Grid.Grid.DrawMode = C1.Win.C1FlexGrid.DrawModeEnum.Normal;
                 if (e.Col == col && e.Row > 0) colours[e.Row] = e.Style.BackColor.Name;
             };
             f.Grid.Grid.OwnerDrawCell += seen;
             f.Grid.Grid.Invalidate();
             Pump();
-            calls = 0;
+            int firstPaint = total;
             Pump();
             f.Grid.Grid.OwnerDrawCell -= seen;
-            Assert.True(total <= 1000 && calls == 0, "still painting");
+            Assert.True(total <= 1000 && total == firstPaint, "still painting");
             return new List<string>(colours.Values);
         }
 

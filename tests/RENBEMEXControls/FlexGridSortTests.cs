@@ -13,17 +13,20 @@ namespace Tests
             using (GridForm f = new GridForm(GridForm.Orders()))
             {
                 MouseEventArgs click = GridForm.Left(f.At(0, 1));
+                System.Action clickHeader = () =>
+                {
+                    GridForm.Raise(f.Grid.Grid, "OnMouseDown", click);
+                    GridForm.Raise(f.Grid.Dragger, "OnMouseUp", click);
+                };
                 f.Grid._AllowAutoSort = false;
-                GridForm.Raise(f.Grid.Grid, "OnMouseDown", click);
-                GridForm.Raise(f.Grid.Dragger, "OnMouseUp", click);
+                clickHeader();
                 Application.DoEvents();
                 Assert.Equal("Qty,100,250,75", f.Column("Qty"));
                 f.Grid._AllowAutoSort = true;
-                GridForm.Raise(f.Grid.Grid, "OnMouseDown", click);
-                GridForm.Raise(f.Grid.Dragger, "OnMouseUp", click);
+                clickHeader();
                 Assert.Equal("Qty,75,100,250", f.Column("Qty"));
-                GridForm.Raise(f.Grid.Grid, "OnMouseDown", click);
-                GridForm.Raise(f.Grid.Dragger, "OnMouseUp", click);
+                Assert.Equal(SortFlags.Ascending, f.Grid.Grid.Cols["Qty"].Sort);
+                clickHeader();
                 Assert.Equal("Qty,250,100,75", f.Column("Qty"));
                 Assert.Equal(SortFlags.Descending, f.Grid.Grid.Cols["Qty"].Sort);
             }
