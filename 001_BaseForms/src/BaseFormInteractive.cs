@@ -268,10 +268,10 @@ namespace BaseForms
             // GetNextControl walks tab order forward from the disabled active control and stops at
             // the first enabled one. If none follows, null ends the loop and focus stays where it
             // is.
-            Control activeControl = this.ActiveControl.GetNextControl(this.ActiveControl, true);
+            Control activeControl = this.GetNextControl(this.ActiveControl, true);
             while (activeControl != null && !activeControl.Enabled)
             {
-                activeControl = this.ActiveControl.GetNextControl(activeControl, true);
+                activeControl = this.GetNextControl(activeControl, true);
             }
             if (activeControl != null)
             {
@@ -334,10 +334,10 @@ namespace BaseForms
             }
             // Same forward walk as after a refresh: skip disabled controls in tab order, and leave
             // focus alone if every later control is disabled.
-            Control control = this.ActiveControl.GetNextControl(this.ActiveControl, true);
+            Control control = this.GetNextControl(this.ActiveControl, true);
             while (control != null && !control.Enabled)
             {
-                control = this.ActiveControl.GetNextControl(control, true);
+                control = this.GetNextControl(control, true);
             }
             if (control != null)
             {
