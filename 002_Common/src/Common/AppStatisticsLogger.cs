@@ -55,6 +55,7 @@ namespace Common
         public void Start()
         {
             thread = new System.Threading.Thread(new System.Threading.ThreadStart(Update));
+            thread.IsBackground = true;
             // Nothing ever signals the event, so WaitOne always runs for the full interval and
             // serves only as a delay.
             waitEvent = new System.Threading.AutoResetEvent(false);
