@@ -37,7 +37,7 @@ namespace Common
                 }
             }
 
-            foreach (object o in newarray)
+            foreach (object o in newarray ?? new object[0])
             {
                 arrayitem = o;
                 // Duplicates are not counted, so an item present once in each array gives no
