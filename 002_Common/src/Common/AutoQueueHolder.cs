@@ -19,6 +19,8 @@ namespace Common
         // private
         IStoreDict dict;
 
+        private readonly object syncRoot = new object();
+
         /// <Summary>
         /// Simple constructor
         /// </Summary>
@@ -76,16 +78,19 @@ namespace Common
             key = AutoQueueKey.NewKey(name);
             // An existing queue is returned as is, so the use-count arguments of a later call with
             // the same name have no effect on it.
-            if (dict.Contains(key))
+            lock (syncRoot)
             {
-                Console.WriteLine("AutoQueue already exists");
+                if (dict.Contains(key))
+                {
+                    Console.WriteLine("AutoQueue already exists");
+                    return (AutoQueue)dict[key];
+                }
+                aQueue = AutoQueue.NewAutoQueue(name, eQueueUseCount, eThreadUseCount);
+                // New queues are handed out already enabled.
+                aQueue.Enabled = true;
+                dict.Add(key, aQueue);
                 return (AutoQueue)dict[key];
             }
-            aQueue = AutoQueue.NewAutoQueue(name, eQueueUseCount, eThreadUseCount);
-            // New queues are handed out already enabled.
-            aQueue.Enabled = true;
-            dict.Add(key, aQueue);
-            return (AutoQueue)dict[key];
         }
 
         public string[] GetAutoQueueDetails()
