@@ -67,8 +67,8 @@ namespace Common
 		{
 			_fileName = fileName;
 
-			// A bare file name has an empty directory part, which CreateDirectory rejects.
-			if (Directory.Exists(Path.GetDirectoryName(_fileName)) == false)
+			// A bare file name has an empty directory part, so no folder is created.
+			if (string.IsNullOrEmpty(Path.GetDirectoryName(_fileName)) == false && Directory.Exists(Path.GetDirectoryName(_fileName)) == false)
 				Directory.CreateDirectory(Path.GetDirectoryName(_fileName));
 			// OpenOrCreate keeps existing contents; the seek below makes new records append rather
 			// than overwrite from byte zero.
