@@ -79,9 +79,9 @@ namespace Common
             
             IntPtr pointer = AllocateUnmanaged(size);
             
-            // Passing true asks StructureToPtr to free old contents at the pointer, but the memory
-            // was just allocated and holds nothing yet.
-            StructureToPointer(value, pointer, true);
+            // Passing false tells StructureToPtr not to free old contents at the pointer, since the
+            // memory was just allocated and holds nothing yet.
+            StructureToPointer(value, pointer, false);
             
             CopyToArray(pointer, buffer, 0, size);
             FreeUnmanaged(pointer);
@@ -135,9 +135,9 @@ namespace Common
                     size = ReadBuffer(reader, chunk, 0, recordSize);
                     if (size == 0)
                     {
-                        // The array is created with recordType as its element type, so the cast to
-                        // object[] works only when that element type is a reference type.
-                        var result = (object[])CreateArray(recordType, GetListCount(list));
+                        // A reference record type gets an array of that type, which callers cast
+                        // back; value-type records are boxed into an object array.
+                        var result = recordType.IsValueType ? new object[GetListCount(list)] : (object[])CreateArray(recordType, GetListCount(list));
                         
                         CopyListTo(list, result, 0);
                         return result;
