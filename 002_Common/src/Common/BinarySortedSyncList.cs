@@ -75,6 +75,8 @@ namespace Common {
         /// Initializes a new instance of the <see cref="BinarySortedSyncList"/> class.
         /// </summary>
         internal BinarySortedSyncList() {
+            containedObjects = new ArrayList();
+            objectType = typeof(object);
             comparer = new SortedListComparer();
             rwLock = new CustomRWLock();
         }
