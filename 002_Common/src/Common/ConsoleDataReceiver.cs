@@ -35,6 +35,18 @@ namespace Common
     {
       OnDataOut(s, false);
     }
+    public override void Write(char c)
+    {
+      OnDataOut(c.ToString(), false);
+    }
+    public override void Write(char[] buffer, int index, int count)
+    {
+      OnDataOut(new string(buffer, index, count), false);
+    }
+    public override void WriteLine()
+    {
+      OnDataOut(string.Empty, true);
+    }
     public void OnDataOut(string s, bool newline)
     {
       queue.Add(new ConsoleDataArgs(s, newline), PRIORITY.NORMAL);
