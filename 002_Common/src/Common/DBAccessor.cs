@@ -266,16 +266,18 @@ Console.WriteLine("Error: " + ex.Message);
                         else
                             throw new Exception("Null Data is not allowed in SqlParameter.");
                     }
-                    // ExecuteReader is called without CommandBehavior.CloseConnection, so closing
-                    // the reader leaves the local connection open.
-                    myReader = oCmd.ExecuteReader();
+                    // ExecuteReader is called with CommandBehavior.CloseConnection, so closing
+                    // the reader also closes the local connection.
+                    myReader = oCmd.ExecuteReader(CommandBehavior.CloseConnection);
                 }
                 else
-                    myReader = oCmd.ExecuteReader();
+                    myReader = oCmd.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (Exception Sex)
             {
                 sLastException = Sex.Message.ToString();
+                if (oCmd != null && oCmd.Connection != null)
+                    oCmd.Connection.Close();
                 throw new DBException(Sex, "Exception in ExecuteReader()");
             }
             finally
