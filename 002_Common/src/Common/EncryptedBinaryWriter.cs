@@ -27,7 +27,7 @@ namespace Common
 			// it.
 			fStream = new FileStream(fullFileName, FileMode.OpenOrCreate, FileAccess.Write);
 			binWriter = new BinaryWriter(fStream);
-			binWriter.BaseStream.Seek(0L, SeekOrigin.End);
+			startPos = binWriter.BaseStream.Seek(0L, SeekOrigin.End);
 		}
 		
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
