@@ -15,7 +15,7 @@ namespace Common
 		public EncryptedXMLWriter(string fileName)
 		{
 			m_FilePath = fileName;
-			if (!Directory.Exists(Path.GetDirectoryName(m_FilePath)))
+			if (!string.IsNullOrEmpty(Path.GetDirectoryName(m_FilePath)) && !Directory.Exists(Path.GetDirectoryName(m_FilePath)))
 				Directory.CreateDirectory(Path.GetDirectoryName(m_FilePath));
 			if (!new FileInfo(fileName).Exists)
 				m_FileStream = new FileStream(m_FilePath, FileMode.Create, FileAccess.Write);
