@@ -98,9 +98,9 @@ namespace Common
             if (value != null)
             {
                 // The indexer read must yield null for a missing key; the null check below relies
-                // on that to choose between Add and replace. For a value-type V the cast fails on
-                // a missing key.
-                V v = (V)hash[key];
+                // on that to choose between Add and replace. The value is read as object so that
+                // a value-type V is handled too.
+                object v = hash[key];
 
                 if (v == null)
                 {
