@@ -80,8 +80,12 @@ namespace Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
-            // The queue is stopped and emptied before the final flush, so lines still waiting in
-            // the queue are dropped and only already buffered lines reach the file.
+            // Lines still waiting in the queue are processed by the worker thread before the
+            // queue is stopped and emptied, and the final flush writes what remains buffered.
+            while (_queue.TotalCount != 0)
+            {
+                Thread.Sleep(10);
+            }
             _queue.FreeAutoQueue();
             _queue.Clean();
             _queue.Dispose();
