@@ -12,6 +12,7 @@ namespace Common
     public class MSMQChannel : IChannelListener, IChannel, IDisposable, IChannelSender
     {
         private Thread mListener = null;
+        private ManualResetEvent mListenGate = new ManualResetEvent(true);
         private IMessageFormatter mMsgFormatter    = new BinaryMessageFormatter();
         private MessageQueue      mMessageQueue    = null;
         private bool              mFlagCreate      = false;
@@ -327,12 +328,14 @@ namespace Common
             if (mListener != null && mListener.IsAlive)
             {
                 // according to the framework documentation: never use abort
-                mListener.Suspend();
+                mListenGate.Reset();
             }
         }
         private void StartListenerThread()
         {
             CreateMessageQueueListerner();
+
+            mListenGate.Set();
 
             if (mListener != null && !mListener.IsAlive)
             {
@@ -844,6 +847,8 @@ namespace Common
             IOperationResult readResult = null;
             while (true)
             {
+                mListenGate.WaitOne();
+
                 readResult = this.Read();
 
                 if (readResult.Success && readResult.Obj != null)
