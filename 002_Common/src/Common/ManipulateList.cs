@@ -129,7 +129,7 @@ namespace Common
 			{
 				Monitor.Enter(numArray = byteArray, ref _Used);
                 size_ = Marshal.AllocCoTaskMem(size);
-				Marshal.StructureToPtr(objectValue, size_, true);
+				Marshal.StructureToPtr(objectValue, size_, false);
 				Marshal.Copy(size_, byteArray, num, size);
 				Marshal.FreeCoTaskMem(size_);
 			}
@@ -162,7 +162,7 @@ namespace Common
 			{
 				numArray = new byte[Marshal.SizeOf(obj)];
 				zero = Marshal.AllocCoTaskMem(Marshal.SizeOf(obj));
-				Marshal.StructureToPtr(obj, zero, true);
+				Marshal.StructureToPtr(obj, zero, false);
 				Marshal.Copy(zero, numArray, 0, Marshal.SizeOf(obj));
 				Marshal.FreeCoTaskMem(zero);
 				// Cuts the unused tail from the marshalled object, so only the filled records are
