@@ -8,6 +8,9 @@ namespace Common
     {
         public static ObjectMembersInfoProvider ObjectMembersInfoProviderObj = new ObjectMembersInfoProvider();
 
+        // Objects currently being walked, from the root down to the current one.
+        private ArrayList path = new ArrayList();
+
         public ArrayList FetchMembers(Object o, String name)
         {
             // Calls through the shared instance are serialized by this lock, though each call
@@ -15,6 +18,7 @@ namespace Common
             lock (this)
             {
                 ArrayList list = new ArrayList();
+                path.Clear();
                 fetchMembers(list, o, null);
                 return list;
             }
@@ -46,6 +50,16 @@ namespace Common
                 return;
             }
 
+            // An object already on the current path is not walked again.
+            for (int k = 0; k < path.Count; k++)
+            {
+                if (Object.ReferenceEquals(path[k], o))
+                {
+                    return;
+                }
+            }
+            path.Add(o);
+
             // A collection adds no pair of its own. Each element is named by its type name,
             // because null is passed as the name.
             bool iterator = o is IEnumerable;
@@ -68,6 +82,7 @@ namespace Common
                     if (disposable != null)
                         disposable.Dispose();
                 }
+                path.RemoveAt(path.Count - 1);
                 return;
             }
            
@@ -96,6 +111,7 @@ namespace Common
                 }
                 fetchMembers(list, p.GetValue(o, null), p.Name);
             }
+            path.RemoveAt(path.Count - 1);
         }
 
         public void DeepCopy(Object from, Object to)
