@@ -823,7 +823,8 @@ namespace Common
         }
 
         /// <summary>
-        /// Splits the path on '.' and walks down from the first root node. A token must equal a
+        /// Splits the path on the tree's path separator when it contains one, otherwise on '.',
+        /// and walks down from the first root node. A token must equal a
         /// child's whole node text exactly. Tokens with no match, including the empty token after a
         /// trailing '.', are skipped, and the walk goes on from the last node it matched. Only
         /// children that already exist are searched, so levels that have not been expanded by
@@ -831,7 +832,9 @@ namespace Common
         /// </summary>
         void GoToPath( string path )
         {
-            string[] tokens = path.Split( Convert.ToChar( "." ) );
+            string[] tokens = path.IndexOf( treeView1.PathSeparator ) != -1
+                ? path.Split( treeView1.PathSeparator[0] )
+                : path.Split( Convert.ToChar( "." ) );
 
             TreeNode currentNode = treeView1.Nodes[0];
 
