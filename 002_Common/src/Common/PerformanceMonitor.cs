@@ -127,6 +127,7 @@ namespace Common
 
             performanceCounter.CategoryName = "Memory";
             performanceCounter.CounterName = "Available Bytes";
+            performanceCounter.InstanceName = "";
 
             return performanceCounter.NextValue();
 
@@ -504,28 +505,30 @@ namespace Common
 
         }
         /// <summary>
-        /// This sets no InstanceName, so it reads whichever instance the previous getter left on
-        /// the shared counter.
+        /// This reads the machine-wide thread total from the single-instance System category, so
+        /// it clears InstanceName.
         /// </summary>
         public double GetTotalThreadCount()
         {
 
             PerformanceCounterCategory pc = new PerformanceCounterCategory("Thread");
 
-            performanceCounter.CategoryName = "Thread";
-            performanceCounter.CounterName = "ID Thread";
+            performanceCounter.CategoryName = "System";
+            performanceCounter.CounterName = "Threads";
+            performanceCounter.InstanceName = "";
             return performanceCounter.NextValue();
 
         }
         /// <summary>
-        /// Like GetTotalThreadCount, this leaves InstanceName as the previous call set it.
+        /// Like GetTotalThreadCount, this reads the System category and clears InstanceName.
         /// </summary>
         public double GetTotalProcessCount()
         {
 
             PerformanceCounterCategory pc = new PerformanceCounterCategory("Process");
-            performanceCounter.CategoryName = "Process";
-            performanceCounter.CounterName = "Process Count";
+            performanceCounter.CategoryName = "System";
+            performanceCounter.CounterName = "Processes";
+            performanceCounter.InstanceName = "";
             return performanceCounter.NextValue();
         }
         #endregion
