@@ -60,8 +60,7 @@ namespace Common
                 {
                     // The combined flags request full memory, handles, and thread data. The three
                     // null pointers mean no exception record, user streams, or callback.
-                    MiniDumpWriteDump (Process.GetCurrentProcess().Handle, Process.GetCurrentProcess().Id, dmpFile.Handle, MINIDUMP_TYPE.MiniDumpWithDataSegs | MINIDUMP_TYPE.MiniDumpWithFullMemory | MINIDUMP_TYPE.MiniDumpWithHandle | MINIDUMP_TYPE.MiniDumpWithIndirectlyReferenced| MINIDUMP_TYPE.MiniDumpWithProcessThreadData| MINIDUMP_TYPE.MiniDumpWithPrivateReadWriteMemory | MINIDUMP_TYPE.MiniDumpWithFullMemoryInfo | MINIDUMP_TYPE.MiniDumpWithThreadInfo, System.IntPtr.Zero, System.IntPtr.Zero, System.IntPtr.Zero);
-                    result.Success = true;
+                    result.Success = MiniDumpWriteDump (Process.GetCurrentProcess().Handle, Process.GetCurrentProcess().Id, dmpFile.Handle, MINIDUMP_TYPE.MiniDumpWithDataSegs | MINIDUMP_TYPE.MiniDumpWithFullMemory | MINIDUMP_TYPE.MiniDumpWithHandle | MINIDUMP_TYPE.MiniDumpWithIndirectlyReferenced| MINIDUMP_TYPE.MiniDumpWithProcessThreadData| MINIDUMP_TYPE.MiniDumpWithPrivateReadWriteMemory | MINIDUMP_TYPE.MiniDumpWithFullMemoryInfo | MINIDUMP_TYPE.MiniDumpWithThreadInfo, System.IntPtr.Zero, System.IntPtr.Zero, System.IntPtr.Zero);
                     return result;
                 }
             }
