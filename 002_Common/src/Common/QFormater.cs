@@ -37,8 +37,8 @@ namespace Common
         public object Read(System.Messaging.Message message)
         {
             Stream msg = message.BodyStream;
-            // StreamReader decodes as UTF-8 unless the stream begins with a byte order mark.
-            StreamReader sr = new StreamReader(msg);
+            // StreamReader decodes with the format type's encoding unless the stream begins with a byte order mark.
+            StreamReader sr = new StreamReader(msg, this.FormatType == IFormatType.Unicode ? Encoding.Unicode : this.FormatType == IFormatType.UTF32 ? Encoding.UTF32 : Encoding.UTF8);
             return (sr.ReadToEnd());
         }
 
@@ -55,7 +55,7 @@ namespace Common
             }
             else if (this.FormatType == IFormatType.XML)
             {
-                message.Body = new Message(obj.ToString(), new XmlMessageFormatter());
+                new XmlMessageFormatter().Write(message, obj.ToString());
             }
             else if (this.FormatType == IFormatType.Unicode)
             {
@@ -71,7 +71,7 @@ namespace Common
             }
             else if (this.FormatType == IFormatType.Binary)
             {
-                message.Body = new Message(obj.ToString(), new BinaryMessageFormatter());
+                new BinaryMessageFormatter().Write(message, obj.ToString());
             }
             return;
         }
