@@ -104,6 +104,11 @@ public class SortedGenericKeyList<T>
 			if (num >= 0)
 			{
 				num2 = num;
+				IComparer<T> comparer = Comparer ?? Comparer<T>.Default;
+				while (num2 > 0 && comparer.Compare(myList[num2 - 1], Key) == 0)
+				{
+					num2--;
+				}
 			}
 			else if (num < 0)
 			{
