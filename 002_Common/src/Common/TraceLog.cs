@@ -103,10 +103,10 @@ namespace Common
         {
             try
             {
-                // A bare file name yields an empty folder, which makes CreateDirectory throw and
-                // the setter reject the name.
+                // A bare file name yields an empty folder, which is skipped so the file is
+                // created in the current directory.
                 string logFolder = Path.GetDirectoryName(LogFileName);
-                if (!System.IO.Directory.Exists(logFolder))
+                if (!string.IsNullOrEmpty(logFolder) && !System.IO.Directory.Exists(logFolder))
                 {
                     System.IO.Directory.CreateDirectory(logFolder);
                 }
