@@ -39,10 +39,9 @@ namespace Common
 
     private int _Increment()
     {
-      // The value is re-read after the increment, so another thread's increment can show up in
-      // this return.
-      Interlocked.Increment(ref uniqueNumber);
-      return uniqueNumber;
+      // The value is taken from the increment itself, so another thread's increment cannot show up
+      // in this return.
+      return Interlocked.Increment(ref uniqueNumber);
     }
 
     public int GetUniqueID()
