@@ -6,7 +6,7 @@
  * Xceed's licence key is not in the repository and none is made, so every call
  * refuses: the zip and compression calls return xerNotLicensed (530), the
  * factories and the allocator return a null handle, the bool calls return
- * false and the getters hand back a null string.
+ * false and the getters write an empty string into the caller's buffer.
  *
  * Build: gcc -shared -fPIC -o stubs/XceedZip/bin/libXceedZip.so stubs/XceedZip/XceedZip.c
  */
@@ -20,15 +20,15 @@ int XceedZipShutdownDLL(void) { return 0; }
 
 void XzAddFilesToProcessA(void *handle, const char *fileName) { }
 void XzSetZipFilenameA(void *handle, const char *fileName) { }
-int XzGetZipFilenameA(void *handle, char **fileName, int maxLength)
+int XzGetZipFilenameA(void *handle, char *fileName, int maxLength)
 {
-    if (fileName) *fileName = 0;
+    if (fileName && maxLength > 0) *fileName = 0;
     return XER_NOT_LICENSED;
 }
 void XzSetUnzipToFolderA(void *handle, const char *path) { }
-void XzGetUnzipToFolderA(void *handle, char **path, int maxLength)
+void XzGetUnzipToFolderA(void *handle, char *path, int maxLength)
 {
-    if (path) *path = 0;
+    if (path && maxLength > 0) *path = 0;
 }
 int XzGetPreservePaths(void *handle) { return 0; }
 void XzSetPreservePaths(void *handle, int value) { }

@@ -93,8 +93,8 @@ namespace Tests
             zip.PreservePath = true;
             Assert.Equal(xcdError.xerNotLicensed, zip.Zip());
             Assert.Equal(xcdError.xerNotLicensed, zip.UnZip());
-            Assert.Null(zip.ZipFileName);
-            Assert.Null(zip.UnZipFolderName);
+            Assert.Equal("", zip.ZipFileName);
+            Assert.Equal("", zip.UnZipFolderName);
             Assert.False(zip.PreservePath);
             Assert.Equal("Error while compressing the data", Assert.Throws<Exception>(() => zip.Compress(new byte[] { 1, 2 })).Message);
             Assert.Equal("Error while decompressing the data", Assert.Throws<Exception>(() => zip.DeCompress(new byte[] { 1, 2 })).Message);

@@ -17,6 +17,8 @@ namespace Common
         public static extern void XzAddFilesToProcessA(IntPtr handle, string fileName);
         [System.Runtime.InteropServices.DllImport("XceedZip.dll")]
         public static extern int XzGetZipFilenameA(IntPtr handle, out string fileName, int maxLength);
+        [System.Runtime.InteropServices.DllImport("XceedZip.dll", EntryPoint = "XzGetZipFilenameA")]
+        private static extern int XzGetZipFilenameA(IntPtr handle, System.Text.StringBuilder fileName, int maxLength);
         [System.Runtime.InteropServices.DllImport("XceedZip.dll")]
         public static extern void XzSetZipFilenameA(IntPtr handle, string fileName);
         [System.Runtime.InteropServices.DllImport("XceedZip.dll")]
@@ -31,6 +33,8 @@ namespace Common
         public static extern void XzSetUnzipToFolderA(IntPtr handle, string path);
         [System.Runtime.InteropServices.DllImport("XceedZip.dll")]
         public static extern void XzGetUnzipToFolderA(IntPtr handle, out string path, int maxLength);
+        [System.Runtime.InteropServices.DllImport("XceedZip.dll", EntryPoint = "XzGetUnzipToFolderA")]
+        private static extern void XzGetUnzipToFolderA(IntPtr handle, System.Text.StringBuilder path, int maxLength);
         [System.Runtime.InteropServices.DllImport("XceedZip.dll")]
         public static extern bool XceedZipInitDLL();
         [System.Runtime.InteropServices.DllImport("XceedZip.dll")]
@@ -94,10 +98,11 @@ namespace Common
                 string fileName;
                 int maxLength;
                 fileName = String.Empty;
-                // The native getter is told the buffer can be int.MaxValue long, so no length
-                // limit is enforced on the managed side.
-                maxLength = int.MaxValue;
-                XzGetZipFilenameA(handle, out fileName, maxLength);
+                // The native getter is told the real capacity of the buffer it writes into.
+                System.Text.StringBuilder buffer = new System.Text.StringBuilder(260);
+                maxLength = buffer.Capacity;
+                XzGetZipFilenameA(handle, buffer, maxLength);
+                fileName = buffer.ToString();
                 return fileName;
             }
             set
@@ -112,8 +117,10 @@ namespace Common
                 string fileName;
                 int maxLength;
                 fileName = String.Empty;
-                maxLength = int.MaxValue;
-                XzGetUnzipToFolderA(handle, out fileName, maxLength);
+                System.Text.StringBuilder buffer = new System.Text.StringBuilder(260);
+                maxLength = buffer.Capacity;
+                XzGetUnzipToFolderA(handle, buffer, maxLength);
+                fileName = buffer.ToString();
                 return fileName;
             }
             set
@@ -255,6 +262,7 @@ namespace Common
             }
 
             IntPtr decompAlloc = DeCompAlloc;
+            bytes = IntPtr.Zero;
 
             try
             {
@@ -275,9 +283,6 @@ namespace Common
                 // ratio to the input size.
                 System.Runtime.InteropServices.Marshal.Copy(bytes, bytesDeCompressed, 0, uncompressedLength);
 
-                // Free the buffers.
-                XzFree(decompAlloc);
-                XzFree(bytes);
                 return bytesDeCompressed;
             }
             catch (Exception)
@@ -285,6 +290,12 @@ namespace Common
                 // All failures become this single message, so the native result code does not
                 // reach the caller.
                 throw new Exception("Error while decompressing the data");
+            }
+            finally
+            {
+                // Free the buffers.
+                if (decompAlloc != IntPtr.Zero) XzFree(decompAlloc);
+                if (bytes != IntPtr.Zero) XzFree(bytes);
             }
         }
 
