@@ -182,8 +182,10 @@ namespace Tests
             Directory.CreateDirectory(folder);
             using (Bitmap bmp = new Bitmap(2, 3))
                 bmp.Save(Path.Combine(folder, "buy.bmp"));
+            File.WriteAllText(Path.Combine(folder, "notes.txt"), "not an image");
             ResourceProvider.Instance.InitialiseIconStore(folder);
             Assert.Equal(3, ((Bitmap)ResourceProvider.Instance.IconStore["buy.bmp"]).Height);
+            Assert.False(ResourceProvider.Instance.IconStore.ContainsKey("notes.txt"));
             Assert.Throws<Exception>(() => ResourceProvider.Instance.InitialiseIconStore(Path.Combine(folder, "none")));
         }
     }

@@ -71,10 +71,17 @@ namespace Common
                 if (baseFile != ".ico")
                 {
                     // Image.FromFile keeps the file open until the bitmap is disposed, so stored
-                    // images hold their files for as long as they stay in the store. Throws
-                    // OutOfMemoryException for a file that is not a valid image, which stops the
-                    // whole load part way.
-                    Bitmap bmp = (Bitmap)System.Drawing.Image.FromFile(file);
+                    // images hold their files for as long as they stay in the store. A file that
+                    // is not a valid image throws OutOfMemoryException and is skipped.
+                    Bitmap bmp;
+                    try
+                    {
+                        bmp = (Bitmap)System.Drawing.Image.FromFile(file);
+                    }
+                    catch (OutOfMemoryException)
+                    {
+                        continue;
+                    }
 
                     // Hashtable.Add throws ArgumentException on a duplicate key, so calling this
                     // twice for the same folder fails on the first name already stored.
