@@ -63,7 +63,7 @@ internal class ObjectPair : IDisposable {
         }
         // Equality depends only on First. Second is never compared, so two pairs that share a
         // First but differ in Second are treated the same here.
-        return First.Equals(obj);
+        return First != null && First.Equals(obj);
     }
 }
 }
