@@ -163,6 +163,7 @@ namespace Storage4
                 try
                 {
                     ((Hashtable)table)[key] = value;
+                    ResetCache();
                 }
                 finally
                 {
@@ -272,6 +273,7 @@ namespace Storage4
             try
             {
                 ((Hashtable)table).Remove(key);
+                ResetCache();
             }
             finally
             {
@@ -285,11 +287,21 @@ namespace Storage4
             try
             {
                 ((Hashtable)table).Clear();
+                ResetCache();
             }
             finally
             {
                 ((CustomRWLock)rwLock).ReleaseWriterLock();
             }
+        }
+
+        /// <summary>
+        /// Empties every cache slot and restarts the rotation, so slots fill from index 0 again.
+        /// </summary>
+        private void ResetCache()
+        {
+            Array.Clear((Array)cache, 0, ((Array)cache).Length);
+            cacheIndex = -1;
         }
 
         public override String ToString()
