@@ -147,6 +147,8 @@ namespace SynchronizedStore
 				try
 				{
 					_hash[_key] = value;
+					keyarray = new object[count];
+					index = -1;
 				}
 				finally
 				{
@@ -316,6 +318,8 @@ namespace SynchronizedStore
 				try
 				{
 					this._hash.Remove(_key);
+					keyarray = new object[count];
+					index = -1;
 				}
 				finally
 				{
@@ -336,6 +340,8 @@ namespace SynchronizedStore
 				try
 				{
 					this._hash.Clear();
+					keyarray = new object[count];
+					index = -1;
 				}
 				finally
 				{
