@@ -304,9 +304,8 @@ namespace ControlLibrary
 				// Remove the selected part of the text and keep the rest.
 				if ((cmb.Text != string.Empty) && (cmb.SelectedText != string.Empty))
 				{
-					// Replace removes every occurrence of the selected substring, not only the
-					// highlighted span.
-					string remainingText = cmb.Text.Replace(cmb.SelectedText, string.Empty);
+					// Only the highlighted span is removed.
+					string remainingText = cmb.Text.Remove(cmb.SelectionStart, cmb.SelectionLength);
 					cmb.SelectedIndex = -1;
 					cmb.Text = remainingText;
 					e.Handled = true;
