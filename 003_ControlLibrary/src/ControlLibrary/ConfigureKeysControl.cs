@@ -108,6 +108,11 @@ namespace ControlLibrary
         {
             TreeNode _TreeNode = (TreeNode)_tvConfigureKeysTreeView.SelectedNode;
             
+            if (_TreeNode == null)
+            {
+                return;
+            }
+            
             string key = string.Empty;
             
             ShortCutKeyConfiguration item;
@@ -126,6 +131,25 @@ namespace ControlLibrary
 				if (item == null)
 				{
 					return;
+				}
+				
+				Keys newShortcut = Keys.None;
+				
+				if (_cmbShortcut.Text.Trim() != string.Empty)
+				{
+					try
+					{
+						newShortcut = (Keys)new KeysConverter().ConvertFromString(_cmbShortcut.Text);
+					}
+					catch (Exception)
+					{
+						return;
+					}
+					
+					if (newShortcut != Keys.None && !ToolStripManager.IsValidShortcut(newShortcut))
+					{
+						return;
+					}
 				}
 				
 				// Turns the key into the XPath "shortcut/File/Open". Each element name is the menu
@@ -625,6 +649,11 @@ namespace ControlLibrary
         private void _btnRemove_Click(object sender, EventArgs e)
         {
             TreeNode _TreeNode = (TreeNode)this._tvConfigureKeysTreeView.SelectedNode;
+            
+            if (_TreeNode == null)
+            {
+                return;
+            }
             
             string key = string.Empty;
             
