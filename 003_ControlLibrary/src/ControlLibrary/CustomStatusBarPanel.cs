@@ -39,6 +39,12 @@ namespace ControlLibrary
                 if (oImage == null)
                 {
                     this.Icon = null;
+                    if (m_ImageBox != null)
+                    {
+                        m_ImageBox.Image = null;
+                        m_ImageBox.Hide();
+                    }
+                    IsImageSet = false;
                     return;
                 }
                 if (m_ImageBox == null)
