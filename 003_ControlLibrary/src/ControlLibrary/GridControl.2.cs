@@ -172,7 +172,7 @@ namespace ControlLibrary
                 currentValue = string.Empty;
                 if (value != null)
                 {
-                    currentValue = value.ToString();
+                    currentValue = value.ToString().Replace("'", "''");
                 }
 
                 // BuildFilterString returns a format pattern; {0} is the selection type and {1} is
