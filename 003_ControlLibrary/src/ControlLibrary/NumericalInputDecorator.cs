@@ -62,6 +62,7 @@ namespace ControlLibrary
             this.m_OriginalMaxSigDigits = absSig;
             this.m_PerPrecision = perPrecision;
             this.m_PerMaxSigDigits = perSig;
+            this.ValueSpecifierChanged(this.m_IsValueAbsolute);
             this.OnIntialization();
         }
 

@@ -81,8 +81,8 @@ namespace Tests
             NumericalInputDecorator d = new NumericalInputDecorator(box, AllowedInputTypes.DOUBLE, 3, 5, 1, 2, true);
             using (new InputHost(null, box))
             {
-                // Until the first switch the seven-argument form keeps one decimal and no digit limit.
-                Assert.Equal("123456.7", Typed(box, "123456.78"));
+                // The seven-argument form starts with the absolute limits.
+                Assert.Equal("12345.78", Typed(box, "123456.78"));
                 d.ValueSpecifierChanged(true);
                 Assert.Equal("123.456", Typed(box, "123.4567"));
                 d.ValueSpecifierChanged(false);
