@@ -612,7 +612,15 @@ namespace ControlLibrary
 			// An empty box falls back to the last accepted text; a text change raised from inside
 			// this handler (setting Text below) runs this handler again, where the value then
 			// parses to the same number.
-			m_pageNumber = Convert.ToInt32(((TextBox)sender).Text == string.Empty ? m_savedText : txtPageNumber.Text);
+			string pageText = ((TextBox)sender).Text == string.Empty ? m_savedText : txtPageNumber.Text;
+			int parsedPage;
+			// Text that is not a whole number, such as pasted letters, reverts to the last accepted text.
+			if(pageText != null && !int.TryParse(pageText, out parsedPage))
+			{
+				txtPageNumber.Text = m_savedText;
+				return;
+			}
+			m_pageNumber = Convert.ToInt32(pageText);
 			// Writing the parsed number back drops leading zeros, so "007" shows as "7".
 			txtPageNumber.Text = m_pageNumber.ToString();
 
