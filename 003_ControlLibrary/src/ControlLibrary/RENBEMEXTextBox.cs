@@ -24,6 +24,8 @@ namespace ControlLibrary
         #region Variable Declarations
         //Component container
         private System.ComponentModel.IContainer components;
+        //tooltip shared by every hover
+        private ToolTip mToolTip = null;
 		//variables for prompt
         private bool showingPrompt = true;
         private string mPromptText = "";
@@ -322,11 +324,16 @@ namespace ControlLibrary
         /// <param name="e"></param>
         protected override void OnMouseHover(EventArgs e)
         {
-            // Each hover with text creates a new ToolTip; an empty box shows no tooltip.
+            // One ToolTip is reused for every hover with text; an empty box shows no tooltip.
             if (this.Text != string.Empty)
             {
-                ToolTip toolTip = new ToolTip();
-                toolTip.SetToolTip(this, this.Text);
+                if (mToolTip == null)
+                {
+                    if (components == null)
+                        components = new Container();
+                    mToolTip = new ToolTip(components);
+                }
+                mToolTip.SetToolTip(this, this.Text);
             }
             base.OnMouseHover(e);
         }
