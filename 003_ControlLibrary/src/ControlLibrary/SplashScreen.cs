@@ -157,15 +157,24 @@ namespace ControlLibrary
         {
             // Created on the splash thread so its handle and message loop belong to that thread,
             // not to the caller's UI thread.
-            m_SplashForm = new SplashScreen();
-            m_SplashForm.TopMost = true;
+            SplashScreen form = new SplashScreen();
+            form.TopMost = true;
+            m_SplashForm = form;
+            Thread.MemoryBarrier();
+            // CloseForm may already have run before the form existed; start fading out at once.
+            if (!SplashScreenInitialised)
+            {
+                form.dblOpacityIncrement = -form.dblOpacityDecrement;
+                m_SplashForm = null;
+            }
 
-            Application.Run(m_SplashForm);
+            Application.Run(form);
         }
 
         public static void CloseForm()
         {
             SplashScreenInitialised = false;
+            Thread.MemoryBarrier();
 
             if (m_SplashForm != null && m_SplashForm.IsDisposed == false)
             {
