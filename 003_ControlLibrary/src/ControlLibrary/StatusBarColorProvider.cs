@@ -62,9 +62,11 @@ namespace ControlLibrary
                 {
                     // With two colours this alternates: Black, DimGray, Black. If every entry
                     // equals the previous colour, it stays unchanged.
-                    foreach (var color in colors)
+                    int index = System.Array.IndexOf(colors, previousColor);
+                    for (int i = 1; i <= colors.Length; i++)
                     {
-                        //use the first theme color that differs from the previous color
+                        var color = colors[(index + i) % colors.Length];
+                        //use the next theme color after the previous one that differs from it
                         if (previousColor != color)
                         {
                             previousColor = color;
