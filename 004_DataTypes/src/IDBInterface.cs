@@ -116,9 +116,9 @@ namespace DataTypes
         }
         public string ToDBString()
         {
-            // Formats with the current culture, so the decimal separator follows the thread's
-            // culture; e.g. 1.5 may come out as "1,5", and Parse reads the same culture back.
-            return m_multiplierAttribute.ToString();
+            // Formats with the invariant culture, so the decimal separator is always a point
+            // whatever the thread's culture; e.g. 1.5 comes out as "1.5".
+            return m_multiplierAttribute.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
     }
     [Serializable]
