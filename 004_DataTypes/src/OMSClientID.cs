@@ -226,10 +226,8 @@ namespace DataTypes
 			else
 			{
 				// This uses a culture-sensitive string comparison, so the ordering can differ from
-				// the ordinal test used by Equals. If this instance is default(OMSClientID), its
-				// null string throws NullReferenceException. A null string on the other side sorts
-				// first.
-				return this.sClientID.CompareTo(((OMSClientID)obj).sClientID);
+				// the ordinal test used by Equals. A null string on either side sorts first.
+				return string.Compare(this.sClientID, ((OMSClientID)obj).sClientID);
 			}
 		}
 
