@@ -185,9 +185,9 @@ namespace DataTypes
         public int CompareTo(object o)
         {
             OMSContractName qStatus = (OMSContractName)o;
-            // Throws when this instance is default, because m_Value is null; casting a
-            // non-OMSContractName argument also throws.
-            return m_Value.CompareTo(qStatus.m_Value);
+            // A default instance (null m_Value) sorts before any other; casting a
+            // non-OMSContractName argument throws.
+            return string.Compare(m_Value, qStatus.m_Value);
         }
     }
 }
