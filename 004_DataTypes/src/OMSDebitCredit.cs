@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 
 namespace DataTypes
 {
@@ -174,9 +175,9 @@ namespace DataTypes
         //--------------------------------------------------------------------
         public string ToDBString()
         {
-            // Uses the current culture, so the decimal separator can be a comma; round-trip
+            // Uses the invariant culture, so the decimal separator is always a period; round-trip
             // precision is not guaranteed by this default format.
-            return m_nValue.ToString();
+            return m_nValue.ToString(CultureInfo.InvariantCulture);
         }
 
         //--------------------------------------------------------------------
