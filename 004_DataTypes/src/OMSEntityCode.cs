@@ -105,11 +105,11 @@ namespace DataTypes
 
             try
             {
-                // An empty right-hand code falls back to ordinal text comparison, since long.Parse
-                // would throw on it.
-                if (OMSEntityCode.m_sEntityCode == string.Empty)
+                // An empty or missing code on either side falls back to text comparison, since
+                // long.Parse would throw on it.
+                if (string.IsNullOrEmpty(OMSEntityCode.m_sEntityCode) || string.IsNullOrEmpty(m_sEntityCode))
                 {
-                    return (m_sEntityCode.CompareTo(OMSEntityCode.m_sEntityCode));
+                    return (string.Compare(m_sEntityCode, OMSEntityCode.m_sEntityCode));
                 }
 
                 // Numeric codes order by value, so "9" sorts before "10"; equal values such as
