@@ -209,7 +209,7 @@ namespace DataTypes
         /// </summary>
         public static implicit operator String(OMSInstrumentClassifierName stOMSInstrumentClassifierName)
         {
-            if (stOMSInstrumentClassifierName.m_sInstrumentClassifierName != null)
+            if (!ReferenceEquals(stOMSInstrumentClassifierName, null) && stOMSInstrumentClassifierName.m_sInstrumentClassifierName != null)
             {
                 return stOMSInstrumentClassifierName.m_sInstrumentClassifierName;
             }
@@ -244,6 +244,8 @@ namespace DataTypes
         public static bool operator ==(OMSInstrumentClassifierName stOMSInstrumentClassifierName1,
             OMSInstrumentClassifierName stOMSInstrumentClassifierName2)
         {
+            if (ReferenceEquals(stOMSInstrumentClassifierName1, null) || ReferenceEquals(stOMSInstrumentClassifierName2, null))
+                return ReferenceEquals(stOMSInstrumentClassifierName1, stOMSInstrumentClassifierName2);
             return (stOMSInstrumentClassifierName1.m_sInstrumentClassifierName ==
             stOMSInstrumentClassifierName2.m_sInstrumentClassifierName);
         }
@@ -255,6 +257,8 @@ namespace DataTypes
         public static bool operator ==(OMSInstrumentClassifierName stOMSInstrumentClassifierName1,
             String sInstrumentClassifierName2)
         {
+            if (ReferenceEquals(stOMSInstrumentClassifierName1, null))
+                return ReferenceEquals(sInstrumentClassifierName2, null);
             return (stOMSInstrumentClassifierName1.m_sInstrumentClassifierName ==
             sInstrumentClassifierName2);
         }
@@ -262,6 +266,8 @@ namespace DataTypes
         public static bool operator !=(OMSInstrumentClassifierName stOMSInstrumentClassifierName1,
             OMSInstrumentClassifierName stOMSInstrumentClassifierName2)
         {
+            if (ReferenceEquals(stOMSInstrumentClassifierName1, null) || ReferenceEquals(stOMSInstrumentClassifierName2, null))
+                return !ReferenceEquals(stOMSInstrumentClassifierName1, stOMSInstrumentClassifierName2);
             return !(stOMSInstrumentClassifierName1.m_sInstrumentClassifierName ==
             stOMSInstrumentClassifierName2.m_sInstrumentClassifierName);
         }
@@ -269,6 +275,8 @@ namespace DataTypes
         public static bool operator !=(OMSInstrumentClassifierName stOMSInstrumentClassifierName1,
             String sInstrumentClassifierName2)
         {
+            if (ReferenceEquals(stOMSInstrumentClassifierName1, null))
+                return !ReferenceEquals(sInstrumentClassifierName2, null);
             return !(stOMSInstrumentClassifierName1.m_sInstrumentClassifierName ==
             sInstrumentClassifierName2);
         }
