@@ -238,8 +238,8 @@ namespace DataTypes
             try {
                 // An empty other value is never parsed, because long.Parse would throw on it;
                 // string comparison places the empty string first.
-                if (stEntityId.sOMSParticipantID == string.Empty) {
-                    nResult = sOMSParticipantID.CompareTo(stEntityId.sOMSParticipantID);
+                if (string.IsNullOrEmpty(stEntityId.sOMSParticipantID) || sOMSParticipantID == null) {
+                    nResult = string.Compare(sOMSParticipantID, stEntityId.sOMSParticipantID);
                 } else {
                     lValueCurrent = long.Parse(sOMSParticipantID);
                     lValueCompare = long.Parse(stEntityId.sOMSParticipantID);
