@@ -232,14 +232,14 @@ namespace DataTypes
                     {
                         return 1;
                     }
-                    return this._sEntityId.CompareTo(compareObject._sEntityId);
+                    return String.Compare(this._sEntityId, compareObject._sEntityId);
                 }
                 catch (FormatException)
                 {
                     return this._sEntityId.CompareTo(compareObject._sEntityId);
                 }
             }
-            return this._sEntityId.CompareTo(compareObject._sEntityId);
+            return String.Compare(this._sEntityId, compareObject._sEntityId);
         }
 
         #endregion
