@@ -11,7 +11,7 @@ namespace DataTypes
     {
         #region Properties
 
-        public static string FORMAT_STRING = "0";
+        public static string FORMAT_STRING = DATATYPECONSTANTS.OMSTIMESTAMP_DATEFORMAT;
 
         public static DateTime BASEDATE
         {
