@@ -17,16 +17,15 @@ namespace DataTypes
 			{
 				m_strTimeFormat = value;
 
-				// The date-time pattern is rebuilt only when the new time format is exactly
-				// "hh:mm:ss"; any other value makes the date-time pattern equal to DateFormat
-				// alone, so changing TimeFormat can silently drop the time from date-time output.
+				// The date-time pattern is rebuilt from DateFormat and the new time format
+				// whenever TimeFormat changes.
 				if (value == "hh:mm:ss")
 				{
 					DateTimeFormat = DateFormat + " " + TimeFormat;
 				}
 				else
 				{
-					DateTimeFormat = DateFormat;
+					DateTimeFormat = DateFormat + " " + TimeFormat;
 				}
 			}
 		}
