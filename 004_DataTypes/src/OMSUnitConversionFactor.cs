@@ -344,8 +344,8 @@ namespace DataTypes
         {
             string strDBString = null;
             // Default ToString of the double, unlike the three-decimal display form, so the stored
-            // text keeps more digits; it still follows the current culture's decimal separator.
-            strDBString = _UnitConversionFactor.ToString();
+            // text keeps more digits; it always uses the invariant culture's decimal separator.
+            strDBString = _UnitConversionFactor.ToString(System.Globalization.CultureInfo.InvariantCulture);
             return strDBString;
         }
         #endregion
