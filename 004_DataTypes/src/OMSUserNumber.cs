@@ -45,11 +45,15 @@ namespace DataTypes
 
         public static bool operator ==(OMSUserNumber stOMSUserNumber1, OMSUserNumber stOMSUserNumber2)
         {
+            if (object.ReferenceEquals(stOMSUserNumber1, stOMSUserNumber2))
+                return true;
+            if (object.ReferenceEquals(stOMSUserNumber1, null) || object.ReferenceEquals(stOMSUserNumber2, null))
+                return false;
             return (stOMSUserNumber1.m_nUserNumber == stOMSUserNumber2.m_nUserNumber);
         }
         public static bool operator !=(OMSUserNumber stOMSUserNumber1, OMSUserNumber stOMSUserNumber2)
         {
-            return (stOMSUserNumber1.m_nUserNumber != stOMSUserNumber2.m_nUserNumber);
+            return !(stOMSUserNumber1 == stOMSUserNumber2);
         }
         #endregion
         #region Operator overloading
