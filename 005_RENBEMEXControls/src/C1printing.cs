@@ -235,7 +235,7 @@ namespace RENBEMEX.Controls
 		private Point DrawSeparatorLine(Point objPoint)
 		{
 			Pen objPen = new Pen(Color.Black, 1f);
-			objPrintPageEventArgs.Graphics.DrawLine(objPen, objPoint.X, objPoint.Y, objPrintPageEventArgs.MarginBounds.Width, objPoint.Y);
+			objPrintPageEventArgs.Graphics.DrawLine(objPen, objPoint.X, objPoint.Y, GetMarginRight(), objPoint.Y);
 			objPoint.Y += m_objFontData.Height;
 			return objPoint;
 		}
@@ -273,9 +273,8 @@ namespace RENBEMEX.Controls
 				}
 				string strCaption = objColumn.Caption.Trim();
 				int nWidth = objColumn.Width;
-				// Captions wider than the remaining margin width are skipped so they line up with
-				// the cells below.
-				if (nX + nWidth <= GetMarginWidth())
+				// Captions that would run past the right margin are skipped.
+				if (nX + nWidth <= GetMarginRight())
 				{
 					RectangleF objRect = new RectangleF((float)nX, (float)objPoint.Y, (float)nWidth, (float)m_objFontHeading.Height);
 					objPrintPageEventArgs.Graphics.DrawString(strCaption, m_objFontTitle, new SolidBrush(Color.Black), objRect, new StringFormat());
@@ -319,9 +318,9 @@ namespace RENBEMEX.Controls
 					// Each cell is one unit wider than its column, so the data cells drift right
 					// of the captions by one unit per visible column.
 					int nWidth = objColumn.Width + 1;
-					// Cells beyond the margin width are not drawn, but x still advances, so every
+					// Cells past the right margin are not drawn, but x still advances, so every
 					// later column on the line is dropped as well.
-					if (nX + nWidth <= GetMarginWidth())
+					if (nX + nWidth <= GetMarginRight())
 					{
 						RectangleF objRect = new RectangleF((float)nX, (float)nY, (float)nWidth, (float)nRowHeight);
 						objPrintPageEventArgs.Graphics.DrawString(strText, m_objFontData, new SolidBrush(Color.Black), objRect, objStringFormat);
@@ -337,7 +336,7 @@ namespace RENBEMEX.Controls
 					objPoint = DrawSeparatorLine(objPoint);
 				}
 			}
-			m_End = objPoint;
+			m_End = new Point(objPoint.X, nY);
 			if (m_nVertGrid)
 			{
 				DrawVerticalLines(m_Start, m_End);
@@ -357,9 +356,9 @@ namespace RENBEMEX.Controls
 			m_nPageCount = (objPageSettings.PaperSize.Height - (objPageSettings.Margins.Top + objPageSettings.Margins.Bottom)) / nFontHeight;
 		}
 
-		private int GetMarginWidth()
+		private int GetMarginRight()
 		{
-			return objPrintPageEventArgs.MarginBounds.Width;
+			return objPrintPageEventArgs.MarginBounds.Right;
 		}
 	}
 }
