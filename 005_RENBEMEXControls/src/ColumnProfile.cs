@@ -300,12 +300,11 @@ namespace RENBEMEX.Controls
 			if (slColumnInfo != null)
 			{
                 arrFlexGridColumn = new FlexGridColumn[slColumnInfo.Count];
-				// The indexer looks up by key i, not by position. Columns come out in order only
-				// when Index values run from 0 to Count-1 without gaps, as ApplyColumnSelection
-				// assigns them.
+				// Columns are read by position in the sorted list, so they come out in Index order
+				// even when Index values have gaps.
 				for (i = 0; i < slColumnInfo.Count; i++)
 				{
-                    col = (FlexGridColumn)slColumnInfo[i];
+                    col = (FlexGridColumn)slColumnInfo.GetByIndex(i);
                     arrFlexGridColumn[i] = (FlexGridColumn)col;
 				}
 			}
