@@ -42,22 +42,24 @@ namespace RENBEMEX.Controls
             _grid._comProfile.ClearColumns();
 
             // Re-order grid columns.
+            int skipped = 0;
             for (int position = 0; position < savedColumns.Length; position++)
             {
                 string colName = savedColumns[position].Name;
 
                 if (false == _grid._flex.Cols.Contains(colName))
                 {
-                    // The first saved name missing from the grid stops the reordering, so later
-                    // saved columns keep their current order and width.
-                    break;
+                    // A saved name missing from the grid is skipped, and later saved columns
+                    // close the gap it leaves.
+                    skipped++;
+                    continue;
                 }
 
                 if (_grid._flex.Cols[colName].Index >= 0 || position >= _grid._flex.Cols.Count)
                 {
                     // Moving to position makes the saved array order the grid order; a column
                     // moved earlier shifts the ones after it.
-                    _grid._flex.Cols.Move(_grid._flex.Cols[colName].Index, position);
+                    _grid._flex.Cols.Move(_grid._flex.Cols[colName].Index, position - skipped);
 
                     Column col = (Column)_grid._flex.Cols[colName];
 
