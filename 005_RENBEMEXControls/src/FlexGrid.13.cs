@@ -93,7 +93,7 @@ namespace RENBEMEX.Controls
 
         // With clip set to false the cell may be cut off at the grid edge. Setting the full column
         // width makes the label always as wide as the whole column.
-        clipRect.Width = col.Width;
+        clipRect.Width = col.WidthDisplay;
 
         clipRect = grid.RectangleToScreen(clipRect);
         clipRect = this.OwnerGrid.RectangleToClient(clipRect);

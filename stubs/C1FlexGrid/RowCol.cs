@@ -85,6 +85,9 @@ namespace C1.Win.C1FlexGrid
             set { width = Math.Max(0, value); Grid.LayoutChanged(); }
         }
 
+        /// <summary>Width on screen; this stand-in keeps no default width, so it is Width while visible.</summary>
+        public int WidthDisplay { get { return Visible ? width : 0; } }
+
         public SortFlags Sort
         {
             get { return sort; }
