@@ -91,7 +91,7 @@ namespace RENBEMEX.Controls
 		private void RaiseKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			// Only Control pressed on its own sets hideLines; Ctrl with another key clears it.
-			if (e.KeyData != System.Windows.Forms.Keys.Control)
+			if (e.KeyData != (System.Windows.Forms.Keys.ControlKey | System.Windows.Forms.Keys.Control))
 				hideLines = false;
 			else
 				hideLines = true;
