@@ -94,20 +94,24 @@ namespace RENBEMEX.Controls
 			}
 			else
 			{
-				// Each pass overwrites showRow from adjacent results. For example,
+				// Each pass combines the accumulated showRow with the next result. For example,
 				// {true,false,true} with {And,Or} gives false at i=1 and false||true = true at
 				// i=2. operators needs at least exprResults.Length - 1 entries.
+				if (exprResults.Length > 1)
+				{
+					showRow = exprResults[0];
+				}
 				for(int i = 1 ; i < exprResults.Length; i++)
 				{
 					if (operators[i - 1] == Condition.And)
 					{
-						showRow = exprResults[i] && exprResults[i - 1];
+						showRow = exprResults[i] && showRow;
 					}
 					else
 					{
 						if (operators[i - 1] == Condition.Or)
 						{
-							showRow = exprResults[i] || exprResults[i - 1];
+							showRow = exprResults[i] || showRow;
 						}
 					}
 				}
