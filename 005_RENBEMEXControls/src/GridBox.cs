@@ -202,13 +202,17 @@ _EntryText = string.Empty;
                             }
                             else
                             {
-                                style = this.Styles.NewRow;
+                                style = this.Styles.Contains("ActionRule") ? this.Styles["ActionRule"] : this.Styles.Add("ActionRule", this.Styles.NewRow);
                                 style.BackColor = action.backColor;
                                 style.ForeColor = action.foreColor;
-                                // A rule without a font keeps the font the style already has.
+                                // A rule without a font uses the new-row style's font.
                                 if (action.font != null)
                                 {
                                     style.Font = action.font;
+                                }
+                                else
+                                {
+                                    style.Font = this.Styles.NewRow.Font;
                                 }
                                 o.Style = style;
                             }

@@ -121,6 +121,8 @@ namespace C1.Win.C1FlexGrid
 
         public CellStyle this[CellStyleEnum style] { get { return this[style.ToString()]; } }
 
+        public bool Contains(string name) { return styles.ContainsKey(name); }
+
         /// <summary>Adds (or replaces) a named style that takes its unset settings from basedOn.</summary>
         public CellStyle Add(string name, CellStyle basedOn)
         {
