@@ -53,9 +53,9 @@ namespace RENBEMEX.Controls
                     return;
                 if (_grid == null)
                     return;
-                if (MapName == string.Empty)
+                if (string.IsNullOrEmpty(MapName))
                     return;
-                m_FORMAT = value.Trim();
+                m_FORMAT = value == null ? null : value.Trim();
                 _grid.Cols[MapName].Format = m_FORMAT;            
             }
         }
