@@ -51,10 +51,9 @@ namespace RENBEMEX.Controls
             }
             set
             {
-                // Setting false changes nothing, so sorting cannot be turned off through this
-                // property once on.
+                // Setting false turns sorting off.
                 Boolean NotValue = ((value) ? false : true);
-                if (NotValue) return;
+                if (NotValue) { _grid._flex.AllowSorting = AllowSortingEnum.None; return; }
                 _grid._flex.AllowSorting = AllowSortingEnum.SingleColumn;          
             }
         }
