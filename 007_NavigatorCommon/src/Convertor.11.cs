@@ -55,6 +55,7 @@ namespace Navigator.Common
           for (int recordIndex = 0; recordIndex < records.Length - 1; recordIndex++)
           {
             bool bTemp = false;
+            bool bRowCounted = false;
             ExecuteAsEntry = false;
             // A single-column table is widened by five so the scan can still read the cells beyond
             // that one column.
@@ -86,17 +87,17 @@ namespace Navigator.Common
                       return;
                     }
 
-                    // Each non-empty cell of a row adds one to its LinkTransNo count, not each
-                    // row. A row with three filled cells adds 3. The 545 branch below breaks the
-                    // column scan, so such a row stops counting at its first filled cell.
-                    if (noOfTran.ContainsKey(ds.CsvIso[recordIndex].LinkTransNo))
+                    // Each row adds one to its LinkTransNo count, however many of its cells are
+                    // filled.
+                    if (!bRowCounted && noOfTran.ContainsKey(ds.CsvIso[recordIndex].LinkTransNo))
                     {
                       noOfTran[ds.CsvIso[recordIndex].LinkTransNo] = (int)noOfTran[ds.CsvIso[recordIndex].LinkTransNo] + 1;
                     }
-                    else
+                    else if (!bRowCounted)
                     {
                       noOfTran.Add(ds.CsvIso[recordIndex].LinkTransNo, 1);
                     }
+                    bRowCounted = true;
                   }
                 }
                 else
