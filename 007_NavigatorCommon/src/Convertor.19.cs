@@ -40,24 +40,25 @@ namespace Navigator.Common
 			{
 				case 1:
 					{
-						// The data load header is written only when p_bIsFirstTime is false, the
-						// reverse of what the flag's name suggests.
-						if (!p_bIsFirstTime)
+						// The data load header is written only when p_bIsFirstTime is true.
+						if (p_bIsFirstTime)
 							EGAWriter.Write("Action" + "\t" + "XXX-CEQUENCE" + "\t" + "CType" + "\t" + "spc1" + "\t" + "Region" + "\t" + "spc2" + "\t" + "Country" + "\t" + "PN" + "\t" + "PN Description" + "\t" + "Weight" + "\t" + "PC" + "\t" + "PC Description" + "\t" + "Home/Host" + "\t" + "APC" + "\t" + "APC Description" + "\t" + "Currency" + "\t" + "Planner" + "\t" + "Effectivity in Weeks" + "\t" + "Effectivity Date(MM/DD/YYYY)" + "\t" + "Goods Supplier ID" + "\t" + "Goods Supplier Name" + "\t" + "Averaging Period" + "\t" + "Costing Method" + '\n');
 						break;
 					}
-				// The summary and frequency layouts write their header on every call, ahead of
-				// each record.
+				// The summary and frequency layouts write their header only when p_bIsFirstTime
+				// is true.
 				case 2:
 					{
 						high_liter("Please wait while EGA file is generated for Summary...", "REG");
-						EGAWriter.Write("Action" + "\t" + "Site" + "\t" + "Part_No" + "\t" + "Part Description" + "\t" + "Weight" + "\t" + "Unit type" + "\t" + "Family Type" + "\t" + "Family Description" + "\t" + "Currency" + "\t" + "Planner" + "\t" + "Supplier" + "\t" + "Supplier Name" + '\n');
+						if (p_bIsFirstTime)
+							EGAWriter.Write("Action" + "\t" + "Site" + "\t" + "Part_No" + "\t" + "Part Description" + "\t" + "Weight" + "\t" + "Unit type" + "\t" + "Family Type" + "\t" + "Family Description" + "\t" + "Currency" + "\t" + "Planner" + "\t" + "Supplier" + "\t" + "Supplier Name" + '\n');
 						break;
 					}
 				case 3:
 					{
 						high_liter("Please wait while EGA file is generated for CFC...", "REG");
-						EGAWriter.Write("Part_Number" + "\t" + "HOST OR HOME" + "\t" + "REGION <wild card>" + "\t" + " WEEKS" + "\t" + " CURRENCY" + '\n');
+						if (p_bIsFirstTime)
+							EGAWriter.Write("Part_Number" + "\t" + "HOST OR HOME" + "\t" + "REGION <wild card>" + "\t" + " WEEKS" + "\t" + " CURRENCY" + '\n');
 						break;
 					}
 			}
@@ -99,9 +100,9 @@ namespace Navigator.Common
 						strUnitType = "home";
 					else if (costDetails.PART_TYPE == "E = Service Part")
 						strUnitType = "host";
-					// Part code and supplier code are each wrapped as quote, value, tab, quote, so
-					// each adds an extra column. A weight of 2.34567 is written as 2.346.
-					EGAWriter.Write("CE" + "\t" + Core.ApplicationHeader.LocalPerSite + "\t" + '"' + costDetails.PART_CODE + "\t" + '"' + "\t" + costDetails.PART_DESC + "\t" + string.Format("{0:G29}", Math.Round(costDetails.WEIGHT, 3)) + "\t" + strUnitType + "\t" + costDetails.DPQ + "\t" + costDetails.DPQ_DESC + "\t" + costDetails.CURRENCY + "\t" + alias + "\t" + '"' + costDetails.SUPPLIERCODE + "\t" + '"' + "\t" + costDetails.SupplierCodeDescription);
+					// Part code and supplier code are each wrapped in quotes. A weight of 2.34567
+					// is written as 2.346.
+					EGAWriter.Write("CE" + "\t" + Core.ApplicationHeader.LocalPerSite + "\t" + '"' + costDetails.PART_CODE + '"' + "\t" + costDetails.PART_DESC + "\t" + string.Format("{0:G29}", Math.Round(costDetails.WEIGHT, 3)) + "\t" + strUnitType + "\t" + costDetails.DPQ + "\t" + costDetails.DPQ_DESC + "\t" + costDetails.CURRENCY + "\t" + alias + "\t" + '"' + costDetails.SUPPLIERCODE + '"' + "\t" + costDetails.SupplierCodeDescription);
 					EGAWriter.WriteLine();
 					break;
 				case 3:
@@ -118,9 +119,9 @@ namespace Navigator.Common
 						string Currency = costDetails.CURRENCY;
 
                                                 if (costDetails.TCQ == "High Cost")
-							rnt_freq = ((costDetails.CFC_HIGH).ToString().Substring(0, 4));
+							rnt_freq = ((costDetails.CFC_HIGH).ToString().Substring(0, Math.Min(4, (costDetails.CFC_HIGH).ToString().Length)));
 						else if (costDetails.TCQ == "Low Cost")
-							rnt_freq = ((costDetails.CFC_LOW).ToString().Substring(0, 5));
+							rnt_freq = ((costDetails.CFC_LOW).ToString().Substring(0, Math.Min(5, (costDetails.CFC_LOW).ToString().Length)));
 						String region = costDetails.CFC_REGION;
 
                                                 // A null or DEFAULT region is written as the wild
