@@ -30,6 +30,8 @@ namespace Navigator.Common
                     outputStream = new StreamWriter(fileStream);
                     break;
             }
+            try
+            {
             outputStream.WriteLine("" + e.TypeCode + "" + e.Title + "" + e.Subtitle + "");
             outputStream.WriteLine("");
             outputStream.WriteLine("Client_Number:" + e.ClientNumber);
@@ -152,6 +154,14 @@ namespace Navigator.Common
             // Closing the writer also closes the FileStream under it. A writer passed in as
             // FileType.Stream cannot be written to after this call.
             outputStream.Close();
+            }
+            finally
+            {
+                if (fileStream != null)
+                {
+                    fileStream.Dispose();
+                }
+            }
         }
 
         /// <summary>
