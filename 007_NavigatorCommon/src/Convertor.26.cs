@@ -197,8 +197,10 @@ namespace Navigator.Common
                         throw new Exception("Unable to spilt the file.Message should contain Sender Bic Code and Party Id.Please Verify the sample $Bloomberg file.!");
                     }
                     // scheme, strTempValue and isInterMember are declared outside the message
-                    // loop. A message that lacks the scheme block or party tags keeps the values
-                    // from the previous message.
+                    // loop and are reset here for each message.
+                    scheme = string.Empty;
+                    strTempValue = string.Empty;
+                    isInterMember = true;
                     for (int j = 0; j < strMsgBlocks.Length; j++)
                     {
                         if (strMsgBlocks[j].Contains("{5:"))
