@@ -69,8 +69,9 @@ namespace Navigator.Common
                 return IsValideCSV;
             }
 
-            // The loop starts at index 0, so the header row is validated like any record.
-            for (int j = 0; j < strLines.Length; j++)
+            // For the red bin message type the loop starts at index 1, so the header row is not
+            // validated as a record.
+            for (int j = strMessageType == ((MessageType)Convert.ToInt32(MessageType.ConsignmentListRedBin)).ToString() ? 1 : 0; j < strLines.Length; j++)
             {
                 errorMessage = string.Empty;
                 strLine = strLines[j];
@@ -184,11 +185,12 @@ namespace Navigator.Common
                     #endregion
                 }
 
-                // Each line lands in exactly one builder. Invalid lines are appended with no
-                // separator. Valid lines are followed by a newline.
+                // Each line lands in exactly one builder. Each line is followed by a newline.
                 if (isInvalidLine)
                 {
                     strInvalidCSVContent.Append(strLines[j].ToString()); // Invalid CSV content
+                    strInvalidCSVContent.AppendLine();
+                    errorSb.Clear();
                     errorSb.Append(errorMessage);
                     errorSb.AppendLine();
                     oResult.Log.Add(errorSb.ToString());
@@ -203,10 +205,10 @@ namespace Navigator.Common
                 }
             }
 
-            // "No valid records found" is written only when every line, header included, failed
+            // "No valid records found" is written only when every record line failed
             // the consignment-number check. Lines that failed for other reasons keep this from
             // firing.
-            if (strValidCSVContent.ToString() == "" && invalidConsignmentCount == strLines.Length)
+            if (strValidCSVContent.ToString() == "" && invalidConsignmentCount == strLines.Length - 1)
             {
                 IsValideCSV = false;
                 strValidCSVContent.Append("No valid records found");

@@ -50,8 +50,8 @@ namespace Navigator.Conversion.Tests
 
             Assert.True(ok);
             Assert.Equal(good + NL, valid.ToString());
-            Assert.Equal(ConsignmentHeader + bad, invalid.ToString());
-            Assert.Equal("Line 1: consignment number is invalid" + NL + "Line 3: column 5 must be a string of maximum length 13" + NL, result.Log.Last());
+            Assert.Equal(bad + NL, invalid.ToString());
+            Assert.Equal("Line 3: column 5 must be a string of maximum length 13" + NL, result.Log.Last());
         }
 
         [Fact]
