@@ -266,7 +266,7 @@ namespace Navigator.Common
             xmlDoc.XmlResolver = null;
             xmlDoc.LoadXml(Xml);
             XmlNodeList xmlNodeList = xmlDoc.SelectNodes(Node);
-            if (xmlNodeList.Count > 0)
+            if (xmlNodeList.Count > 0 && xmlNodeList[0].FirstChild != null)
                 sValue = Convert.ToString(xmlNodeList[0].FirstChild.Value);
             else
                 sValue = string.Empty;
