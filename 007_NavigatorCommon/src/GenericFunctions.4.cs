@@ -241,18 +241,13 @@ namespace Navigator.Common
                     {
                         Configuration.Instance.ScheduleCleanManuscriptsFiles = false;
                     }
-                    // The folder value is joined onto itself, with a backslash added only when the
-                    // trimmed value does not already end in one. For example, "D:\Att" becomes
-                    // "D:\Att\D:\Att". An empty column yields "\\" joined with an empty string,
-                    // which is a single backslash.
+                    // The trimmed folder value gets a trailing backslash only when it does not
+                    // already end in one. For example, "D:\Att" becomes "D:\Att\". An empty column
+                    // yields a single backslash.
                     Configuration.Instance.AttachmentFolder = dr["AttachmentFolder"].ToString().Trim();
-                    if (Configuration.Instance.AttachmentFolder.EndsWith("\\"))
+                    if (!Configuration.Instance.AttachmentFolder.EndsWith("\\"))
                     {
-                        Configuration.Instance.AttachmentFolder = Configuration.Instance.AttachmentFolder + dr["AttachmentFolder"].ToString().Trim();
-                    }
-                    else
-                    {
-                        Configuration.Instance.AttachmentFolder = Configuration.Instance.AttachmentFolder + "\\" + dr["AttachmentFolder"].ToString().Trim();
+                        Configuration.Instance.AttachmentFolder = Configuration.Instance.AttachmentFolder + "\\";
                     }
                     // These three values come from helper calls rather than from the settings row.
                     Configuration.Instance.FTPFileDownloadNotice = NavigatorApp.Instance.ObjGenFunc.GetFTPFileDownloadNotice();
