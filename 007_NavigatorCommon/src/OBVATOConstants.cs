@@ -172,8 +172,8 @@ namespace Navigator.Common
         /// The length values are fixed separately from the marker strings above and are not worked
         /// out from them, so if a marker changes, its length must be checked and updated by hand.
         /// </summary>
-        public const int g_intVELVONIXFile_Start_length = 44;
-        public const int g_intVELVONIXFile_End_length = 44;
+        public const int g_intVELVONIXFile_Start_length = 33;
+        public const int g_intVELVONIXFile_End_length = 31;
 
         /// <summary>
         /// The message type names (DataTypes.MessageType) that CreateFile and SpilFiles compare with.
