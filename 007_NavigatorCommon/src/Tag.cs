@@ -361,6 +361,11 @@ namespace Navigator.Common
             }
 
             // If no ValueTag matches the parent value, stValueTag is still null at this point.
+            if (stValueTag == null)
+            {
+                return string.Empty;
+            }
+
             return stValueTag.GetFileValue(csvValues);
         }
 
