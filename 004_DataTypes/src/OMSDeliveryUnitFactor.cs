@@ -60,9 +60,8 @@ namespace DataTypes
 
         public string ToDBString()
         {
-            // Uses the current culture, so the decimal separator depends on the thread's culture
-            // settings.
-            return m_nDeliveryUnitFactor.ToString();
+            // Uses the invariant culture, so the decimal separator is always a point.
+            return m_nDeliveryUnitFactor.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }

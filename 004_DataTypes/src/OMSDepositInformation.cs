@@ -70,9 +70,8 @@ namespace DataTypes
 
         public string ToDBString()
         {
-            // Default double formatting follows the current culture, so the decimal separator can
-            // differ between machines.
-            return this.m_StructMember.ToString();
+            // The invariant culture keeps the decimal separator a point on every machine.
+            return this.m_StructMember.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }         
 
         #region IComparable Members

@@ -288,9 +288,8 @@ namespace DataTypes
         /// <returns></returns>
         public string ToDBString()
         {
-            // Formats with the current culture's decimal separator, so the text is not the same on
-            // every machine.
-            return m_dblValue.ToString();
+            // Formats with the invariant culture, so the text is the same on every machine.
+            return m_dblValue.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>

@@ -193,9 +193,8 @@ namespace DataTypes
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public String ToDBString()
 		{
-			// This also uses the current culture, so the database text depends on the thread
-			// culture at call time.
-			return (m_nPriceFactor.ToString());
+			// The invariant culture keeps the database text the same whatever the thread culture.
+			return (m_nPriceFactor.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		}
 
 

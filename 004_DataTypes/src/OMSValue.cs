@@ -146,9 +146,8 @@ namespace DataTypes
     }
     public String ToDBString()
     {
-      // This uses the current culture, so the decimal mark in stored text follows the thread's
-      // culture setting.
-      return (m_fValue.ToString());
+      // The invariant culture keeps the decimal mark in stored text a point.
+      return (m_fValue.ToString(System.Globalization.CultureInfo.InvariantCulture));
     }
     public String ToUIString()
     {
