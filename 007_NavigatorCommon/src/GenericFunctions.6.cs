@@ -193,7 +193,8 @@ namespace Navigator.Common
             bool result = true;
             try
             {
-                if (!File.Exists(strFilePath))
+                // A bare file name has no folder part to create.
+                if (!File.Exists(strFilePath) && !string.IsNullOrEmpty(Path.GetDirectoryName(strFilePath)))
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(strFilePath));
                 }
