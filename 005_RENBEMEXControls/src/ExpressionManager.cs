@@ -238,10 +238,9 @@ namespace RENBEMEX.Controls
 		}
 
 		/// <summary>
-		/// Each step overwrites the result using only the adjacent pair i-1 and i, so the last pair
-		/// decides. For example, [true,false,true] with And, Or gives false and then true, so the
-		/// result is true. An empty array returns true. operators needs at least exprResults.Length
-		/// - 1 entries.
+		/// Each step combines the result so far with the next one, left to right. For example,
+		/// [true,false,true] with And, Or gives false and then true, so the result is true. An
+		/// empty array returns true. operators needs at least exprResults.Length - 1 entries.
 		/// </summary>
 		public static bool GetExpressionResult(bool[] exprResults, Condition[] operators)
 		{
@@ -254,15 +253,19 @@ namespace RENBEMEX.Controls
 			}
 
 			int i = 1;
+			if(exprResults.Length > 1)
+			{
+				result = exprResults[0];
+			}
 			while(i<exprResults.Length)
 			{		
 				if(operators[i-1] == Condition.And)
 				{
-					result = ((exprResults[i])?exprResults[i-1]:false);
+					result = ((exprResults[i])?result:false);
 				}
 				else if(operators[i-1] == Condition.Or)
 				{
-					result = ((exprResults[i])?true:exprResults[i-1]);
+					result = ((exprResults[i])?true:result);
 				}
 				i++;
 			}

@@ -78,8 +78,10 @@ namespace Tests
         }
 
         [Fact]
-        public void ConditionsCombineAdjacentResultsAndTheLastPairDecides()
+        public void ConditionsCombineLeftToRight()
         {
+            Assert.False(ExpressionManager.GetExpressionResult(new[] { false, true, true }, new[] { Condition.And, Condition.And }));
+            Assert.False(FlexGrid.GetExpressionResult(new[] { false, true, true }, new[] { Condition.And, Condition.And }));
             Assert.True(ExpressionManager.GetExpressionResult(new[] { true, false, true }, new[] { Condition.And, Condition.Or }));
             Assert.False(ExpressionManager.GetExpressionResult(new[] { true, true, false }, new[] { Condition.Or, Condition.And }));
             Assert.True(FlexGrid.GetExpressionResult(new[] { false, true }, new[] { Condition.Or }));
