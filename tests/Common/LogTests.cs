@@ -49,6 +49,12 @@ namespace Tests
             }
             writer.Dispose();
             Assert.Equal("Log started|first|second|", text.Replace(Environment.NewLine, "|"));
+            string burstPath = NewLog();
+            LazyWriter burst = new LazyWriter(burstPath);
+            for (int i = 0; i < 100; i++)
+                burst.Write("line" + i);
+            burst.Dispose();
+            Assert.Contains("line99", ReadShared(burstPath));
             Assert.Throws<Exception>(() => new LazyWriter(" "));
         }
 

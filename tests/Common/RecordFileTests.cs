@@ -11,6 +11,8 @@ namespace Tests
 {
     public class RecordFileTests
     {
+        struct Tick { public int Id; public double Price; }
+
         static string NewFile()
         {
             string path = Path.Combine(Path.GetTempPath(), "common-tests", Guid.NewGuid().ToString("N") + ".dat");
@@ -68,6 +70,11 @@ namespace Tests
             Assert.Equal(Marshal.SizeOf(typeof(PerformanceUnit)), file.ReadBytes(1).Length);
             file.Close();
             Assert.Equal(2 * 75, new FileInfo(path).Length);
+
+            BinaryReaderWriter ticks = new BinaryReaderWriter(NewFile(), typeof(Tick));
+            ticks.Write(new Tick { Id = 7, Price = 1.5 });
+            Assert.Equal(1.5, ((Tick)ticks.Read()[0]).Price);
+            ticks.Close();
         }
 
         [Fact]

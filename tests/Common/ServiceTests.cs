@@ -11,6 +11,8 @@ namespace Tests
 {
     public class ServiceTests
     {
+        public class Node { public string Name; public Node Parent; }
+
         [Fact]
         public void AppPerformanceKeepsCustomCounters()
         {
@@ -155,6 +157,11 @@ namespace Tests
             ArrayList members = ObjectMembersInfoProvider.ObjectMembersInfoProviderObj.FetchMembers(new DBInfo("srv", "oms", "ann", "pw"), "db");
             Assert.Equal(new[] { "ServerName=srv", "Database=oms", "UserId=ann", "Password=pw" }, Array.ConvertAll(members.ToArray(), m => ((NameValuePair)m).Name + "=" + ((NameValuePair)m).Value));
             Assert.Equal(3, PropertyDescriptorStore.GetPropertyDescriptor(typeof(Order)).Count);
+            Node root = new Node { Name = "root" };
+            root.Parent = root;
+            members = ObjectMembersInfoProvider.ObjectMembersInfoProviderObj.FetchMembers(root, "node");
+            Assert.Equal("root", ((NameValuePair)members[0]).Value);
+            Assert.Single(members);
         }
     }
 }

@@ -50,8 +50,10 @@ namespace Tests
             store.Add("c", "three");
             Assert.Equal("one", store["a"]);
             Assert.Equal("two", store.Get("b"));
+            Assert.Equal("one", store.Get("a"));
             store.Remove("a");
             Assert.False(store.Contains("a"));
+            Assert.Null(store.Get("a"));
             Assert.Equal(new[] { "two", "three" }, Array.ConvertAll((string[])store.GetItemList(), s => s));
             Assert.Equal(name, store.Name);
             store.Clear();

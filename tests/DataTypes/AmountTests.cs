@@ -62,6 +62,17 @@ namespace Tests
             Assert.Equal("0012", OMSTradeNumber.Parse("0012").ToDBString());
             Assert.Equal("12", OMSTradeNumber.Parse("0012").ToString());
             Assert.Equal("0", new OMSTradeNumber().Parse(null, null).ToDBString());
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("1.5", ((OMSDebitCredit)1.5).ToDBString());
+                Assert.Equal("0.5", ((OMSDisputedAmount)0.5).ToDBString());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]

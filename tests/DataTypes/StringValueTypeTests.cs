@@ -74,6 +74,8 @@ namespace Tests
         {
             Assert.True(((OMSClientName)"A").CompareTo((OMSClientName)"B") < 0);
             Assert.Throws<InvalidCastException>(() => ((OMSClientID)"A").CompareTo("A"));
+            Assert.True(new OMSClientID().CompareTo((OMSClientID)"A") < 0);
+            Assert.True(new OMSEntityCode().CompareTo(OMSEntityCode.Parse("5")) < 0);
         }
 
         [Fact]

@@ -41,6 +41,7 @@ namespace Tests
             Assert.Equal(DATATYPECONSTANTS.OMSTIMESTAMP_INVALID_FORMAT_FOR_TIMESPAN, e.Message);
             Assert.Equal(OMSTimeStamp.BaseTimeStamp, new OMSTimeStamp().Parse("junk", "yyyyMMdd"));
             Assert.Equal(new DateTime(2024, 3, 15), (DateTime)new OMSTimeStamp().Parse("20240315", "yyyyMMdd"));
+            Assert.Equal(new DateTime(2024, 3, 15, 10, 30, 5), (DateTime)new OMSTimeStamp().Parse("15/03/2024 10:30:05", ""));
         }
 
         [Fact]
@@ -55,6 +56,15 @@ namespace Tests
             Assert.Equal(new DateTime(1, 1, 1, 13, 2, 5), OMSTimeStampWrapper.GetOMSTimeStampWrapperValue(time));
             Assert.Equal(new DateTime(2024, 3, 15), OMSTimeStampWrapper.GetOMSTimeStampWrapperValue(new OMSTimeStampWrapper(ts, false)));
             Assert.Equal("03/15/2024 01:02:05", new OMSTimeStampWrapper(ts).ToString());
+            OMSTimeStampWrapper.TimeFormat = "HH:mm:ss";
+            try
+            {
+                Assert.Equal("03/15/2024 13:02:05", new OMSTimeStampWrapper(ts).ToString());
+            }
+            finally
+            {
+                OMSTimeStampWrapper.TimeFormat = "hh:mm:ss";
+            }
         }
 
         [Fact]

@@ -137,6 +137,8 @@ namespace Tests
                 Assert.Equal("2", box.Text);
                 box.Text = "0";
                 Assert.Equal("2", box.Text);
+                box.Text = "abc";
+                Assert.Equal("2", box.Text);
                 f.Close();
             }
         }

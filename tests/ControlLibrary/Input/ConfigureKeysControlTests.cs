@@ -51,6 +51,9 @@ namespace Tests
                     Assert.Equal("Open,Exit", tree.Nodes[0].Nodes[0].Text + "," + tree.Nodes[0].Nodes[1].Text);
                     ComboBox key = Find<ComboBox>(keys, "_cmbLinkedMenuStripItems");
                     Assert.Equal(36, key.Items.Count);
+                    tree.SelectedNode = null;
+                    Find<Button>(keys, "_btnAssign").PerformClick();
+                    Find<Button>(keys, "_btnRemove").PerformClick();
 
                     tree.SelectedNode = tree.Nodes[0].Nodes[1];
                     Assert.Equal("Alt+F4", Find<ComboBox>(keys, "_cmbShortcut").Text);
