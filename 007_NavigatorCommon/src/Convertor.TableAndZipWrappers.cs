@@ -86,7 +86,7 @@ namespace Navigator.Common
         /// The values are matched to columns by position, so the array must follow the table's
         /// column order.
         /// </summary>
-#if false // One AddRow is built: the one in Convertor.27.cs.
+#if false // One AddRow is built: the one in Convertor.TagAndTextWrappers.cs.
         internal static object AddRow(object e, object o) { return ((System.Data.DataRowCollection)e).Add((object[])o); }
 #endif
         /// <summary>

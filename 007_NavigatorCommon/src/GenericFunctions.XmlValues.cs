@@ -126,7 +126,7 @@ namespace Navigator.Common
             set { r9siBMKjV = value; }
         }
 
-#if false // One GetMACAddress is built: the one in GenericFunctions.8.cs.
+#if false // One GetMACAddress is built: the one in GenericFunctions.LoadConfiguration.cs.
         /// <summary>
         /// Get the MAC address for the current system
         /// </summary>
