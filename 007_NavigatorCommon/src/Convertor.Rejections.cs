@@ -90,11 +90,11 @@ namespace Navigator.Common
             else if (Convert.ToString(_strdata[(int)Convertor.enumColCSV.DIPDISNo]) == "" && (Configuration.Instance.AllowBlankDIPDIS || !blnSkipBlankDIPDIS))
             {
                 string strDIPDISNo = string.Empty;
-                bool boolIsDIPDISSuccess;
+                bool boolIsDIPDISSeriesExpired;
 
-                SaveDIPDIS(out strDIPDISNo, false, Configuration.Instance.DIPDISChar, Configuration.Instance.DIPDISCounter, out boolIsDIPDISSuccess);
+                SaveDIPDIS(out strDIPDISNo, false, Configuration.Instance.DIPDISChar, Configuration.Instance.DIPDISCounter, out boolIsDIPDISSeriesExpired);
 
-                if (boolIsDIPDISSuccess)
+                if (boolIsDIPDISSeriesExpired)
                 {
                     blnReturn = true;
                     value = value + (string.IsNullOrEmpty(value) ? "" : ", ") + "DIP/DIS number could not be assigned at row " + intRowNo + ".";
