@@ -100,7 +100,7 @@ namespace RENBEMEX.Controls
                 if (col.DataType == typeof(bool))
                     return;
 
-                txtVal = (string)editor.Text;
+                txtVal = editor.Text;
 
                 ((DataRowView)grid.Rows[e.Row].DataSource).Row[dt.Columns.IndexOf(col.Name)] =
                    Convert.ChangeType(txtVal, col.DataType);

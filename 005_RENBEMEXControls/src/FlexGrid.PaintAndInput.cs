@@ -96,13 +96,13 @@ namespace RENBEMEX.Controls
 			else
 				hideLines = true;
 
-			if (!((object)keyDownHandler == null))
+			if (keyDownHandler != null)
 				keyDownHandler(sender, e);
 		}
 
 		private void RaiseKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			if ((object)keyUpHandler == null)
+			if (keyUpHandler == null)
 				return;
 
 			keyUpHandler(sender, e);

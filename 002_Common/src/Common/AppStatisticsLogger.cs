@@ -27,7 +27,7 @@ namespace Common
 
             interval = Interval;
             queues = messageQueues;
-            processName = (string)Process.GetCurrentProcess().ProcessName;
+            processName = Process.GetCurrentProcess().ProcessName;
             performanceMonitor = new PerformanceMonitor();
             writer = new LazyWriter(logFileName);
             buffer = new StringBuilder();

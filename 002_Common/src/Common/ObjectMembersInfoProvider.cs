@@ -66,12 +66,12 @@ namespace Common
             if (iterator)
             {
                 IEnumerable iterable = (IEnumerable)o;
-                IEnumerator enumerator = (IEnumerator)iterable.GetEnumerator();
+                IEnumerator enumerator = iterable.GetEnumerator();
                 try
                 {
                     while (enumerator.MoveNext())
                     {
-                        Object current1 = (Object)enumerator.Current;
+                        Object current1 = enumerator.Current;
                         fetchMembers(list, current1, null);
                     }
                 }
@@ -89,7 +89,7 @@ namespace Common
             MemberInfo[] members = t.GetMembers(BindingFlags.Public | BindingFlags.Instance | BindingFlags.FlattenHierarchy);
             for (int i = 0; i < members.Length; i++)
             {
-                MemberInfo m = (MemberInfo)members[i];
+                MemberInfo m = members[i];
                 if (m.MemberType == MemberTypes.Field)
                 {
                     FieldInfo f = (FieldInfo)m;

@@ -867,7 +867,7 @@ namespace Common
 
             TreeNode currentNode = SelectedTreeNode();
 
-            string searchText = (string)filterTextbox.Text;
+            string searchText = filterTextbox.Text;
 
             if ( searchText.Length == 0 )
                 return;

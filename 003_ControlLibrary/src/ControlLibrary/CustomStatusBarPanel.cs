@@ -69,14 +69,14 @@ namespace ControlLibrary
 
         public void SetToolTip(string text)
         {
-            this.ToolTipText = ((string)text);
+            this.ToolTipText = text;
             // Before any image exists, only the panel's own hover text is set. RenderPictureBox
             // copies it to the picture box later.
             if (IsImageSet)
             {
                 if (m_ImageBox != null)
                 {
-                    m_tip.SetToolTip(m_ImageBox, (string)this.ToolTipText);
+                    m_tip.SetToolTip(m_ImageBox, this.ToolTipText);
                 }
             }
         }
@@ -95,7 +95,7 @@ namespace ControlLibrary
             {
                 if (m_ImageBox != null)
                 {
-                    m_tip.SetToolTip(m_ImageBox, (string)this.ToolTipText);
+                    m_tip.SetToolTip(m_ImageBox, this.ToolTipText);
                 }
                 // The picture box is a child of the StatusBar, so the panel bounds are in the same
                 // coordinates.

@@ -222,7 +222,7 @@ namespace ControlLibrary
                 pnl.Text = Toolip(message);
                 // Index 1 makes SetToolTipText also write Text and show the balloon, but on the
                 // message panel taken above, not on panel 1.
-                SetToolTipText(1, (string)pnl.Text, pnl, interval);
+                SetToolTipText(1, pnl.Text, pnl, interval);
                 // ShowIcon ends by clearing panel 1's text and tooltip, so the icon panel shows
                 // only the image afterwards.
                 this.ShowIcon(success);
@@ -265,7 +265,7 @@ namespace ControlLibrary
                 if (pnl != null)
                 {
                     pnl.Text = Toolip(text);
-                    SetToolTipText(1, (string)pnl.Text, interval);
+                    SetToolTipText(1, pnl.Text, interval);
                 }
             }
         }

@@ -565,7 +565,7 @@ namespace ControlLibrary
 				GoToPage(m_pageNumber);
 				// The box may have been rewritten by Refresh, so the saved text follows the page
 				// actually shown.
-				m_savedText = (string)pageBox.Text;
+				m_savedText = pageBox.Text;
 				pageBox.Focus();
 				pageBox.SelectAll();
 
@@ -583,7 +583,7 @@ namespace ControlLibrary
 			m_pageNumber = Convert.ToInt32(txtPageNumber.Text == string.Empty ? 
 				m_savedText : txtPageNumber.Text);
 			GoToPage(m_pageNumber);
-			m_savedText = (string)txtPageNumber.Text;
+			m_savedText = txtPageNumber.Text;
 			txtPageNumber.Focus();
 			txtPageNumber.SelectAll();
 
@@ -637,7 +637,7 @@ namespace ControlLibrary
 
 			// Only text that passed the range check is kept here, so the Go To paths can fall back
 			// to it when the box is emptied.
-			m_savedText = (string)txtPageNumber.Text;
+			m_savedText = txtPageNumber.Text;
 		}
 		#endregion
 	}

@@ -365,7 +365,7 @@ namespace ControlLibrary
             toolTip.RemoveAll();
             if (this.Focused && this.SelectedItem != null)
             {
-                string t = (string)this.Text;
+                string t = this.Text;
                 // Rough fit test: the text counts as too long when it has more characters than the
                 // width divided by the font's em size. For a 120-pixel-wide box with an 8-point
                 // font the limit is 15 characters.
@@ -455,7 +455,7 @@ namespace ControlLibrary
             if (this.SelectedItem != null)
             {
                 toolTip.RemoveAll();
-                t = (string)this.Text;
+                t = this.Text;
                 toolTip.Show(t, this, 3000);
             }
 
