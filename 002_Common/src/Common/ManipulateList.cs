@@ -25,27 +25,27 @@ namespace Common
 			{
 				throw new IndexOutOfRangeException();
 			}
-			int num = index * size;
+			int offset = index * size;
 			Type type = typeof(T);
-			IntPtr zero = IntPtr.Zero;
-			bool _Used = false;
+			IntPtr buffer = IntPtr.Zero;
+			bool lockTaken = false;
 			object obj;
 			T t;
 			try
 			{
-				Monitor.Enter(byteArray, ref _Used);
-                zero = Marshal.AllocCoTaskMem(size);
+				Monitor.Enter(byteArray, ref lockTaken);
+                buffer = Marshal.AllocCoTaskMem(size);
 				// Copies only this record's bytes. For example, index 2 with size 75 reads bytes
 				// 150 to 224.
-				Marshal.Copy(byteArray, num, zero, size);
+				Marshal.Copy(byteArray, offset, buffer, size);
 				obj = Activator.CreateInstance(type, true);
-				obj = Marshal.PtrToStructure(zero, type);
-				Marshal.FreeCoTaskMem(zero);
+				obj = Marshal.PtrToStructure(buffer, type);
+				Marshal.FreeCoTaskMem(buffer);
 				t = (T)obj;
 			}
 			finally
 			{
-				if (_Used)
+				if (lockTaken)
 				{
 					Monitor.Exit(byteArray);
 				}
@@ -121,23 +121,23 @@ namespace Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ToByteArray(ref byte[] byteArray, int index, int size, object objectValue)
 		{
-			IntPtr size_;
-			int num = index * size;
-			bool _Used = false;
-			byte[] numArray = null;
+			IntPtr buffer;
+			int offset = index * size;
+			bool lockTaken = false;
+			byte[] lockedArray = null;
 			try
 			{
-				Monitor.Enter(numArray = byteArray, ref _Used);
-                size_ = Marshal.AllocCoTaskMem(size);
-				Marshal.StructureToPtr(objectValue, size_, false);
-				Marshal.Copy(size_, byteArray, num, size);
-				Marshal.FreeCoTaskMem(size_);
+				Monitor.Enter(lockedArray = byteArray, ref lockTaken);
+                buffer = Marshal.AllocCoTaskMem(size);
+				Marshal.StructureToPtr(objectValue, buffer, false);
+				Marshal.Copy(buffer, byteArray, offset, size);
+				Marshal.FreeCoTaskMem(buffer);
 			}
 			finally
 			{
-				if (_Used)
+				if (lockTaken)
 				{
-					Monitor.Exit(numArray);
+					Monitor.Exit(lockedArray);
 				}
 			}
 		}
@@ -145,37 +145,37 @@ namespace Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int UnWantedByte(int number, int size)
 		{
-			int num = this.m_Records;
+			int records = this.m_Records;
 			// Returns the bytes taken by unused slots. For example, number 10, 4 records and size
 			// 75 give 450.
-			return(number - num) * size;
+			return(number - records) * size;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public byte[] ToBytes(object obj, int number, int size)
 		{
-			byte[] numArray;
-			IntPtr zero;
-			int num;
-			byte[] numArray1;
+			byte[] bytes;
+			IntPtr buffer;
+			int filledLength;
+			byte[] filled;
 			try
 			{
-				numArray = new byte[Marshal.SizeOf(obj)];
-				zero = Marshal.AllocCoTaskMem(Marshal.SizeOf(obj));
-				Marshal.StructureToPtr(obj, zero, false);
-				Marshal.Copy(zero, numArray, 0, Marshal.SizeOf(obj));
-				Marshal.FreeCoTaskMem(zero);
+				bytes = new byte[Marshal.SizeOf(obj)];
+				buffer = Marshal.AllocCoTaskMem(Marshal.SizeOf(obj));
+				Marshal.StructureToPtr(obj, buffer, false);
+				Marshal.Copy(buffer, bytes, 0, Marshal.SizeOf(obj));
+				Marshal.FreeCoTaskMem(buffer);
 				// Cuts the unused tail from the marshalled object, so only the filled records are
 				// returned.
-				num = Marshal.SizeOf(obj) - this.UnWantedByte(number, size);
-				numArray1 = new byte[num];
-				Array.Copy(numArray, 0, numArray1, 0, num);
+				filledLength = Marshal.SizeOf(obj) - this.UnWantedByte(number, size);
+				filled = new byte[filledLength];
+				Array.Copy(bytes, 0, filled, 0, filledLength);
 			}
 			catch (Exception exception)
 			{
 				throw exception;
 			}
-			return numArray1;
+			return filled;
 		}
 	}
 }

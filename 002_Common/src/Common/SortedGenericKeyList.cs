@@ -51,7 +51,7 @@ public class SortedGenericKeyList<T>
 		int result;
 		lock (myList)
 		{
-			int num = 0;
+			int index = 0;
 			// Count() takes the same lock again, which is allowed because Monitor locks are
 			// reentrant.
 			if (Count() == 0)
@@ -60,37 +60,37 @@ public class SortedGenericKeyList<T>
 			}
 			else
 			{
-				int num2 = BinarySearch(key);
+				int foundIndex = BinarySearch(key);
 				// A match at index 0 inserts the key before the matched element instead.
-				if (num2 == 0)
+				if (foundIndex == 0)
 				{
-					num = num2;
-					myList.Insert(num, key);
+					index = foundIndex;
+					myList.Insert(index, key);
 				}
-				else if (num2 > 0)
+				else if (foundIndex > 0)
 				{
 					// On an exact match the key goes just after the matched element, and it is
 					// appended when that position is past the end.
-					num = num2 + 1;
-					if (num >= Count())
+					index = foundIndex + 1;
+					if (index >= Count())
 					{
 						myList.Add(key);
 					}
 					else
 					{
-						myList.Insert(num, key);
+						myList.Insert(index, key);
 					}
 				}
-				else if (num2 < 0)
+				else if (foundIndex < 0)
 				{
 					// The complement of a negative search result is the insertion point, so -3
 					// becomes index 2.
-					int num3 = ~num2;
-					num = num3;
-					myList.Insert(num, key);
+					int insertionPoint = ~foundIndex;
+					index = insertionPoint;
+					myList.Insert(index, key);
 				}
 			}
-			result = num;
+			result = index;
 		}
 		return result;
 	}
@@ -99,28 +99,28 @@ public class SortedGenericKeyList<T>
 	{
 		lock (myList)
 		{
-			int num = BinarySearch(Key);
-			int num2 = 0;
-			if (num >= 0)
+			int foundIndex = BinarySearch(Key);
+			int start = 0;
+			if (foundIndex >= 0)
 			{
-				num2 = num;
+				start = foundIndex;
 				IComparer<T> comparer = Comparer ?? Comparer<T>.Default;
-				while (num2 > 0 && comparer.Compare(myList[num2 - 1], Key) == 0)
+				while (start > 0 && comparer.Compare(myList[start - 1], Key) == 0)
 				{
-					num2--;
+					start--;
 				}
 			}
-			else if (num < 0)
+			else if (foundIndex < 0)
 			{
 				// When the key is absent, the range starts at the first element greater than it.
 				// The result is empty when that position is past the end.
-				num2 = ~num;
+				start = ~foundIndex;
 			}
-			int num3 = Count();
-			if (num2 < num3)
+			int total = Count();
+			if (start < total)
 			{
-				int count = num3 - num2;
-				return myList.GetRange(num2, count).ToArray();
+				int count = total - start;
+				return myList.GetRange(start, count).ToArray();
 			}
 			return new T[0];
 		}

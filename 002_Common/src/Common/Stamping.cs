@@ -134,27 +134,27 @@ namespace Common
 
     public static double GetOrderNumberAfterCompare(DateTime dateTime, int sysID, double orderNumber)
     {
-      double num1 = 0.0;
-      double num2 = 0.0;
-      double num3 = 0.0;
+      double todayPrefix = 0.0;
+      double orderPrefix = 0.0;
+      double result = 0.0;
       try
       {
         double orderEvaluator = Stamping.GetOrderEvaluator(dateTime, sysID);
         // Only the first seven digits are compared, the system ID and day part, so any counter
         // difference is ignored.
-        num1 = double.Parse(orderEvaluator.ToString().Substring(0, 7));
-        num2 = double.Parse(orderNumber.ToString().Substring(0, 7));
-        num3 = orderNumber;
+        todayPrefix = double.Parse(orderEvaluator.ToString().Substring(0, 7));
+        orderPrefix = double.Parse(orderNumber.ToString().Substring(0, 7));
+        result = orderNumber;
         // When today's prefix is larger, the seven-digit prefix itself is returned, not a full
         // stamp.
-        if (num1 > num2)
-          num3 = num1;
+        if (todayPrefix > orderPrefix)
+          result = todayPrefix;
       }
       catch (Exception ex)
       {
         throw ex;
       }
-      return num3;
+      return result;
     }
   }
 }

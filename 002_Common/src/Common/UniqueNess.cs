@@ -46,12 +46,12 @@ namespace Common
 
     public int GetUniqueID()
     {
-      int num = this._Increment();
+      int id = this._Increment();
       // Out of range yields -1, and the counter keeps climbing, so every call past 99999 returns
       // -1.
-      if (num > 99999 || num < 1)
-        num = -1;
-      return num;
+      if (id > 99999 || id < 1)
+        id = -1;
+      return id;
     }
 
     public string UniqueString
@@ -98,7 +98,7 @@ namespace Common
       }
       foreach (char cVal in orderNumber)
       {
-        if ((int) this.IndexOf(cVal) == -1)
+        if (this.IndexOf(cVal) == -1)
         {
           throw new Exception("<redacted>");
         }
@@ -110,12 +110,12 @@ namespace Common
 
     private int IndexOf(char cVal)
     {
-      int num = 0;
+      int position = 0;
       foreach (char ch in this.AlphaNum)
       {
-        if ((int) ch == (int) cVal)
-          return num;
-        ++num;
+        if (ch == cVal)
+          return position;
+        ++position;
       }
       return -1;
     }
@@ -137,16 +137,16 @@ namespace Common
         {
           char ch = UniqueStringValue[index1];
           // A 'Z' digit is skipped so the next position to the left carries.
-          if ((int) ch == (int) this.AlphaNum[35])
+          if (ch == this.AlphaNum[35])
             continue;
-          int num1 = this.GetIndex(ch);
-          if (num1 == -1)
+          int digit = this.GetIndex(ch);
+          if (digit == -1)
           {
             throw new Exception("<redacted>");
           }
-          if (num1 >= 35)
+          if (digit >= 35)
             continue;
-          UniqueStringValue[index1] = this.AlphaNum[num1 + 1];
+          UniqueStringValue[index1] = this.AlphaNum[digit + 1];
           if (index1 < 5)
           {
             // Every position right of the one just raised resets to '0'.
