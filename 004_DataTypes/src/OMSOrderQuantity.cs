@@ -95,16 +95,14 @@ namespace DataTypes
         {
             // Integer addition in the default unchecked context wraps on overflow. For example,
             // int.MaxValue + 1 gives int.MinValue instead of throwing.
-            var num = stOMSOrderQty1.nOMSQuantity + stOMSOrderQty2.nOMSQuantity;
-            return new OMSOrderQuantity(num);
+            return new OMSOrderQuantity(stOMSOrderQty1.nOMSQuantity + stOMSOrderQty2.nOMSQuantity);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static OMSOrderQuantity operator -(OMSOrderQuantity stOMSOrderQty1, OMSOrderQuantity stOMSOrderQty2)
         {
             // Nothing stops the result from going below zero, so 3 - 5 gives a quantity of -2.
-            var num = stOMSOrderQty1.nOMSQuantity - stOMSOrderQty2.nOMSQuantity;
-            return new OMSOrderQuantity(num);
+            return new OMSOrderQuantity(stOMSOrderQty1.nOMSQuantity - stOMSOrderQty2.nOMSQuantity);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -112,8 +110,7 @@ namespace DataTypes
         {
             // The product can overflow int and wrap just as the sum can. For example, 50000 *
             // 50000 does not give 2,500,000,000.
-            var num = stOMSOrderQty1.nOMSQuantity * stOMSOrderQty2.nOMSQuantity;
-            return new OMSOrderQuantity(num);
+            return new OMSOrderQuantity(stOMSOrderQty1.nOMSQuantity * stOMSOrderQty2.nOMSQuantity);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -121,8 +118,7 @@ namespace DataTypes
         {
             // Integer division truncates toward zero, so 7 / 2 gives 3 and -7 / 2 gives -3. A zero
             // divisor throws DivideByZeroException.
-            var num = stOMSOrderQty1.nOMSQuantity / stOMSOrderQty2.nOMSQuantity;
-            return new OMSOrderQuantity(num);
+            return new OMSOrderQuantity(stOMSOrderQty1.nOMSQuantity / stOMSOrderQty2.nOMSQuantity);
         }
 
         /// <summary>

@@ -90,28 +90,24 @@ namespace DataTypes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static OMSQuantity operator + (OMSQuantity stOMSQuantity1, OMSQuantity stOMSQuantity2)
         {
-            double dValue = stOMSQuantity1.dValue + stOMSQuantity2.dValue;
-            return (new OMSQuantity(dValue));
+            return (new OMSQuantity(stOMSQuantity1.dValue + stOMSQuantity2.dValue));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static OMSQuantity operator - (OMSQuantity stOMSQuantity1, OMSQuantity stOMSQuantity2)
         {
-            double dValue = stOMSQuantity1.dValue - stOMSQuantity2.dValue;
-            return (new OMSQuantity(dValue));
+            return (new OMSQuantity(stOMSQuantity1.dValue - stOMSQuantity2.dValue));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static OMSQuantity operator * (OMSQuantity stOMSQuantity1, OMSQuantity stOMSQuantity2)
         {
-            double dValue = stOMSQuantity1.dValue * stOMSQuantity2.dValue;
-            return (new OMSQuantity(dValue));
+            return (new OMSQuantity(stOMSQuantity1.dValue * stOMSQuantity2.dValue));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static OMSQuantity operator / (OMSQuantity stOMSQuantity1, OMSQuantity stOMSQuantity2)
         {
             // Floating-point division: dividing by a zero quantity gives infinity or NaN, not an
             // exception.
-            double dValue = stOMSQuantity1.dValue / stOMSQuantity2.dValue;
-            return (new OMSQuantity(dValue));
+            return (new OMSQuantity(stOMSQuantity1.dValue / stOMSQuantity2.dValue));
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static OMSQuantity operator % (OMSQuantity stOMSQuantity1, OMSQuantity stOMSQuantity2)
