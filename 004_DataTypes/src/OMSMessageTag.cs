@@ -104,21 +104,21 @@ namespace DataTypes
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         public int CompareTo(object obj)
         {
-            OMSMessageTag obj1;
+            OMSMessageTag other;
             if (obj == null)
             {
               throw new InvalidCastException("The method or operation is not implemented.");
             }
             if (obj is OMSMessageTag )
             {
-              obj1 = (OMSMessageTag)obj;
+              other = (OMSMessageTag)obj;
               // Compares explicitly instead of subtracting, since subtracting two longs could
               // overflow and give the wrong sign.
-              if (this.m_nMessageTag<obj1.m_nMessageTag)
+              if (this.m_nMessageTag<other.m_nMessageTag)
               {
                 return -1;
               }
-              else if (this.m_nMessageTag>obj1.m_nMessageTag)
+              else if (this.m_nMessageTag>other.m_nMessageTag)
               {
                 return 1;
               }

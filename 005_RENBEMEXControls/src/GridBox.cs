@@ -104,7 +104,7 @@ _EntryText = string.Empty;
         {
             char ch;
             int lIndex;
-            int num2;
+            int foundRow;
             string text;
             if (this.InvokeRequired)
             {
@@ -154,17 +154,17 @@ _EntryText = string.Empty;
             lIndex = this.Cols[this._ColumnSearch].Index;
             // The search runs from row 0, is not case-sensitive, matches a prefix rather than the
             // whole text, and wraps around. Example: typing "A" then "B" searches for "AB".
-            num2 = this.FindRow(this._EntryText, 0, lIndex, false, false, true);
+            foundRow = this.FindRow(this._EntryText, 0, lIndex, false, false, true);
             // After a miss the buffer is emptied, so the next key starts a new prefix instead of
             // extending one that can never match.
-            if (num2 <= -1)
+            if (foundRow <= -1)
             {
                 this._EntryText = string.Empty;
             }
             else
             {
                 // Moves to the found row but keeps the current column selection.
-                this.Select(num2, this.ColSel);
+                this.Select(foundRow, this.ColSel);
             }
         }
 
@@ -173,7 +173,7 @@ _EntryText = string.Empty;
         {
             ArrayList actions;
             CellStyle style;
-            int num;
+            int actionIndex;
             Action action;
             if (this.InvokeRequired)
             {
@@ -186,10 +186,10 @@ _EntryText = string.Empty;
                 actions = (ArrayList)this._getActions(o.Row, o.Col, o.Text);
                 if ((actions != null) && (actions.Count != 0))
                 {
-                    num = 0;
-                    while (num < actions.Count)
+                    actionIndex = 0;
+                    while (actionIndex < actions.Count)
                     {
-                        action = (Action)actions[num];
+                        action = (Action)actions[actionIndex];
                         // A Row rule matches every cell and ignores columnName. Column and Cell
                         // rules match only when the name equals this column's name.
                         if (((action.columnName == this.Cols[o.Col].Name) && ((action.actionType == ActionType.Column) || (action.actionType == ActionType.Cell))) || (action.actionType == ActionType.Row))
@@ -217,7 +217,7 @@ _EntryText = string.Empty;
                                 o.Style = style;
                             }
                         }
-                        num++;
+                        actionIndex++;
                     }
                 }
             }

@@ -61,8 +61,8 @@ namespace Navigator.Common
             {
                 // Everything from the last "8z" to the end is dropped, so only the final
                 // occurrence and what follows it are removed.
-                int num = text.Length - text.LastIndexOf("8z");
-                text = text.Remove(text.LastIndexOf("8z"), num);
+                int tailLength = text.Length - text.LastIndexOf("8z");
+                text = text.Remove(text.LastIndexOf("8z"), tailLength);
             }
             strWriteBytes = Encoding.ASCII.GetBytes(text);
             // The stripped bytes are written from iStartCounter to the end of the shortened buffer.
@@ -81,15 +81,15 @@ namespace Navigator.Common
                 {
                     // The name lies between the last "-" and the last ".", so "report-abc.csv"
                     // gives "abc".
-                    int num = strDownloadString.LastIndexOf("-");
-                    num += "-".Length;
-                    int num2 = strDownloadString.LastIndexOf(".");
+                    int nameStart = strDownloadString.LastIndexOf("-");
+                    nameStart += "-".Length;
+                    int dotIndex = strDownloadString.LastIndexOf(".");
                     // With no "-", the index becomes 0 after the shift and fails this check, so
                     // the result stays empty. A "." before the "-" makes Substring throw, which
                     // the catch turns into an empty result.
-                    if (num > 0 && num2 > 0)
+                    if (nameStart > 0 && dotIndex > 0)
                     {
-                        text = strDownloadString.Substring(num, num2 - num);
+                        text = strDownloadString.Substring(nameStart, dotIndex - nameStart);
                     }
                 }
                 result = text;
@@ -125,8 +125,8 @@ namespace Navigator.Common
             if (ServiceHandler.isDataFlowing)
             {
                 StreamWriter streamWriter = File.CreateText(strFilepath);
-                int num = 0;
-                int num3;
+                int partNumber = 0;
+                int remainder;
                 if (!string.IsNullOrEmpty(csvFileName))
                 {
                     CSVDetailHash.Instance.CSVDetailsHash.Add(Path.GetFileName(strFilepath), csvFileName);
@@ -136,11 +136,11 @@ namespace Navigator.Common
                 // 101–120.
                 for (int i = 1; i <= objMessage.Count; i++)
                 {
-                    int num2 = Math.DivRem(i, 50, out num3);
+                    int quotient = Math.DivRem(i, 50, out remainder);
                     // On every fiftieth message the current file is finished and closed.
-                    if (num3 == 0)
+                    if (remainder == 0)
                     {
-                        num++;
+                        partNumber++;
                         streamWriter.Write(objMessage[i - 1].FileContent + "FENDENIA_MARKER!");
                         streamWriter.Flush();
                         streamWriter.Close();
@@ -151,18 +151,18 @@ namespace Navigator.Common
                             string extension = Path.GetExtension(strFilepath);
                             // The part name is the base name plus "part" and the running count,
                             // keeping the original extension.
-                            streamWriter = File.CreateText(Path.GetDirectoryName(strFilepath) + "\\" + Path.GetFileNameWithoutExtension(strFilepath) + "part" + num + extension);
+                            streamWriter = File.CreateText(Path.GetDirectoryName(strFilepath) + "\\" + Path.GetFileNameWithoutExtension(strFilepath) + "part" + partNumber + extension);
                             if (!string.IsNullOrEmpty(csvFileName))
                             {
                                 // Each part file is registered under its own file name, mapped to
                                 // the same CSV name as the base file.
-                                CSVDetailHash.Instance.CSVDetailsHash.Add(Path.GetFileNameWithoutExtension(strFilepath) + "part" + num + extension, csvFileName);
+                                CSVDetailHash.Instance.CSVDetailsHash.Add(Path.GetFileNameWithoutExtension(strFilepath) + "part" + partNumber + extension, csvFileName);
                             }
                         }
                     }
                     else
                     {
-                        num2++;
+                        quotient++;
                         streamWriter.Write(objMessage[i - 1].FileContent + "FENDENIA_MARKER!");
                         streamWriter.Flush();
                     }

@@ -270,16 +270,16 @@ namespace SynchronizedStore
 			{
 				_lock.AcquireReaderLock(-1);
 
-				int num;
+				int itemCount;
 				try
 				{
-					num = Hashtable.Synchronized(_hash).Count;
+					itemCount = Hashtable.Synchronized(_hash).Count;
 				}
 				finally
 				{
 					_lock.ReleaseReaderLock();
 				}
-				return num;
+				return itemCount;
 			}
 		}
 

@@ -277,7 +277,7 @@ namespace ControlLibrary
             }
             try
             {
-                double num;
+                double value;
                 switch (this.m_InputType)
                 {
                     case ControlLibrary.AllowedInputTypes.SHORT:
@@ -294,9 +294,9 @@ namespace ControlLibrary
 
                     case ControlLibrary.AllowedInputTypes.LONG:
                     {
-                        long num2 = long.Parse(textBox.Text);
+                        long longValue = long.Parse(textBox.Text);
                         this.NITextBox.Text = (long.Parse(textBox.Text) < -9223372036854775808L) ? long.MinValue.ToString() : textBox.Text;
-                        this.NITextBox.Text = (num2 > 0x7fffffffffffffffL) ? 0x7fffffffffffffffL.ToString() : textBox.Text;
+                        this.NITextBox.Text = (longValue > long.MaxValue) ? long.MaxValue.ToString() : textBox.Text;
                         return;
                     }
                     case ControlLibrary.AllowedInputTypes.FLOAT:
@@ -317,7 +317,7 @@ namespace ControlLibrary
                         return;
 
                     case ControlLibrary.AllowedInputTypes.NUMERIC:
-                        num = 0.0;
+                        value = 0.0;
                         break;
 
                     default:
@@ -325,7 +325,7 @@ namespace ControlLibrary
                 }
                 // NUMERIC is only checked for being parseable as a double. Text that does not
                 // parse is cleared.
-                if (!double.TryParse(this.NITextBox.Text, out num))
+                if (!double.TryParse(this.NITextBox.Text, out value))
                 {
                     this.NITextBox.Text = string.Empty;
                 }
