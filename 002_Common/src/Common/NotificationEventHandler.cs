@@ -154,12 +154,12 @@ namespace Common
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object CombineHandlers(object obj, object obj2)
+		internal static object CombineHandlers(object list, object handler)
 		{
 			
 			// Combining with a null delegate returns the other one, so the first subscriber starts
 			// the list.
-			return Delegate.Combine((Delegate)obj, (Delegate)obj2);
+			return Delegate.Combine((Delegate)list, (Delegate)handler);
 			
 		}
 
@@ -176,11 +176,11 @@ namespace Common
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object RemoveHandler(object obj, object obj2)
+		internal static object RemoveHandler(object list, object handler)
 		{
 			
 			// Removing the last handler yields null, and Notify then skips invocation.
-			return Delegate.Remove((Delegate)obj, (Delegate)obj2);
+			return Delegate.Remove((Delegate)list, (Delegate)handler);
 			
 		}
 
@@ -190,18 +190,18 @@ namespace Common
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetTypeName(object obj)
+		internal static object GetTypeName(object member)
 		{
 			
-			return ((MemberInfo)obj).Name;
+			return ((MemberInfo)member).Name;
 			
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object ConcatStrings(object obj, object obj2)
+		internal static object ConcatStrings(object first, object second)
 		{
 			
-			return (string)obj + (string)obj2;
+			return (string)first + (string)second;
 			
 		}
 
@@ -230,18 +230,18 @@ namespace Common
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object ConcatFour(object obj, object obj2, object obj3, object obj4)
+		internal static object ConcatFour(object first, object second, object third, object fourth)
 		{
 			
-			return (string)obj + (string)obj2 + (string)obj3 + (string)obj4;
+			return (string)first + (string)second + (string)third + (string)fourth;
 			
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void InvokeHandler(object obj, object obj2, object obj3)
+		internal static void InvokeHandler(object handler, object sender, object args)
 		{
 			
-			((NotificationEventHandler)obj).Invoke(obj2, (NotificationEventArgs)obj3);
+			((NotificationEventHandler)handler).Invoke(sender, (NotificationEventArgs)args);
 			
 		}
 

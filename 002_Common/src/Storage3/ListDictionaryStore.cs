@@ -164,19 +164,19 @@ namespace Storage3
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int GetCount(object obj)
+		internal static int GetCount(object store)
 		{
 			
-			// obj must be a ListDictionaryStore, otherwise the cast throws InvalidCastException.
-			return ((ListDictionaryStore)obj).Count();
+			// store must be a ListDictionaryStore, otherwise the cast throws InvalidCastException.
+			return ((ListDictionaryStore)store).Count();
 			
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object ConcatStrings(object obj, object obj2)
+		internal static object ConcatStrings(object first, object second)
 		{
 			
-			return (string)obj + (string)obj2;
+			return (string)first + (string)second;
 			
 		}
 
@@ -197,27 +197,27 @@ namespace Storage3
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetItemsOf(object obj)
+		internal static object GetItemsOf(object store)
 		{
 			
-			return ((ListDictionaryStore)obj).GetItemList();
+			return ((ListDictionaryStore)store).GetItemList();
 			
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetEntry(object obj, object obj2)
+		internal static object GetEntry(object dictionary, object key)
 		{
 			
-			// obj must be the backing ListDictionary itself, not the store that wraps it.
-			return ((ListDictionary)obj)[obj2];
+			// dictionary must be the backing ListDictionary itself, not the store that wraps it.
+			return ((ListDictionary)dictionary)[key];
 			
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void SetEntry(object obj, object obj2, object obj3)
+		internal static void SetEntry(object dictionary, object key, object value)
 		{
 			
-			((ListDictionary)obj)[obj2] = obj3;
+			((ListDictionary)dictionary)[key] = value;
 			
 		}
 
@@ -243,18 +243,18 @@ namespace Storage3
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void AddEntry(object obj, object obj2, object obj3)
+		internal static void AddEntry(object dictionary, object key, object value)
 		{
 			
-			((ListDictionary)obj).Add(obj2, obj3);
+			((ListDictionary)dictionary).Add(key, value);
 			
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static int GetEntryCount(object obj)
+		internal static int GetEntryCount(object dictionary)
 		{
 			
-			return ((ListDictionary)obj).Count;
+			return ((ListDictionary)dictionary).Count;
 			
 		}
 
@@ -267,42 +267,42 @@ namespace Storage3
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object GetValues(object obj)
+		internal static object GetValues(object dictionary)
 		{
 			
-			return ((ListDictionary)obj).Values;
+			return ((ListDictionary)dictionary).Values;
 			
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void CopyValuesTo(object obj, object obj2, int index)
+		internal static void CopyValuesTo(object values, object array, int index)
 		{
 			
-			((ICollection)obj).CopyTo((Array)obj2, index);
+			((ICollection)values).CopyTo((Array)array, index);
 			
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static bool HasKey(object obj, object obj2)
+		internal static bool HasKey(object dictionary, object key)
 		{
 			
-			return ((ListDictionary)obj).Contains(obj2);
+			return ((ListDictionary)dictionary).Contains(key);
 			
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void RemoveEntry(object obj, object obj2)
+		internal static void RemoveEntry(object dictionary, object key)
 		{
 			
-			((ListDictionary)obj).Remove(obj2);
+			((ListDictionary)dictionary).Remove(key);
 			
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static void ClearEntries(object obj)
+		internal static void ClearEntries(object dictionary)
 		{
 			
-			((ListDictionary)obj).Clear();
+			((ListDictionary)dictionary).Clear();
 			
 		}
     }
