@@ -32,77 +32,90 @@ namespace Navigator.Common
             }
             try
             {
-            outputStream.WriteLine("" + e.TypeCode + "" + e.Title + "" + e.Subtitle + "");
-            outputStream.WriteLine("");
-            outputStream.WriteLine("Client_Number:" + e.ClientNumber);
-            outputStream.WriteLine("");
-            // Uses the current local date at export time, not a date from the record, in the form
-            // dd-MM-yyyy.
-            outputStream.WriteLine("Save Date:" + DateTime.Now.Date.ToString("dd-MM-yyyy"));
-            outputStream.WriteLine("");
-            outputStream.WriteLine("");
-            homeAddress = "Home_Address:" + ToDisplayDate(EntityHelper.ConvertDateTimeToDMY_CultureInfo(e.IssueDate));
-            outputStream.WriteLine(homeAddress);
-            outputStream.WriteLine("Work_Address:" + EntityHelper.ConvertDateTimeToDMY_CultureInfo(e.FromDate));
-            outputStream.WriteLine("" + EntityHelper.ConvertDateTimeToDMY_CultureInfo(e.ToDate));
-            outputStream.WriteLine("" + FormatDate(e.RecordDate));
-            outputStream.WriteLine("Report File Path:" + e.ReportFilePath);
-
-            if (e.TypeCode == "" || e.TypeCode == "")
-            {
+                outputStream.WriteLine("" + e.TypeCode + "" + e.Title + "" + e.Subtitle + "");
                 outputStream.WriteLine("");
-            }
-
-            outputStream.WriteLine("" + e.PolicyNumber + " " + e.PolicySuffix);
-            outputStream.WriteLine("");
-            outputStream.WriteLine("");
-
-            // A null ExpireDate makes Replace throw. Every '.' becomes ',', so "12.5" is written
-            // as "12,5".
-            string expireDate = e.ExpireDate.Replace('.', ',');
-            if (expireDate == "")
-            {
-                outputStream.WriteLine("Expire_Date:" + expireDate);
-            }
-            else
-            {
-                outputStream.WriteLine("Expire_Date: " + expireDate + "");
-            }
-
-            outputStream.WriteLine("Issue_By: " + e.IssuedBy);
-            outputStream.WriteLine("");
-            outputStream.WriteLine("");
-
-            if (e.TypeCode == "")
-            {
+                outputStream.WriteLine("Client_Number:" + e.ClientNumber);
+                outputStream.WriteLine("");
+                // Uses the current local date at export time, not a date from the record, in the form
+                // dd-MM-yyyy.
+                outputStream.WriteLine("Save Date:" + DateTime.Now.Date.ToString("dd-MM-yyyy"));
                 outputStream.WriteLine("");
                 outputStream.WriteLine("");
-            }
-            else if (e.TypeCode == "")
-            {
-                outputStream.WriteLine("");
-                outputStream.WriteLine("");
-            }
-            else
-            {
-                outputStream.WriteLine("");
-            }
+                homeAddress = "Home_Address:" + ToDisplayDate(EntityHelper.ConvertDateTimeToDMY_CultureInfo(e.IssueDate));
+                outputStream.WriteLine(homeAddress);
+                outputStream.WriteLine("Work_Address:" + EntityHelper.ConvertDateTimeToDMY_CultureInfo(e.FromDate));
+                outputStream.WriteLine("" + EntityHelper.ConvertDateTimeToDMY_CultureInfo(e.ToDate));
+                outputStream.WriteLine("" + FormatDate(e.RecordDate));
+                outputStream.WriteLine("Report File Path:" + e.ReportFilePath);
 
-            outputStream.WriteLine("");
-
-            if (e.SystemType == "")
-            {
                 if (e.TypeCode == "" || e.TypeCode == "")
                 {
-                    outputStream.WriteLine("" + EntityHelper.ConvertDateTimeToDMY_MD5Decrypt(e.IssueDate));
+                    outputStream.WriteLine("");
                 }
-                else if (e.TypeCode == "" || e.TypeCode == "")
+
+                outputStream.WriteLine("" + e.PolicyNumber + " " + e.PolicySuffix);
+                outputStream.WriteLine("");
+                outputStream.WriteLine("");
+
+                // A null ExpireDate makes Replace throw. Every '.' becomes ',', so "12.5" is written
+                // as "12,5".
+                string expireDate = e.ExpireDate.Replace('.', ',');
+                if (expireDate == "")
                 {
-                    outputStream.WriteLine("" + EntityHelper.ConvertDateTimeToDMY_MD5Decrypt(e.IssueDate));
+                    outputStream.WriteLine("Expire_Date:" + expireDate);
                 }
-            }
-            else if (e.SystemType == "")
-            {
+                else
+                {
+                    outputStream.WriteLine("Expire_Date: " + expireDate + "");
+                }
+
+                outputStream.WriteLine("Issue_By: " + e.IssuedBy);
+                outputStream.WriteLine("");
+                outputStream.WriteLine("");
+
+                if (e.TypeCode == "")
+                {
+                    outputStream.WriteLine("");
+                    outputStream.WriteLine("");
+                }
+                else if (e.TypeCode == "")
+                {
+                    outputStream.WriteLine("");
+                    outputStream.WriteLine("");
+                }
+                else
+                {
+                    outputStream.WriteLine("");
+                }
+
+                outputStream.WriteLine("");
+
+                if (e.SystemType == "")
+                {
+                    if (e.TypeCode == "" || e.TypeCode == "")
+                    {
+                        outputStream.WriteLine("" + EntityHelper.ConvertDateTimeToDMY_MD5Decrypt(e.IssueDate));
+                    }
+                    else if (e.TypeCode == "" || e.TypeCode == "")
+                    {
+                        outputStream.WriteLine("" + EntityHelper.ConvertDateTimeToDMY_MD5Decrypt(e.IssueDate));
+                    }
+                }
+                else if (e.SystemType == "")
+                {
+                    if (e.TypeCode == "" || e.TypeCode == "")
+                    {
+                        outputStream.WriteLine("" + e.AuditTrailNumber);
+                    }
+                    else if (e.TypeCode == "" || e.TypeCode == "")
+                    {
+                        outputStream.WriteLine("" + e.AuditTrailNumber);
+                    }
+                }
+
+                outputStream.WriteLine("");
+                outputStream.WriteLine("");
+
                 if (e.TypeCode == "" || e.TypeCode == "")
                 {
                     outputStream.WriteLine("" + e.AuditTrailNumber);
@@ -111,49 +124,36 @@ namespace Navigator.Common
                 {
                     outputStream.WriteLine("" + e.AuditTrailNumber);
                 }
-            }
 
-            outputStream.WriteLine("");
-            outputStream.WriteLine("");
+                // The remarks, the converted issue date and the certificate end date are joined with
+                // no separator.
+                outputStream.WriteLine("Birth_Remarks: " + e.Remarks + EntityHelper.ConvertDateTimeToDMY_MD5Decrypt(e.IssueDate) + e.CertificateEndDate);
+                outputStream.WriteLine("");
+                outputStream.WriteLine("");
 
-            if (e.TypeCode == "" || e.TypeCode == "")
-            {
-                outputStream.WriteLine("" + e.AuditTrailNumber);
-            }
-            else if (e.TypeCode == "" || e.TypeCode == "")
-            {
-                outputStream.WriteLine("" + e.AuditTrailNumber);
-            }
+                // IssuePlace must be non-null, because Replace throws on null.
+                string issuePlace = e.IssuePlace.Replace('.', ',');
+                if (issuePlace == "")
+                {
+                    outputStream.WriteLine("" + issuePlace);
+                }
+                else
+                {
+                    outputStream.WriteLine("" + issuePlace + "");
+                }
 
-            // The remarks, the converted issue date and the certificate end date are joined with
-            // no separator.
-            outputStream.WriteLine("Birth_Remarks: " + e.Remarks + EntityHelper.ConvertDateTimeToDMY_MD5Decrypt(e.IssueDate) + e.CertificateEndDate);
-            outputStream.WriteLine("");
-            outputStream.WriteLine("");
-
-            // IssuePlace must be non-null, because Replace throws on null.
-            string issuePlace = e.IssuePlace.Replace('.', ',');
-            if (issuePlace == "")
-            {
-                outputStream.WriteLine("" + issuePlace);
-            }
-            else
-            {
-                outputStream.WriteLine("" + issuePlace + "");
-            }
-
-            outputStream.WriteLine("");
-            outputStream.WriteLine("");
-            outputStream.WriteLine("" + FormatDate(e.BirthDate));
-            outputStream.WriteLine("");
-            outputStream.WriteLine("");
-            outputStream.WriteLine("" + FormatDate(e.DocumentIssuedDate));
-            outputStream.WriteLine("");
-            outputStream.WriteLine("");
-            outputStream.WriteLine("End of Audit Trail Data");
-            // Closing the writer also closes the FileStream under it. A writer passed in as
-            // FileType.Stream cannot be written to after this call.
-            outputStream.Close();
+                outputStream.WriteLine("");
+                outputStream.WriteLine("");
+                outputStream.WriteLine("" + FormatDate(e.BirthDate));
+                outputStream.WriteLine("");
+                outputStream.WriteLine("");
+                outputStream.WriteLine("" + FormatDate(e.DocumentIssuedDate));
+                outputStream.WriteLine("");
+                outputStream.WriteLine("");
+                outputStream.WriteLine("End of Audit Trail Data");
+                // Closing the writer also closes the FileStream under it. A writer passed in as
+                // FileType.Stream cannot be written to after this call.
+                outputStream.Close();
             }
             finally
             {
