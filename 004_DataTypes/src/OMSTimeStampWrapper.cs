@@ -19,14 +19,7 @@ namespace DataTypes
 
 				// The date-time pattern is rebuilt from DateFormat and the new time format
 				// whenever TimeFormat changes.
-				if (value == "hh:mm:ss")
-				{
-					DateTimeFormat = DateFormat + " " + TimeFormat;
-				}
-				else
-				{
-					DateTimeFormat = DateFormat + " " + TimeFormat;
-				}
+				DateTimeFormat = DateFormat + " " + TimeFormat;
 			}
 		}
 
