@@ -71,7 +71,7 @@ namespace Navigator.Common
 
             // For the red bin message type the loop starts at index 1, so the header row is not
             // validated as a record.
-            for (int j = strMessageType == ((MessageType)Convert.ToInt32(MessageType.ConsignmentListRedBin)).ToString() ? 1 : 0; j < strLines.Length; j++)
+            for (int j = strMessageType == MessageType.ConsignmentListRedBin.ToString() ? 1 : 0; j < strLines.Length; j++)
             {
                 errorMessage = string.Empty;
                 strLine = strLines[j];
@@ -80,7 +80,7 @@ namespace Navigator.Common
 
                 // Record checks run only for the ConsignmentListRedBin message type. For any other
                 // type, every line is accepted as is.
-                if (strMessageType == ((MessageType)Convert.ToInt32(MessageType.ConsignmentListRedBin)).ToString())
+                if (strMessageType == MessageType.ConsignmentListRedBin.ToString())
                 {
                     // Rows wider than 35 columns are allowed only if every extra cell, from index
                     // 35 with remarks or index 34 without, is empty or a single space.
