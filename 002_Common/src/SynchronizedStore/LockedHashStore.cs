@@ -43,6 +43,16 @@ namespace SynchronizedStore
 			_lock = new CustomRWLock();
 		}
 
+		/// <summary>
+		/// Empties the key cache and restarts its rotation, so a changed or removed key is read
+		/// from the table again.
+		/// </summary>
+		private void ResetCache()
+		{
+			keyarray = new object[count];
+			index = -1;
+		}
+
 		private int GetNext()
 		{
 			index++;
@@ -147,8 +157,7 @@ namespace SynchronizedStore
 				try
 				{
 					_hash[_key] = value;
-					keyarray = new object[count];
-					index = -1;
+					ResetCache();
 				}
 				finally
 				{
@@ -318,8 +327,7 @@ namespace SynchronizedStore
 				try
 				{
 					this._hash.Remove(_key);
-					keyarray = new object[count];
-					index = -1;
+					ResetCache();
 				}
 				finally
 				{
@@ -340,8 +348,7 @@ namespace SynchronizedStore
 				try
 				{
 					this._hash.Clear();
-					keyarray = new object[count];
-					index = -1;
+					ResetCache();
 				}
 				finally
 				{
