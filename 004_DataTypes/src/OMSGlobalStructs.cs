@@ -266,19 +266,13 @@ namespace DataTypes
         public static bool operator !=(OMSInstrumentClassifierName stOMSInstrumentClassifierName1,
             OMSInstrumentClassifierName stOMSInstrumentClassifierName2)
         {
-            if (ReferenceEquals(stOMSInstrumentClassifierName1, null) || ReferenceEquals(stOMSInstrumentClassifierName2, null))
-                return !ReferenceEquals(stOMSInstrumentClassifierName1, stOMSInstrumentClassifierName2);
-            return !(stOMSInstrumentClassifierName1.m_sInstrumentClassifierName ==
-            stOMSInstrumentClassifierName2.m_sInstrumentClassifierName);
+            return !(stOMSInstrumentClassifierName1 == stOMSInstrumentClassifierName2);
         }
 
         public static bool operator !=(OMSInstrumentClassifierName stOMSInstrumentClassifierName1,
             String sInstrumentClassifierName2)
         {
-            if (ReferenceEquals(stOMSInstrumentClassifierName1, null))
-                return !ReferenceEquals(sInstrumentClassifierName2, null);
-            return !(stOMSInstrumentClassifierName1.m_sInstrumentClassifierName ==
-            sInstrumentClassifierName2);
+            return !(stOMSInstrumentClassifierName1 == sInstrumentClassifierName2);
         }
 
         public override string ToString()
