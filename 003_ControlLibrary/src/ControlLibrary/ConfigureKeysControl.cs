@@ -177,13 +177,11 @@ namespace ControlLibrary
 					return;
 				}
 				
-				KeysConverter kc = new KeysConverter();
-				
 				// Only items that sit inside a drop-down (OwnerItem set) get a live shortcut. An
 				// empty shortcut box leaves the live menu item unchanged.
 				if (tmp.OwnerItem != null && _cmbShortcut.Text.Trim() != string.Empty)
 				{
-					tmp.ShortcutKeys = (Keys)kc.ConvertFromString(_cmbShortcut.Text);
+					tmp.ShortcutKeys = newShortcut;
 				}
 			}
         }
