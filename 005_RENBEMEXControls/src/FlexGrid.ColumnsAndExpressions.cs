@@ -83,43 +83,8 @@ namespace RENBEMEX.Controls
 		/// <returns></returns>
 		public static bool GetExpressionResult(bool[] exprResults, Condition[] operators)
 		{
-			bool showRow= true;
-			bool result;
-			
-			// A single result is returned unchanged. An empty array skips the loop and yields
-			// true.
-			if (exprResults.Length == 1)
-			{
-				result = exprResults[0];
-			}
-			else
-			{
-				// Each pass combines the accumulated showRow with the next result. For example,
-				// {true,false,true} with {And,Or} gives false at i=1 and false||true = true at
-				// i=2. operators needs at least exprResults.Length - 1 entries.
-				if (exprResults.Length > 1)
-				{
-					showRow = exprResults[0];
-				}
-				for(int i = 1 ; i < exprResults.Length; i++)
-				{
-					if (operators[i - 1] == Condition.And)
-					{
-						showRow = exprResults[i] && showRow;
-					}
-					else
-					{
-						if (operators[i - 1] == Condition.Or)
-						{
-							showRow = exprResults[i] || showRow;
-						}
-					}
-				}
-
-				result = showRow;
-			}
-            
-			return result;
+			// The grid combines its conditions the same way the expression manager does.
+			return ExpressionManager.GetExpressionResult(exprResults, operators);
 		}
 
 		/// <summary>
