@@ -261,9 +261,9 @@ namespace ControlLibrary
             this.clearFilterMenuItem.Enabled = false;
          }
 
-         // Filtering is blocked while groups exist, and this overrides the enabled state set
-         // above, even for an unfocused grid or a menu opened from another control.
-         if (this.flexDataGrid.Groups != null && this.flexDataGrid.Groups.Count > 0)
+         // Filtering is blocked while groups exist, and stays blocked where the checks above
+         // disabled it (an unfocused grid, a menu opened from another control, no valid cell).
+         if (this.flexDataGrid.Groups != null && this.flexDataGrid.Groups.Count > 0 || !this.filterMenuItem.Enabled)
          {
             this.filterMenuItem.Enabled = false;
          }

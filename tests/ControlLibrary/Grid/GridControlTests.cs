@@ -144,6 +144,11 @@ namespace Tests
                 rightClick();
                 Assert.Equal(new object[] { true, "111111", f.Grid }, new object[] { menu.Visible, enabled(), menu.SourceControl });
                 menu.Close();
+                // With no data cell selected, sorting by the selection is not offered.
+                f.Flex.Select(-1, -1);
+                rightClick();
+                Assert.Equal("100011", enabled());
+                menu.Close();
 
                 f.Grid.FlexDataGrid.Dragger.Visible = true;
                 rightClick();
