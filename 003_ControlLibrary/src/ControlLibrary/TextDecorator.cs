@@ -322,16 +322,16 @@ namespace ControlLibrary
                 }
                 return;
             }
-            // When digits are blocked, the method returns here for every key that reaches this
-            // point. The space, backspace and length checks below then never run.
+            // When digits are blocked, a digit is refused here; other keys go on to the space,
+            // backspace and length checks below.
             if (numericCharsAllowed == false)
             {
                 // Don't allow digits as per the Allow Numbers property
                 if (Char.IsDigit(e.KeyChar))
                 {
                     e.Handled = true;
+                    return;
                 }
-                return;
             }
             // Spaces return before the length check, so with spaces allowed they are accepted even
             // at MaxLength. TextBox_TextChanged then trims the text back to the limit.

@@ -34,6 +34,10 @@ namespace Tests
                 box.Text = "";
                 InputHost.Type(box, "x1!y2");
                 Assert.Equal("x!y", box.Text);
+                d.AllowSpace = false;
+                box.Text = "";
+                InputHost.Type(box, "x1 y");
+                Assert.Equal("xy", box.Text);
             }
         }
 
