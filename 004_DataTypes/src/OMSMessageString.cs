@@ -315,9 +315,9 @@ namespace DataTypes
                 Array.Clear(bArrByteArray, 0, nArrayLength);
             }
 
-            // The copy count is the character count capped at nArrayLength: "hello" copies 5
-            // bytes, a 500-character ASCII text copies 400. Bytes past the copy stay zero.
-            Array.Copy(System.Text.Encoding.UTF8.GetBytes(sString), bArrByteArray, Math.Min(sString.Length, nArrayLength));
+            // The copy count is the UTF-8 byte count capped at nArrayLength: "hello" copies 5
+            // bytes, "réglé" 7, a 500-character ASCII text 400. Bytes past the copy stay zero.
+            Array.Copy(System.Text.Encoding.UTF8.GetBytes(sString), bArrByteArray, Math.Min(System.Text.Encoding.UTF8.GetByteCount(sString), nArrayLength));
 
             return bArrByteArray;
         }
