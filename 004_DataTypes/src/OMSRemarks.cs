@@ -20,11 +20,11 @@ namespace DataTypes
         /// </summary>
         private const int RemarksLength = 100;
         /// <summary>
-        /// Shared static field, not readonly. Its buffer is a reference type and is reachable
-        /// through the public field and the indexer, so writing to Empty's bytes changes them for
-        /// every user of Empty.
+        /// A new empty instance on every read: its buffer is a reference type that the indexer and
+        /// StringConversion write in place, so one shared instance would carry one user's text to
+        /// every other.
         /// </summary>
-        static public OMSRemarks Empty = new OMSRemarks(string.Empty);
+        static public OMSRemarks Empty { get { return new OMSRemarks(string.Empty); } }
 
         /// <summary>
         /// Always allocates a fresh buffer of Length bytes before copying, so each constructed

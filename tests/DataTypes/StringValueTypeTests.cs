@@ -46,6 +46,10 @@ namespace Tests
             Assert.Equal("XY", name.ToString());
             name.StringConversion = "";
             Assert.Equal("", name.ToString());
+
+            OMSRemarks remarks = OMSRemarks.Empty;
+            remarks.StringConversion = "late";
+            Assert.Equal("", (string)OMSRemarks.Empty);
         }
 
         [Fact]
@@ -53,6 +57,7 @@ namespace Tests
         {
             Assert.True((OMSStateID)"MH" == "MH");
             Assert.Equal("abc", ((OMSMessageString)"abc").StringConversion);
+            Assert.Equal("prix réglé", ((OMSMessageString)"prix réglé").StringConversion);
             Assert.Equal("Pune", (string)(OMSAreaName)"Pune");
         }
 
