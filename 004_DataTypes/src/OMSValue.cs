@@ -208,14 +208,14 @@ namespace DataTypes
       // text searched here, and a value shown without a decimal mark is never nudged.
       int iDecimalPosition = sValue.IndexOf(HiddenStrings.StringTable.GetString(53920));
 
-      // The length check keeps the digit read below inside the string; for a value with fewer
-      // fraction digits than decimals + 2 the nudge is skipped.
+      // The length check keeps the digit read below inside the string; for a value with no
+      // fraction digit past the rounding position the nudge is skipped.
       if ((iDecimalPosition > 0)
-        && (sValue.Length > iDecimalPosition + decimals + 2))
+        && (sValue.Length > iDecimalPosition + decimals + 1))
       {
-        // The digit sits at decimals + 2 past this mark, so with decimals = 2 and a mark at index
-        // 1 it reads index 5, the fourth fraction digit.
-        char cDigit = sValue[sValue.IndexOf(HiddenStrings.StringTable.GetString(53926)) + decimals + 2];
+        // The digit sits at decimals + 1 past this mark, so with decimals = 2 and a mark at index
+        // 1 it reads index 4, the third fraction digit.
+        char cDigit = sValue[sValue.IndexOf(HiddenStrings.StringTable.GetString(53926)) + decimals + 1];
         // int.Parse throws if that position holds something other than a digit.
         if (int.Parse(cDigit.ToString()) > 4)
         {
