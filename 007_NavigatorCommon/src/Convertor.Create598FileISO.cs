@@ -187,11 +187,12 @@ namespace Navigator.Common
                             oCountHash[newRow.FileName598] = Convert.ToInt32(oCountHash[newRow.FileName598]) + 1;
                             int iCount = Convert.ToInt32(oCountHash[newRow.FileName598]);
 
-                            // start a new output file once the current chunk is full
+                            // start a new output file once the current chunk is full; the chunk
+                            // number keeps it apart from a chunk stamped in the same second
                             if (CreateNewFileSet(iCount, Convert.ToInt32(oChunkHash[newRow.FileName598])) == true)
                             {
                                 oFileHash[newRow.FileName598] = newRow.FileName598 + "_" +
-                                    DateTime.Now.ToString("yyyyMMddHHmmss") + ".csv";
+                                    DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + (Convert.ToInt32(oChunkHash[newRow.FileName598]) + 1) + ".csv";
                                 oChunkHash[newRow.FileName598] = Convert.ToInt32(oChunkHash[newRow.FileName598]) + 1;
                             }
                         }
