@@ -54,13 +54,11 @@ namespace Navigator.Common
                 {
                     fileStream = new System.IO.FileStream(GetClientInfoFile(), FileMode.Open, FileAccess.Read, FileShare.Read);
                     streamReader = new StreamReader(fileStream);
-                    // Each pass overwrites strMessage, so only the last line read from the mapping
-                    // file is kept and used below.
+                    // Each line read is kept with its newline, so the split below gives one
+                    // entry per mapping line.
                     while (!streamReader.EndOfStream)
-                        strMessage = (streamReader.ReadLine().ToString());
+                        strMessage += streamReader.ReadLine() + Environment.NewLine;
 
-                    // Because strMessage comes from ReadLine it holds no newline, so this split
-                    // gives at most one entry.
                     arrMapping = strMessage.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
 
                     if (arrMapping.Length > 0)
@@ -312,12 +310,12 @@ namespace Navigator.Common
 
                 try
                 {
-                    // Reads the mapping file the same way as the first overload: only its last
-                    // line is used, for at most 10 entries.
+                    // Reads the mapping file the same way as the first overload: one entry per
+                    // line, for at most 10 entries.
                     fileStream = new System.IO.FileStream(GetClientInfoFile(), FileMode.Open, FileAccess.Read, FileShare.Read);
                     streamReader = new StreamReader(fileStream);
                     while (!streamReader.EndOfStream)
-                        strMessage = (streamReader.ReadLine().ToString());
+                        strMessage += streamReader.ReadLine() + Environment.NewLine;
 
                     arrMapping = strMessage.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
 

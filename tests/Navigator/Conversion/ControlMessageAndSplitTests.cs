@@ -23,7 +23,7 @@ namespace Navigator.Conversion.Tests
         [Fact]
         public void CreateFile_GroupsLinesByCodeReportAndReferenceAfterMappingTheCode()
         {
-            File.WriteAllText(ClientInfo, "7#9");
+            File.WriteAllText(ClientInfo, "7#9" + NL + "6#8");
             try
             {
                 var result = new OperationResult(true);
@@ -58,7 +58,7 @@ namespace Navigator.Conversion.Tests
         [Fact]
         public void CreateFile_Form598SetsAsideLinesWithoutADateInField14()
         {
-            File.WriteAllText(ClientInfo, "7#9");
+            File.WriteAllText(ClientInfo, "5#4" + NL + "7#9");
             try
             {
                 string good = "a,b,c,5,R1,x,y,REF1,8,9,10,11,12,13,3";
@@ -68,7 +68,7 @@ namespace Navigator.Conversion.Tests
 
                 string text = Convertor.CreateFile(string.Join(NL, good, bad), "IFN598", ref result, ref invalid);
 
-                Assert.Equal(good.Replace(",3", ",03") + NL, text);
+                Assert.Equal("a,b,c,4,R1,x,y,REF1,8,9,10,11,12,13,03" + NL, text);
                 Assert.Equal(bad + NL, invalid.ToString());
                 Assert.Equal("Invalid date in line 2." + NL, result.Message);
             }
