@@ -100,11 +100,10 @@ namespace Navigator.Common
 								String[] innerFiles = Directory.GetFiles(outputPath);
 								if (innerFiles.Length != 0)
 								{
+									// Every file from GetFiles gets a row of fileTable.
+									fileTable.Clear();
 									foreach (String file in innerFiles)
 									{
-										// Clear runs before each Add, so only the last file from
-										// GetFiles stays in fileTable.
-										fileTable.Clear();
 										fileTable.Rows.Add(file.ToString());
 									}
 								}
@@ -134,9 +133,9 @@ namespace Navigator.Common
 						}
 						else
 						{
+							fileTable.Clear();
 							foreach (String file in extractedFiles)
 							{
-								fileTable.Clear();
 								fileTable.Rows.Add(file.ToString());
 							}
 						}
