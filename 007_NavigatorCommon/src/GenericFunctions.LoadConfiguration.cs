@@ -206,12 +206,12 @@ namespace Navigator.Common
                         Configuration.Instance.DIPDISCounter = Convert.ToInt32(configItem["PropValue"]);
                         
                     }
-                    else
-                        Configuration.Instance.Version = Assembly.GetEntryAssembly().GetName().Version;
 
 
 
                 }
+                // The version is the running program's, whatever rows the table holds.
+                Configuration.Instance.Version = Assembly.GetEntryAssembly().GetName().Version;
                 #endregion
 
             }
