@@ -56,7 +56,8 @@ namespace Navigator.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static FileStream SignatureStripping(FileStream fs, byte[] strWriteBytes, int iStartCounter, int iEndCounter)
         {
-            string text = Encoding.ASCII.GetString(strWriteBytes);
+            // Latin-1 maps each byte to one character and back, so bytes above 127 survive.
+            string text = Encoding.GetEncoding(28591).GetString(strWriteBytes);
             if (text.Contains("8z"))
             {
                 // Everything from the last "8z" to the end is dropped, so only the final
@@ -64,7 +65,7 @@ namespace Navigator.Common
                 int tailLength = text.Length - text.LastIndexOf("8z");
                 text = text.Remove(text.LastIndexOf("8z"), tailLength);
             }
-            strWriteBytes = Encoding.ASCII.GetBytes(text);
+            strWriteBytes = Encoding.GetEncoding(28591).GetBytes(text);
             // The stripped bytes are written from iStartCounter to the end of the shortened buffer.
             fs.Write(strWriteBytes, iStartCounter, strWriteBytes.Length - iStartCounter);
             return fs;

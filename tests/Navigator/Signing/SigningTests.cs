@@ -107,6 +107,9 @@ namespace Tests.Navigator.Signing
                 GenericFunctions.SignatureStripping(fs, Encoding.ASCII.GetBytes("EFGH"), 2, 0);
             }
             Assert.Equal("AB8zCDGH", File.ReadAllText(path));
+            using (FileStream fs = new FileStream(path, FileMode.Create))
+                GenericFunctions.SignatureStripping(fs, new byte[] { 0xC3, 0xA9, 0x38, 0x7A, 0x53 }, 0, 0);
+            Assert.Equal("é", File.ReadAllText(path));
         }
     }
 }
