@@ -317,7 +317,8 @@ namespace DataTypes
 
             // The copy count is the UTF-8 byte count capped at nArrayLength: "hello" copies 5
             // bytes, "réglé" 7, a 500-character ASCII text 400. Bytes past the copy stay zero.
-            Array.Copy(System.Text.Encoding.UTF8.GetBytes(sString), bArrByteArray, Math.Min(System.Text.Encoding.UTF8.GetByteCount(sString), nArrayLength));
+            byte[] bArrText = System.Text.Encoding.UTF8.GetBytes(sString);
+            Array.Copy(bArrText, bArrByteArray, Math.Min(bArrText.Length, nArrayLength));
 
             return bArrByteArray;
         }

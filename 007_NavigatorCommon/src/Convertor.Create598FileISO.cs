@@ -191,9 +191,9 @@ namespace Navigator.Common
                             // number keeps it apart from a chunk stamped in the same second
                             if (CreateNewFileSet(iCount, Convert.ToInt32(oChunkHash[newRow.FileName598])) == true)
                             {
-                                oFileHash[newRow.FileName598] = newRow.FileName598 + "_" +
-                                    DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + (Convert.ToInt32(oChunkHash[newRow.FileName598]) + 1) + ".csv";
                                 oChunkHash[newRow.FileName598] = Convert.ToInt32(oChunkHash[newRow.FileName598]) + 1;
+                                oFileHash[newRow.FileName598] = newRow.FileName598 + "_" +
+                                    DateTime.Now.ToString("yyyyMMddHHmmss") + "_" + oChunkHash[newRow.FileName598] + ".csv";
                             }
                         }
 

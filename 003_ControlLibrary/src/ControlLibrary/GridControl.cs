@@ -263,7 +263,7 @@ namespace ControlLibrary
 
          // Filtering is blocked while groups exist, and stays blocked where the checks above
          // disabled it (an unfocused grid, a menu opened from another control, no valid cell).
-         if (this.flexDataGrid.Groups != null && this.flexDataGrid.Groups.Count > 0 || !this.filterMenuItem.Enabled)
+         if ((this.flexDataGrid.Groups != null && this.flexDataGrid.Groups.Count > 0) || !this.filterMenuItem.Enabled)
          {
             this.filterMenuItem.Enabled = false;
          }
