@@ -266,8 +266,10 @@ namespace Navigator.Common
 
                 return serControl.ToString();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                oResult.Message = ex.Message;
+                oResult.Success = false;
                 return string.Empty;
             }
         }
@@ -506,8 +508,10 @@ namespace Navigator.Common
 
                 return serControl.ToString();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                oResult.Message = ex.Message;
+                oResult.Success = false;
                 return string.Empty;
             }
         }

@@ -48,6 +48,16 @@ namespace Navigator.Conversion.Tests
                 Assert.Equal("", Convertor.CreateFile(string.Join(NL, "a,b,c,5,R1,x,y,REF1", "a,b,c,5x,R1,x,y,REF1"), "IFN540", ref result));
                 Assert.False(result.Success);
                 Assert.Equal("Invalid date in line 2." + NL, result.Message);
+
+                // A line too short to group fails the batch in both overloads.
+                result = new OperationResult(true);
+                Assert.Equal("", Convertor.CreateFile("a,b,c,5", "IFN540", ref result));
+                Assert.False(result.Success);
+                Assert.Contains("outside the bounds", result.Message);
+                result = new OperationResult(true);
+                var invalid = new StringBuilder();
+                Assert.Equal("", Convertor.CreateFile("a,b,c,5", "IFN598", ref result, ref invalid));
+                Assert.False(result.Success);
             }
             finally
             {
