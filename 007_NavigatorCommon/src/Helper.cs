@@ -142,13 +142,13 @@ namespace Navigator.Common
                     {
                         CSVColumn csvColumn = (CSVColumn)int.Parse(child.Attributes["TagValue"].Value);
 
-                        // IsNewLine counts only as the second attribute and Amount only as the
-                        // third, each with the exact lowercase value "true".
+                        // IsNewLine counts only as the second attribute, Amount wherever it
+                        // stands, each with the exact lowercase value "true".
                         if (child.Attributes.Count > 1 && child.Attributes.Item(1).Name == "IsNewLine"
                             && Convert.ToString(child.Attributes["IsNewLine"].Value) == "true")
                             ret.IsNewLine = true;
 
-                        if (child.Attributes.Count > 2 && child.Attributes.Item(2).Name == "Amount"
+                        if (child.Attributes["Amount"] != null
                             && Convert.ToString(child.Attributes["Amount"].Value) == "true")
                             csvColumn.IsAmount = true;
 

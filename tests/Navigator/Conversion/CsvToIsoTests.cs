@@ -173,13 +173,14 @@ namespace Navigator.Conversion.Tests
                 + "<Tag Type=\"Static\"><Qualifier>:16R:GENL</Qualifier></Tag>"
                 + "<Tag Type=\"Content\" Separator=\"/\"><Qualifier>:36B::SETT//UNIT/</Qualifier><CSVColumn TagValue=\"7\" /><CSVColumn TagValue=\"8\" /></Tag>"
                 + "<Tag Type=\"Content\"><Format>Amount</Format><CSVColumn TagValue=\"1\" /></Tag>"
+                + "<Tag Type=\"Content\"><Qualifier>:70E::</Qualifier><CSVColumn TagValue=\"0\" IsNewLine=\"true\" /><CSVColumn TagValue=\"8\" Amount=\"true\" /></Tag>"
                 + "</Message></Messages></Root>");
 
             Helper.Instance.ReadXML(doc);
 
             var tags = Helper.Instance.MessageTypes["IFN540"];
             string[] row = { "a", "12", "c", "d", "e", "f", "g", "100", "7.5" };
-            Assert.Equal(new[] { "", "100/7.5", "12," }, tags.Select(t => t.GetValue(row)).ToArray());
+            Assert.Equal(new[] { "", "100/7.5", "12,", "a" + Environment.NewLine + "7,5<br/>" + Environment.NewLine }, tags.Select(t => t.GetValue(row)).ToArray());
             Assert.Equal(":36B::SETT//UNIT/", tags[1].Qualifier);
         }
 
