@@ -242,11 +242,12 @@ namespace Common
         }
 
         /// <summary>
-        /// This overload returns whatever GetTotalThreadCount returns.
+        /// This overload reads the handle count of the "_Total" process instance, summed over all
+        /// processes.
         /// </summary>
         public double GetHandleCount()
         {
-            return GetTotalThreadCount();
+            return GetHandleCount("_Total");
 
         }
         public double GetPoolNonPagedBytes(string instanceName)
