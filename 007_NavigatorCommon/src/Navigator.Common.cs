@@ -199,14 +199,14 @@ namespace Navigator.Common
                 strCSVFileName = string.Concat(System.IO.Path.GetDirectoryName(strFilePath), "\\", System.IO.Path.GetFileNameWithoutExtension(strFilePath), ".csv");
                 // Any other extension leaves conStr empty, so opening the connection throws and
                 // the outer catch reports it.
-                if (fileExt.Contains(Convert.ToString(".xlsx")) || fileExt.ToLower().Contains(Convert.ToString(".xlsm")))
+                if (fileExt.ToLower().Contains(Convert.ToString(".xlsx")) || fileExt.ToLower().Contains(Convert.ToString(".xlsm")))
                 {
                     // HDR=YES takes the first row as column names. IMEX=1 with MAXSCANROWS=10000
                     // decides column types from up to that many rows, reading mixed columns as
                     // text.
                     conStr = System.Convert.ToString("Provider=Microsoft.ACE.OLEDB.12.0; Data Source=" + strFilePath + ";Extended Properties=\"Excel 12.0; HDR=YES; IMEX=1; MAXSCANROWS=10000\"");
                 }
-                else if (fileExt.Contains(Convert.ToString(".xlsb")) || fileExt.ToLower().Contains(Convert.ToString(".xltx")))
+                else if (fileExt.ToLower().Contains(Convert.ToString(".xlsb")) || fileExt.ToLower().Contains(Convert.ToString(".xltx")))
                 {
                     conStr = System.Convert.ToString("Provider=Microsoft.ACE.OLEDB.12.0; Data Source=" + strFilePath + ";Extended Properties=\"Excel 12.0; HDR=YES; IMEX=1; MAXSCANROWS=10000\"");
                 }
