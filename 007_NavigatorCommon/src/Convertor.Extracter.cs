@@ -334,7 +334,7 @@ namespace Navigator.Common
                 // Any exception ends the loop; rows after the failing one are neither handled nor
                 // added to resultTable.
                 opResult.Success = false;
-                opResult.Message = "already extracted";
+                opResult.Message = ex.Message;
                 bError = true;
             }
             finally
