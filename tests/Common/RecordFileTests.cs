@@ -54,6 +54,10 @@ namespace Tests
             object[] read = reader.Read();
             Assert.Equal(doc.InnerXml, Encoding.ASCII.GetString((byte[])read[0]));
             Assert.Throws<Exception>(() => reader.ReadBytes());
+            // Accented text is stored as it stands.
+            doc.LoadXml("<order note=\"réglé\"/>");
+            new EncryptedXMLWriter(path).Write(doc);
+            Assert.Equal(doc.InnerXml, Cryption.Cryptic(File.ReadAllText(path), false));
         }
 
         [Fact]

@@ -29,14 +29,14 @@ namespace Common
 		public void Write(XmlDocument xDoc)
 		{
 			string strXML = xDoc.InnerXml;
-			Write(Encoding.ASCII.GetBytes(strXML));
+			Write(Encoding.UTF8.GetBytes(strXML));
 		}
 		public void Write(object obj) { }
 		public void Write(object obj, int location)	{throw new Exception("The method as not been implemented");}
 
 		public void Write(byte[] obj)
 		{
-			byte[] buffer = Encoding.ASCII.GetBytes(Cryption.Cryptic(Encoding.ASCII.GetString(obj),true));
+			byte[] buffer = Encoding.ASCII.GetBytes(Cryption.Cryptic(Encoding.UTF8.GetString(obj),true));
 			m_BinaryWriter.Write(buffer);
 			m_BinaryWriter.Flush();
 			m_FileStream.Close();
