@@ -231,7 +231,7 @@ namespace RENBEMEX.Controls
         /// <summary>
         /// SortIndex values: 0 none, 1 ascending, 2 descending, 3 the column's own sort setting.
         /// Any other value leaves the order as it is. An unknown column name returns before any
-        /// sort by column.
+        /// sort by column. With DoSort false the order is only reset.
         /// </summary>
         public void _GridSortOn(int SortIndex, string m_ColName, bool DoSort)
         {
@@ -240,6 +240,7 @@ namespace RENBEMEX.Controls
             if (!DoSort)
             {
                 _flex.Sort(SortFlags.None, 0);
+                return;
             }
             m_index = _ColNameIndex(m_ColName);
             if (m_index == -1) return;

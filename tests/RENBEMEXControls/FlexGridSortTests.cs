@@ -48,6 +48,10 @@ namespace Tests
                 Assert.Equal("Qty,250,100,75", f.Column("Qty"));
                 f.Grid._GridSortOn(0, "Qty", true);
                 Assert.Equal("Symbol,ABC,XYZ,QRS", f.Column("Symbol"));
+                // Without DoSort the order is only reset.
+                f.Grid._GridSortOn(2, "Qty", true);
+                f.Grid._GridSortOn(1, "Symbol", false);
+                Assert.Equal("Symbol,ABC,XYZ,QRS", f.Column("Symbol"));
             }
         }
     }
