@@ -331,6 +331,7 @@ namespace RENBEMEX.Controls
 			if(this.InvokeRequired)
 			{
 				this.Invoke(new EventHandler(Fit), new object[2]);
+				return;
 			}
 
 			_flex.Redraw=true;

@@ -78,6 +78,18 @@ namespace Tests
                 f.Grid.AutoSize();
                 Assert.True(f.Grid.Grid.Cols["Symbol"].Width > 150);
                 Assert.True(f.Grid._Redraw);
+                // Called from another thread, Fit turns drawing on from the form's thread only.
+                f.Grid._Redraw = false;
+                bool check = Control.CheckForIllegalCrossThreadCalls;
+                Control.CheckForIllegalCrossThreadCalls = true;
+                try
+                {
+                    System.Threading.Tasks.Task fit = System.Threading.Tasks.Task.Run(() => f.Grid.Fit(null, null));
+                    while (!fit.IsCompleted) Application.DoEvents();
+                    fit.Wait();
+                }
+                finally { Control.CheckForIllegalCrossThreadCalls = check; }
+                Assert.True(f.Grid._Redraw);
 
                 f.Grid.UnloadGrid();
                 Assert.Null(f.Grid.Groups);
