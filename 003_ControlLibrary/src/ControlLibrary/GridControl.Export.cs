@@ -122,14 +122,14 @@ namespace ControlLibrary
 
                     if (rows != 0 && column.DataType != null && column.DataType.BaseType == typeof(Enum))
                     {
-                        strDataLine = strDataLine + Enum.GetName(column.DataType, Convert.ToInt16(tempFlexDataGrid.Grid[rows, cols])) + strSep;
+                        strDataLine = strDataLine + Enum.GetName(column.DataType, Convert.ToInt16(tempFlexDataGrid.Grid[rows, column.Name])) + strSep;
                     }
                     else
                     {
-                        if (tempFlexDataGrid.Grid[rows, cols] == null)
+                        if (tempFlexDataGrid.Grid[rows, column.Name] == null)
                             strDataLine = strDataLine + string.Empty + strSep;
                         else
-                            strDataLine = strDataLine + tempFlexDataGrid.Grid[rows, cols].ToString() + strSep;
+                            strDataLine = strDataLine + tempFlexDataGrid.Grid[rows, column.Name].ToString() + strSep;
                     }
                 }
 

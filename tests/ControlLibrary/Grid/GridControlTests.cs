@@ -188,6 +188,15 @@ namespace Tests
                 Assert.Equal("IdS466NameS46|0S466N0S466|1S466S466|11S466N4S466|", File.ReadAllText(path).Replace(Environment.NewLine, "|"));
                 File.Delete(path);
 
+                // A view whose columns stand in another order is written in the grid's order.
+                DataTable other = new DataTable();
+                other.Columns.Add("Name");
+                other.Columns.Add("Id", typeof(int));
+                other.Rows.Add("X", 1);
+                GridKit.Call(typeof(GridControl), f.Grid, "ExportDataViewToFile", path, new CustomDataView(other, 10));
+                Assert.Equal("IdS488NameS488|1S488XS488|", File.ReadAllText(path).Replace(Environment.NewLine, "|"));
+                File.Delete(path);
+
                 GridKit.Call(typeof(GridControl), f.Grid, "SaveContentsInBackground", Path.Combine(path, "none", "x.txt"));
                 Assert.Equal(Cursors.Default, f.Flex.Cursor);
                 f.Close();
