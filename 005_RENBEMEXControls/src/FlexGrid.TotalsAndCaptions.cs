@@ -305,15 +305,16 @@ namespace RENBEMEX.Controls
 
 
                 // The grid is saved only on OK; any exception from the dialog or the save is
-                // caught and dropped, so the caller is not told about a failed save.
+                // shown in a message box.
                 if (theDialog.ShowDialog() == DialogResult.OK)
                 {
                     Save(theDialog.FileName, this);
                 }
                 theDialog = null;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
 
         }

@@ -79,6 +79,19 @@ namespace Tests
                     f.Grid.SaveContentsAs();
                     Assert.True(offered);
                     Assert.Equal("ABC\t100\tB\t", File.ReadAllLines(file)[1]);
+
+                    // A save that fails is told in a message box.
+                    bool told = false;
+                    System.Windows.Forms.Timer box = null;
+                    GridForm.WhenDialogShows(dialog =>
+                    {
+                        Find(dialog, "orders-export").Text = Path.Combine(Path.GetTempPath(), "missing-folder", "x.xls");
+                        box = GridForm.WhenDialogShows(message => { told = true; message.Close(); });
+                        dialog.AcceptButton.PerformClick();
+                    });
+                    f.Grid.SaveContentsAs();
+                    box.Dispose();
+                    Assert.True(told);
                 }
             }
             finally { File.Delete(file); }

@@ -61,7 +61,7 @@ namespace Tests
         }
 
         /// <summary>Runs the action once a modal dialog is up (the next form to open).</summary>
-        public static void WhenDialogShows(Action<Form> action)
+        public static Timer WhenDialogShows(Action<Form> action)
         {
             Timer timer = new Timer();
             timer.Interval = 300;
@@ -75,6 +75,7 @@ namespace Tests
                 action(top);
             };
             timer.Start();
+            return timer;
         }
 
         public void Dispose()
